@@ -1,0 +1,32 @@
+/*
+ * Opens the ACTION_2X_WINS pop-up when the saved "money" is at most 15000 and the game is quiet.
+ * Every 60th physics step it checks: click idle count, spin, statistics, title screen, minigame
+ * tag, overlay screens, SLOTS.je_inter_reklama_ready(), and this offer's DateTime_CHECKER.
+ */
+using UnityEngine;
+
+public class ACTION_2X_WINS : MonoBehaviour {
+	private int timer=0;
+
+
+	// Use this for initialization
+	void Start () {
+
+	}
+
+	void FixedUpdate(){
+
+		timer++;
+
+		// The offer's own state==0 test stops a second opening while it is already shown.
+		if(timer%60==0 && Button.cas_uplynuty_od_kliknutia_na_nejake_tlacitko >=100 && SLOTS.spinning_in_progress==false && SLOTS.ACTION_klud_timer==0 && SLOTS.je_inter_reklama_ready() && GameObject.Find("STATISTIKA").GetComponent<STATISTIKA>().enabled==false  && PlayerPrefs.GetInt("money") <=15000 && GameObject.Find("tittle_screen").GetComponent<BoxCollider>().enabled==false && GameObject.FindGameObjectWithTag("minigame")==null && GameObject.Find("options_screen").GetComponent<scale_by_state>().state==0 && GameObject.Find("paytable_screen").GetComponent<scale_by_state>().state==0 && GameObject.Find("purchase_screen").GetComponent<scale_by_state>().state==0 && GameObject.Find("ACTION_2X_WINS").GetComponent<scale_by_state>().state==0 && GameObject.Find("ACTION_2X_WINS").GetComponent<DateTime_CHECKER>().ready_to_action){
+			Button.stop_autospin_if_active();
+			// Every ACTION offer shares ACTION_klud_timer, so this blocks all of them, not just
+			// this one.
+			SLOTS.ACTION_klud_timer=3600;
+			GameObject.Find("ACTION_2X_WINS").GetComponent<scale_by_state>().state=1;
+			GameObject.Find("ACTION_2X_WINS").GetComponent<scale_by_state>().hide_faster_and_faster=false;
+			Button.min_time_to_press_any_button_again=20;
+		}
+	}
+}

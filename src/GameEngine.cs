@@ -1,0 +1,1121 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Advertisements;
+
+
+
+            public partial class GameEngine : MonoBehaviour {
+
+
+    void Update () {
+
+
+        // Developer keys: W runs AI players, the keypad bumps upgrade and element counters, and E,
+        // R and T trigger attacks. These are all on in normal builds.
+        if (Input.GetKeyDown(KeyCode.W))
+        {
+            All_AI_players();
+            set_world_visual_by_AI_player();
+        }
+
+
+        if (Input.GetKeyDown(KeyCode.Keypad1))
+        {
+            PlayerPrefs.SetInt("player_UPGRADES_" + 0, 1 + PlayerPrefs.GetInt("player_UPGRADES_" + 0));
+        }
+        if (Input.GetKeyDown(KeyCode.Keypad2))
+        {
+            PlayerPrefs.SetInt("player_UPGRADES_" + 1, 1 + PlayerPrefs.GetInt("player_UPGRADES_" + 1));
+        }
+        if (Input.GetKeyDown(KeyCode.Keypad3))
+        {
+            PlayerPrefs.SetInt("player_UPGRADES_" + 2, 1 + PlayerPrefs.GetInt("player_UPGRADES_" + 2));
+        }
+
+
+
+
+        if (Input.GetKeyDown(KeyCode.Keypad4))
+        {
+            PlayerPrefs.SetInt("player_ELEMENTS" + 0, 1 + PlayerPrefs.GetInt("player_ELEMENTS" + 0));
+            // Redraws the crafted-elements info after the stored count changes. The 1.12 value is
+            // passed through as given.
+            ALL.WORLD_MANAGER_LINK.visual_update_CRAFTED_ELEMENTS_INFO("CRAFTED_ELEMENTS",1.12f);
+        }
+        if (Input.GetKeyDown(KeyCode.Keypad5))
+        {
+           
+            PlayerPrefs.SetInt("player_ELEMENTS" + 1, 1 + PlayerPrefs.GetInt("player_ELEMENTS" + 1));
+            ALL.WORLD_MANAGER_LINK.visual_update_CRAFTED_ELEMENTS_INFO("CRAFTED_ELEMENTS", 1.12f);
+        }
+
+        if (Input.GetKeyDown(KeyCode.Keypad6))
+        {
+            PlayerPrefs.SetInt("player_ELEMENTS" + 2, 1 + PlayerPrefs.GetInt("player_ELEMENTS" + 2));
+            ALL.WORLD_MANAGER_LINK.visual_update_CRAFTED_ELEMENTS_INFO("CRAFTED_ELEMENTS", 1.12f);
+        }
+        if (Input.GetKeyDown(KeyCode.Keypad7))
+        {
+            PlayerPrefs.SetInt("player_ELEMENTS" + 3, 1 + PlayerPrefs.GetInt("player_ELEMENTS" + 3));
+            ALL.WORLD_MANAGER_LINK.visual_update_CRAFTED_ELEMENTS_INFO("CRAFTED_ELEMENTS", 1.12f);
+        }
+        // Keypad8 is tested twice, so one press raises both element 4 and element 5.
+        if (Input.GetKeyDown(KeyCode.Keypad8))
+        {
+            PlayerPrefs.SetInt("player_ELEMENTS" + 4, 1 + PlayerPrefs.GetInt("player_ELEMENTS" + 4));
+            ALL.WORLD_MANAGER_LINK.visual_update_CRAFTED_ELEMENTS_INFO("CRAFTED_ELEMENTS", 1.12f);
+        }
+        if (Input.GetKeyDown(KeyCode.Keypad8))
+        {
+            PlayerPrefs.SetInt("player_ELEMENTS" + 5, 1 + PlayerPrefs.GetInt("player_ELEMENTS" + 5));
+            ALL.WORLD_MANAGER_LINK.visual_update_CRAFTED_ELEMENTS_INFO("CRAFTED_ELEMENTS", 1.12f);
+        }
+
+        
+        
+        
+        if (Input.GetKeyDown(KeyCode.E))
+        {
+            AI_ATTACK(3);
+
+
+
+        }
+        
+        if (Input.GetKeyDown(KeyCode.R))
+        {
+            // last_selected_vyhra has to be set before PLAYER_HAS_ATTACK, which runs after the top
+            // menus close.
+            last_selected_vyhra = "attack";
+            Button.TOTAL_CLOSE_MAIN_LEFT_TOP();
+            Button.TOTAL_CLOSE_MAIN_RIGHT_TOP();
+            PLAYER_HAS_ATTACK();
+        }
+        if (Input.GetKeyDown(KeyCode.T))
+        {
+            last_selected_vyhra = "steal";
+            Button.TOTAL_CLOSE_MAIN_LEFT_TOP();
+            Button.TOTAL_CLOSE_MAIN_RIGHT_TOP();
+            PLAYER_HAS_ATTACK();
+
+
+        }
+
+        if (Input.GetKeyDown(KeyCode.G))
+        {
+            
+        }
+
+
+
+        if (Input.GetKeyDown(KeyCode.Menu) || Input.GetKeyDown(KeyCode.A)) {
+
+            // Camera states 0 and 3 open options after stepping back without exit. In any other
+            // state the key behaves like Escape and may start the exit confirmation.
+            if (Camera.main.GetComponent<goTo2>().state == 0 || Camera.main.GetComponent<goTo2>().state == 3) {
+                STEP_BACK(false);
+
+                FindObjectOfType<Button>().TOTAL_OPEN_OPTIONS();
+            }
+            else
+            {
+                STEP_BACK(true);
+            }
+
+
+            
+        }
+
+        if (Input.GetKeyDown(KeyCode.Escape) || Input.GetKeyDown(KeyCode.Q))
+        {
+
+            STEP_BACK(true);
+
+
+
+        }
+
+
+    }
+
+
+
+
+
+    /// <summary>
+    /// Back-button handler: closes only the topmost open layer per call, checked in this fixed
+    /// order: shops, purchase shop (camera state 4), currency window, bazaar placement, mission
+    /// detail, world-part panels, options, then exit. Reordering changes which window a single
+    /// press closes. Nothing happens while a tutorial step is active or a reward-claiming object
+    /// exists in the scene.
+    /// </summary>
+    public static void STEP_BACK(bool include_game_exit = false)
+    {
+        
+        // GetComponent and FindObjectOfType results here are used without null checks, so each
+        // named object and component must exist in the scene or this throws.
+        if (FindObjectOfType<TUTORIAL_MANAGER>().last_tutorial != null)
+        {
+
+        }
+        else
+        {
+
+
+
+            if (Shop_HideShow.open == true)
+            {
+                Button.TOTAL_CLOSE_SHOPS();
+            }
+            else
+            {
+                if (Camera.main.GetComponent<goTo2>().state == 4)
+                {
+                    Button.TOTAL_CLOSE_PURCHACE_SHOP();
+                }
+                else
+                {
+                    // These lookups go by GameObject name through GameObject.Find; renaming an
+                    // object in the scene breaks this chain.
+                    if (GameObject.Find("currency_conversion_vnutorne_okno_horne").GetComponent<goTo2>().state == 1)
+                    {
+                        FindObjectOfType<Button>().TOTAL_CLOSE_CURRENCY_USAGE_ITEM_PLACEMENT();
+                    }
+                    else
+                    {
+                        if (Button.world_chosen_pokladanie == "poloz bazzar item")
+                        {
+                            FindObjectOfType<Button>().TOTAL_BACK_TO_BAZZAR();
+                        }
+                        else
+                        {
+                            if (GameObject.Find("mission_window_inside").GetComponent<goTo2>().state == 1)
+                            {
+                                FindObjectOfType<Button>().TOTAL_CLOSE_DETAIL_OPENED_MISSION();
+                            }
+                            else
+                            {
+                                if (GameObject.Find("player_worldparts_info").GetComponent<goTo2>().state == 1 ||
+                                    GameObject.Find("player_worldparts_info_craft").GetComponent<goTo2>().state == 1 ||
+                                    GameObject.Find("player_worldparts_info_upgrade").GetComponent<goTo2>().state == 1)
+                                {
+                                    vypni_tlacitka_okolo_planety();
+
+                                    ALL.BUTTON_LINK.off_worlditems_stmavenie();
+                                }
+                                else
+                                {
+
+                                    if (GameObject.FindGameObjectWithTag("reward claiming obj on scene") != null)
+                                    {
+
+                                    }
+                                    else
+                                    {
+                                        if (OPTIONS_OPENED == true)
+                                        {
+                                            Button.close_options();
+                                        }
+                                        else
+                                        {
+                                            
+
+
+
+                                            // Exit is two-step. The first call sets exit_countdown
+                                            // to 175 and shows the confirmation panel. A later
+                                            // call while the countdown is still positive drops it
+                                            // to 1. Passing false, as the Menu/A key does, never
+                                            // starts or advances an exit.
+                                            if (include_game_exit == true)
+                                            {
+                                                if (ALL.GAMEENGINE_LINK.exit_countdown > 0)
+                                                {
+                                                    // Setting the countdown to 1 instead of 0 leaves it
+                                                    // positive, so whatever consumes exit_countdown
+                                                    // elsewhere finishes the exit on its next step
+                                                    // rather than this branch doing it.
+                                                    ALL.GAMEENGINE_LINK.exit_countdown = 1;
+                                                }
+                                                else
+                                                {
+                                                    ALL.GAMEENGINE_LINK.exit_countdown = 175;  // nasledne sa hra zavrie po dalsom STEP_BACK
+                                                    // Colliders and button scripts of the
+                                                    // "exit_confirmation" group are enabled before the
+                                                    // panel slides in, so its buttons respond as soon as
+                                                    // it is visible.
+                                                    Button.setAllCollidersActive("exit_confirmation", true);
+                                                    Button.setAllButtonScriptsActive("exit_confirmation", true);
+
+
+                                                    GameObject.Find("bg_exit_stmavene_okraje").GetComponent<fade_in_out_by_state>().state = 1;
+                                                    GameObject.Find("exit_dolne_okno").GetComponent<goTo2>().state = 1;
+
+                                               
+                                                }
+                                            }
+
+
+                                        }
+                                    }
+
+
+                                    
+                                }
+                            }
+                        }
+                    }
+
+
+
+
+
+
+
+
+
+
+
+
+                }
+
+
+
+
+            }
+        
+        }
+
+
+
+    }
+
+
+
+
+
+
+
+
+    public void start_orange_spell()
+    {
+
+        // Each spell fires only once its pointer reaches 48. The pointer is not reset here.
+        if (ORANGE_spell_pointer >= 48)
+        {
+            ballrain_timer = ballrain_timer_max;
+
+            // A rain spell gives ball_rain about 66% of the time and food_rain otherwise.
+            if (UnityEngine.Random.Range(0, 100) < 66)
+            {
+                create_microEVENT("ball_rain");
+            }
+            else
+            {
+                create_microEVENT("food_rain");
+            }
+
+
+            Camera.main.GetComponent<GameEngine>().FX_TEXT_ADV_VPREDU("(RAIN SPELL)", GameObject.Find("WORLD").transform.position);
+            // Particles start 0.1 s after the cast. Disable_ALL_FX later turns them off, so the
+            // effect lasts about 1.1 s here.
+            Invoke("Enable_FX_ORANGE", 0.1f);
+            Invoke("Disable_ALL_FX", 1.2f);
+
+        }
+
+    }
+
+    public void start_blue_spell()
+    {
+        if (BLUE_spell_pointer >= 48)
+        {
+            // Blue spell sets a fixed 1.0 rather than a max value like the other spells.
+            goldball_timer = 1.0f;
+
+            Camera.main.GetComponent<GameEngine>().FX_TEXT_ADV_VPREDU("(DIAMOND SPELL)", GameObject.Find("WORLD").transform.position);
+            Invoke("Enable_FX_BLUE", 0.1f);
+            Invoke("Disable_ALL_FX", 1.0f);
+
+        }
+
+    }
+
+
+
+
+    public void start_white_blue_spell()
+    {
+        if (WHITE_BLUE_spell_pointer >= 48)
+        {
+            white_blue_spell_timer = white_blue_spell_timer_max;
+
+            create_microEVENT("big_kick");
+
+
+            Camera.main.GetComponent<GameEngine>().FX_TEXT_ADV_VPREDU("(BIG AUTO CLICK SPELL)", GameObject.Find("WORLD").transform.position);
+            Invoke("Enable_FX_WHITE_BLUE", 0.1f);
+            Invoke("Disable_ALL_FX", 1.4f);
+
+        }
+
+    }
+
+
+
+
+
+    public void start_white_spell()
+    {
+
+    }
+
+    public void start_white_red_spell()
+    {
+
+    }
+
+
+
+
+
+
+
+
+
+    public void Enable_FX_GREEN()
+    {
+        foreach (ParticleSystem ps in FX_GREEN.GetComponentsInChildren<ParticleSystem>())
+        {
+            ps.enableEmission = true;
+        }
+    }
+
+    public void Disable_FX_GREEN()
+    {
+        foreach (ParticleSystem ps in FX_GREEN.GetComponentsInChildren<ParticleSystem>())
+        {
+            ps.enableEmission = false;
+        }
+    }
+
+    public void Enable_FX_WHITE_BLUE()
+    {
+        foreach (ParticleSystem ps in FX_WHITE_BLUE.GetComponentsInChildren<ParticleSystem>())
+        {
+            ps.enableEmission = true;
+        }
+    }
+
+    public void Disable_FX_WHITE_BLUE()
+    {
+        foreach (ParticleSystem ps in FX_WHITE_BLUE.GetComponentsInChildren<ParticleSystem>())
+        {
+            ps.enableEmission = false;
+        }
+    }
+
+
+    public void Enable_FX_WHITE()
+    {
+        foreach (ParticleSystem ps in FX_WHITE.GetComponentsInChildren<ParticleSystem>())
+        {
+            ps.enableEmission = true;
+        }
+    }
+
+    public void Disable_FX_WHITE()
+    {
+        foreach (ParticleSystem ps in FX_WHITE.GetComponentsInChildren<ParticleSystem>())
+        {
+            ps.enableEmission = false;
+        }
+    }
+
+    public void Enable_FX_BLUE()
+    {
+        foreach (ParticleSystem ps in FX_BLUE.GetComponentsInChildren<ParticleSystem>())
+        {
+            ps.enableEmission = true;
+        }
+    }
+
+    public void Disable_FX_BLUE()
+    {
+        foreach (ParticleSystem ps in FX_BLUE.GetComponentsInChildren<ParticleSystem>())
+        {
+            ps.enableEmission = false;
+        }
+    }
+
+    public void Enable_FX_ORANGE()
+    {
+        foreach (ParticleSystem ps in FX_ORANGE.GetComponentsInChildren<ParticleSystem>())
+        {
+            ps.enableEmission = true;
+        }
+    }
+
+    public void Disable_FX_ORANGE()
+    {
+        foreach (ParticleSystem ps in FX_ORANGE.GetComponentsInChildren<ParticleSystem>())
+        {
+            ps.enableEmission = false;
+        }
+    }
+
+
+
+
+
+
+
+    public static void VYTVOR_KLUD_NACHVYLKU()
+    {
+        // Unlike the half version, this always adds a full gap, so repeated calls stack.
+        GLOBAL_KLUD_TIMER += GLOBAL_KLUD_TIMER_ROZOSTUP;
+    }
+
+    public static void VYTVOR_POLOVICNY_KLUD_NACHVYLKU()
+    {
+        // Adds only half a gap, and only when the timer is below half a gap. Repeated calls never
+        // push it above the ROZOSTUP value this way. For example, with ROZOSTUP 4 and timer 1, the
+        // timer becomes 3; with timer 2.5 it stays 2.5.
+        if (GLOBAL_KLUD_TIMER < (GLOBAL_KLUD_TIMER_ROZOSTUP) / 2.0f)
+        {
+            GLOBAL_KLUD_TIMER += (GLOBAL_KLUD_TIMER_ROZOSTUP) / 2.0f;
+        }
+        
+
+    }
+
+    /// <summary>
+    /// Returns true only when the timer is at or below zero. A negative timer also counts as calm.
+    /// </summary>
+    public static bool JE_KLUD()
+    {
+        if (GLOBAL_KLUD_TIMER > 0.0f)
+        {
+            return false;
+        }
+
+        return true;
+    }
+
+
+
+
+
+    /// <summary>
+    /// Returns false if any listed window is showing. Each check reads the SpriteRenderer's enabled
+    /// flag of a background object found by name, so those objects must stay in the scene even when
+    /// hidden.
+    /// </summary>
+    public static bool NIEJE_NIC_OTVORENE()
+    {
+        if (GameEngine.OPTIONS_OPENED)
+        {
+            return false;
+        }
+
+        if (Shop_HideShow.open)
+        {
+            return false;
+        }
+
+        if (GameObject.Find("RATE_GAME").GetComponent<SpriteRenderer>().enabled)
+        {
+            return false;
+        }
+
+        if (GameObject.Find("mission_bg").GetComponent<SpriteRenderer>().enabled)
+        {
+            return false;
+        }
+
+        if (GameObject.Find("OFFLINE_RETURNING_REWARD").GetComponent<SpriteRenderer>().enabled)
+        {
+            return false;
+        }
+
+        if (GameObject.Find("OFFLINE_PRODUCTION_REWARD").GetComponent<SpriteRenderer>().enabled)
+        {
+            return false;
+        }
+
+        if (GameObject.Find("WINDOW_START_AGAIN_BG").GetComponent<SpriteRenderer>().enabled)
+        {
+            return false;
+        }
+
+        if (GameObject.Find("WINDOW_WATCH_ADV_voluntarily_bg").GetComponent<SpriteRenderer>().enabled)
+        {
+            return false;
+        }
+
+        return true;
+    }
+
+
+
+
+
+    public void FU_honey_check()
+    {
+
+
+
+
+        if (BallClickButton.honey_count > 0)
+        {
+
+            // Counts of 2 and 3 share the same frequency. Counts above 3 keep whatever
+            // frequentnost held before.
+            if (BallClickButton.honey_count == 3)
+            {
+                frequentnost = 3;
+            }
+            if (BallClickButton.honey_count == 2)
+            {
+                frequentnost = 3;
+            }
+            if (BallClickButton.honey_count == 1)
+            {
+                frequentnost = 5000;
+            }
+
+
+            // Bees spawn only on frames where ALL.timer is an exact multiple of 20*frequentnost.
+            // For example, with honey_count 3 the period is 60; with honey_count 1 it is 100000,
+            // so spawns are effectively rare. If the timer never lands on an exact multiple,
+            // nothing spawns.
+            if ((ALL.timer % (20 * frequentnost)) == 0.0f)
+            {
+                // Range with ints excludes the upper bound, so this yields 1 to 4 spawns per
+                // trigger.
+                int randomizer = UnityEngine.Random.Range(1, 5);
+
+                for (int i = 0; i < randomizer; i++)
+                {
+
+                    // About 88 in 100 spawns are ordinary bees; the rest are queens.
+                    if (UnityEngine.Random.Range(0, 100) < 88)
+                    {
+                        obj = Instantiate(microevent_bee);
+                    }
+                    else
+                    {
+                        obj = Instantiate(microevent_bee_queen);
+                    }
+
+                    // The angle is drawn in degrees but Sin and Cos take radians. Placement still
+                    // lands on a circle, because sin and cos of the same value are used.
+                    float uhol = UnityEngine.Random.Range(0.0f, 360.0f);
+
+                    // The radius is 10 to about 15 units from WORLD, since 200..299 is divided by
+                    // 20. The two Range calls are independent, so x and y can use different radii.
+                    // z is between -16.4 and -14.4.
+                    obj.transform.position = GameObject.Find("WORLD").transform.position + newVector3(Mathf.Sin(uhol) * UnityEngine.Random.Range(200, 300) / 20.0f, Mathf.Cos(uhol) * UnityEngine.Random.Range(200, 300) / 20.0f, -14.4f - (UnityEngine.Random.Range(0.0f, 2.0f)));
+                }
+            }
+
+        }
+
+
+
+    }
+
+
+
+    public void gold_asteroid(Vector3 pos)
+    {
+
+
+        // Spawns 25 coin effects at the asteroid position. Each adds 100, so 2500 in total,
+        // assuming the TWEENER applies the increase on arrival.
+        for (int i = 0; i < 25; i++)
+        {
+            obj = (GameObject)Instantiate(coin_fx_prefab, ALL.newVector3(pos.x, pos.y, -80.0f), default(Quaternion));
+            obj.GetComponent<TWEENER>().money_increase = 100;
+        }
+    }
+
+
+    public void dia_asteroid(Vector3 pos)
+    {
+
+
+        for (int i = 0; i < 25; i++)
+        {
+            obj = (GameObject)Instantiate(dia_fx_prefab, ALL.newVector3(pos.x, pos.y, -80.0f), default(Quaternion));
+            obj.GetComponent<TWEENER>().dia_increase = 1;
+        }
+    }
+
+
+
+
+
+    /// <summary>
+    /// Debug preset loader. It wipes all PlayerPrefs and then writes a starting save for the given
+    /// phase index 1 to 8. Any other index only gets the base new-game setup. The scene is reloaded
+    /// at the end so the new prefs are read.
+    /// </summary>
+    public void hack_player_level_load(int index)
+    {
+
+
+        PlayerPrefs.DeleteAll();
+
+        // Slots 0 to 11 of the current world are blanked first. The cases below then overwrite
+        // some of them with bazaar items or asteroids.
+        for (int i = 0; i < 12; i++)
+        {
+            PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + i, "");
+        }
+
+        // Rewritten right after DeleteAll, which also cleared it.
+        PlayerPrefs.SetString("Player start play datetime", ALL.DATETIME_NOW.ToString());
+
+        SAVE_MANAGER.new_game_setup();
+
+
+
+        switch (index)
+        {
+            case 1:
+                PlayerPrefs.SetInt("Faza hry", 1);
+                PlayerPrefs.SetInt("PLAYER_LEVEL", 0);
+
+                break;
+
+            case 2:
+               
+                for (int i = 0; i < 3; i++)
+                {
+                    PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + i, Camera.main.GetComponent<BM_MANAGER>().get_bazzar_item(1));
+                }
+                BM_MANAGER.set_asteroid_on_index(3);
+                BM_MANAGER.set_asteroid_on_index(4);
+                BM_MANAGER.set_asteroid_on_index(5);
+            
+
+                PlayerPrefs.SetInt("Faza hry", 2);
+                PlayerPrefs.SetInt("PLAYER_LEVEL", 0);
+
+                ALL.TUTORIAL_MANAGER_LINK.odomkni_vsetko_az_po(PlayerPrefs.GetInt("Faza hry"));
+
+                break;
+
+            case 3:
+              
+                for (int i = 0; i < 6; i++)
+                {
+                    PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + i, Camera.main.GetComponent<BM_MANAGER>().get_bazzar_item(1));
+                }
+
+                PlayerPrefs.SetInt("Faza hry", 3);
+                PlayerPrefs.SetInt("PLAYER_LEVEL", 0);
+
+                ALL.TUTORIAL_MANAGER_LINK.odomkni_vsetko_az_po(PlayerPrefs.GetInt("Faza hry"));
+
+                // The in-memory SCORE and the stored "SCORE" differ here, 10000 versus 500000.
+                // Which one ends up used depends on what the scene reload reads.
+                SCORE = 10000;
+                PlayerPrefs.SetInt("SCORE", 500000);
+
+                break;
+
+            case 4:
+               
+                for (int i = 0; i < 6; i++)
+                {
+                    PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + i, Camera.main.GetComponent<BM_MANAGER>().get_bazzar_item(1));
+                }
+
+                PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + 6, "Grander,ND,out,,1,1500");
+              
+
+                PlayerPrefs.SetInt("SCORE", 500000);
+                PlayerPrefs.SetInt("Faza hry", 4);
+                PlayerPrefs.SetInt("PLAYER_LEVEL", 0);
+
+                ALL.TUTORIAL_MANAGER_LINK.odomkni_vsetko_az_po(PlayerPrefs.GetInt("Faza hry"));
+
+                break;
+
+            case 5:
+             
+                for (int i = 0; i < 6; i++)
+                {
+                    PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + i, Camera.main.GetComponent<BM_MANAGER>().get_bazzar_item(1));
+                }
+
+                for (int i = 6; i < 12; i++)
+                {
+                    PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + i, "Grander,ND,out,,1,1500");
+                }
+
+                PlayerPrefs.SetInt("SCORE", 1000000);
+                PlayerPrefs.SetInt("SCORE_DIAMONDS", 5000);
+
+                PlayerPrefs.SetInt("Faza hry", 5);
+                PlayerPrefs.SetInt("PLAYER_LEVEL", 0);
+
+                ALL.TUTORIAL_MANAGER_LINK.odomkni_vsetko_az_po(PlayerPrefs.GetInt("Faza hry"));
+
+                break;
+
+            case 6:
+             
+                for (int i = 0; i < 6; i++)
+                {
+                    PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + i, Camera.main.GetComponent<BM_MANAGER>().get_bazzar_item(1));
+                }
+
+                PlayerPrefs.SetInt("SCORE", 1000000);
+                PlayerPrefs.SetInt("SCORE_DIAMONDS", 5000);
+
+                PlayerPrefs.SetInt("Faza hry", 6);
+                PlayerPrefs.SetInt("PLAYER_LEVEL", 0);
+
+                
+                // Adds to the stored value, but DeleteAll has just cleared it, so the result is 5.
+                PlayerPrefs.SetInt("player_ELEMENTS" + 0, 5 + PlayerPrefs.GetInt("player_ELEMENTS" + 0));
+                ALL.WORLD_MANAGER_LINK.visual_update_CRAFTED_ELEMENTS_INFO("CRAFTED_ELEMENTS", 1.12f);
+
+
+                ALL.TUTORIAL_MANAGER_LINK.odomkni_vsetko_az_po(PlayerPrefs.GetInt("Faza hry"));
+
+                break;
+
+            case 7:
+              
+
+                for (int i = 0; i < 6; i++)
+                {
+                    PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + i, Camera.main.GetComponent<BM_MANAGER>().get_bazzar_item(1));
+                }
+
+                for (int i = 6; i < 12; i++)
+                {
+                    PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + i, "Grander,ND,out,,1,1500");
+                }
+
+                PlayerPrefs.SetInt("SCORE", 1000000);
+                PlayerPrefs.SetInt("SCORE_DIAMONDS", 5000);
+
+                PlayerPrefs.SetInt("Faza hry", 7);
+                PlayerPrefs.SetInt("PLAYER_LEVEL", 0);
+
+                ALL.TUTORIAL_MANAGER_LINK.odomkni_vsetko_az_po(PlayerPrefs.GetInt("Faza hry"));
+
+                break;
+
+            case 8:
+
+                for (int i = 0; i < 6; i++)
+                {
+                    PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + i, Camera.main.GetComponent<BM_MANAGER>().get_bazzar_item(1));
+                }
+
+                for (int i = 6; i < 12; i++)
+                {
+                    PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + i, "Grander,ND,out,,1,1500");
+                }
+
+                PlayerPrefs.SetInt("SCORE", 1000000);
+                PlayerPrefs.SetInt("SCORE_DIAMONDS", 5000);
+
+                PlayerPrefs.SetInt("Faza hry", 8);
+                PlayerPrefs.SetInt("PLAYER_LEVEL", 0);
+
+                ALL.TUTORIAL_MANAGER_LINK.odomkni_vsetko_az_po(PlayerPrefs.GetInt("Faza hry"));
+
+                break;
+        }
+        
+        // Written after the switch so every preset skips the first-welcome flow the same way.
+        PlayerPrefs.SetInt("first welcome", 10);
+        PlayerPrefs.SetString("PLAYER_NAME", "Porthos");
+
+        ALL.BM_MANAGER_LINK.refreshni_fazu_hry();
+
+        RELOAD_SCENE(false);
+
+     
+
+    }
+
+
+
+    public void FU_keyboard_keys()
+    {
+
+
+
+
+        if (Input.GetKeyDown(KeyCode.J))
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                obj = (GameObject)Instantiate(coin_fx_prefab, ALL.newVector3(0.0f, -3.8f, -80.0f), default(Quaternion));
+                obj.GetComponent<TWEENER>().money_increase = 2;
+
+                // The last coin carries the flag that rounds the payout; the other nine add 2
+                // each.
+                if (i == 9)
+                {
+                    obj.GetComponent<TWEENER>().money_dorovnanie_na_sto = true;
+                }
+            }
+        }
+
+
+
+
+
+        if (Input.GetKeyDown(KeyCode.K))
+        {
+            // Adds 10 wheel spins for the current player level, then refreshes the displayed spin
+            // count.
+            PlayerPrefs.SetInt("Wheel_Rolled_" + PlayerPrefs.GetInt("PLAYER_LEVEL"), PlayerPrefs.GetInt("Wheel_Rolled_" + PlayerPrefs.GetInt("PLAYER_LEVEL")) + 10);
+            ALL.BM_MANAGER_LINK.reload_current_spins();
+        }
+
+
+
+
+
+
+
+
+        if (Input.GetKeyDown(KeyCode.F))
+        {
+          
+            create_microEVENT("honey_X");
+            create_microEVENT("honey_Y");
+            create_microEVENT("honey_Z");
+
+
+        }
+
+
+
+
+        // F1 to F7 use GetKey, not GetKeyDown, so holding the key calls the loader on every frame
+        // until the scene reloads.
+        if (Input.GetKey(KeyCode.F1))
+        {
+         
+            hack_player_level_load(1);
+
+        }
+
+
+
+
+        if (Input.GetKey(KeyCode.F2))
+        {
+           
+            hack_player_level_load(2);
+        }
+
+
+
+        if (Input.GetKey(KeyCode.F3))
+        {
+           
+            hack_player_level_load(3);
+
+        }
+
+
+
+        if (Input.GetKey(KeyCode.F4))
+        {
+          
+            hack_player_level_load(4);
+
+        }
+
+
+        if (Input.GetKey(KeyCode.F5))
+        {
+
+            hack_player_level_load(5);
+
+        }
+
+
+
+        if (Input.GetKey(KeyCode.F6))
+        {
+
+            hack_player_level_load(6);
+
+        }
+
+
+
+
+
+
+        if (Input.GetKey(KeyCode.F7))
+        {
+
+            hack_player_level_load(7);
+
+        }
+
+
+
+        // F8 builds a save with everything unlocked. RELOAD_SCENE runs before the later SetString
+        // and SetInt calls, so those writes only take effect if the reload does not stop this
+        // method first.
+        if (Input.GetKeyDown(KeyCode.F8))
+        {
+            PlayerPrefs.DeleteAll();
+
+            for (int i = 0; i < 6; i++)
+            {
+                PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + i, Camera.main.GetComponent<BM_MANAGER>().get_bazzar_item(1));
+            }
+
+
+            for (int i = 6; i < 12; i++)
+            {
+                PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + i, "Grander,ND,out,,1,1500");
+            }
+
+            PlayerPrefs.SetInt("SCORE", 9000000);
+            PlayerPrefs.SetInt("SCORE_DIAMONDS", 9900);
+
+            PlayerPrefs.SetString("Player start play datetime", ALL.DATETIME_NOW.ToString());
+
+            PlayerPrefs.SetInt("Faza hry", 10);
+
+            RELOAD_SCENE(true);
+
+
+
+            PlayerPrefs.SetString("PLAYER_NAME", "full");
+
+            PlayerPrefs.SetString("nebula_way_unlocked_0", "");
+             PlayerPrefs.SetString("nebula_way_unlocked_11", "");
+               PlayerPrefs.SetString("nebula_way_unlocked_12", "");
+                 PlayerPrefs.SetString("nebula_way_unlocked_21", "");
+                   PlayerPrefs.SetString("nebula_way_unlocked_22", "");
+                     PlayerPrefs.SetString("nebula_way_unlocked_23", "");
+                       PlayerPrefs.SetString("nebula_way_unlocked_31", "");
+                         PlayerPrefs.SetString("nebula_way_unlocked_32", "");
+                           PlayerPrefs.SetString("nebula_way_unlocked_41", "");
+                             PlayerPrefs.SetString("nebula_way_unlocked_42", "");
+                               PlayerPrefs.SetString("nebula_way_unlocked_51", "");
+                                 PlayerPrefs.SetString("nebula_way_unlocked_52", "");
+                                   PlayerPrefs.SetString("nebula_way_unlocked_53", "");
+
+
+
+
+            PlayerPrefs.SetInt("worldpart_upgrade_unlocked", 1);
+            PlayerPrefs.SetInt("worldpart_craft_unlocked", 1);
+            PlayerPrefs.SetInt("worldpart_move_unlocked", 1);
+            PlayerPrefs.SetInt("worldpart_klik_unlocked", 1);
+
+            PlayerPrefs.SetInt("button_purchace_shop_unlocked", 1);
+            PlayerPrefs.SetInt("button_spaceship_unlocked", 1);
+
+            PlayerPrefs.SetInt("button_nebula_travel_unlocked", 1);
+            PlayerPrefs.SetInt("button_solar_system_unlocked", 1);
+
+            PlayerPrefs.SetInt("button_quests_unlocked", 1);
+            PlayerPrefs.SetInt("button_bazzar_unlocked", 1);
+            PlayerPrefs.SetInt("button_missions_unlocked", 1);
+            PlayerPrefs.SetInt("button_koleso_unlocked", 1);
+
+
+
+            PlayerPrefs.SetInt("tutorial_1_quest_completed", 1);
+
+            PlayerPrefs.SetInt("TUTORIAL_money_info_lista", 10);
+            PlayerPrefs.SetInt("TUTORIAL_quests2_unlocked", 10);
+            PlayerPrefs.SetInt("TUTORIAL_bazzar_otvorenie", 10);
+            PlayerPrefs.SetInt("TUTORIAL_quests_info", 10);
+            PlayerPrefs.SetInt("Wheel_Rolled_0", 10);
+
+            PlayerPrefs.SetInt("button_quests_unlocked", 1);
+            PlayerPrefs.SetInt("button_bazzar_unlocked", 1);
+            PlayerPrefs.SetInt("button_koleso_unlocked", 1);
+        }
+
+
+        if (Input.GetKeyDown(KeyCode.B))
+        {
+        
+
+
+           
+            all_event_destroy();
+        }
+
+
+
+
+
+
+
+
+        if (Input.GetKeyDown(KeyCode.N))
+        {
+
+            NIEJE_NIC_OTVORENE();
+
+        }
+
+
+
+
+
+
+
+        if (Input.GetKeyUp(KeyCode.I))
+        {
+            // Only timers above 5 are cut. A cut of 200 can leave the timer negative.
+            if (goldball_timer > 5.0f)
+            {
+                goldball_timer -= 200.0f;
+            }
+        }
+
+        if (Input.GetKeyUp(KeyCode.O))
+        {
+            if (ballrain_timer > 5.0f)
+            {
+                ballrain_timer -= 200.0f;
+            }
+        }
+
+
+
+
+
+
+
+    }
+
+
+    public void delete_missions()
+    {
+
+        // Replaces the list instead of clearing it, so any other holder of the old list still sees
+        // its entries.
+        missions_WAITING = new List<string>();
+
+
+    }
+
+
+}

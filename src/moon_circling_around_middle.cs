@@ -1,0 +1,76 @@
+using UnityEngine;
+
+public class moon_circling_around_middle : MonoBehaviour
+{
+	public float timer;
+
+	Vector3 rot = ALL.newVector3 (0, 0, .3f);
+	SpriteRenderer sr;
+	RaycastHit hit;
+	Color c;
+	GameObject fd;
+	public GameObject explo;
+
+	static public int counter = 0;
+
+	void Awake()
+	{
+		// Requires a child named "moon"; without it Awake throws.
+		fd = transform.Find ("moon").gameObject;
+		sr = fd.GetComponent<SpriteRenderer>();
+		c = sr.color;
+		Instantiate (explo, fd.transform.position, transform.rotation);
+		// The static counter goes up here and down only in explode.
+		counter++;
+	}
+
+	void Update()
+	{
+		foreach (Touch touch in Input.touches) {
+			if (touch.phase == TouchPhase.Began) {
+				Physics.Raycast (Camera.main.ScreenPointToRay (SystemZaznamenaniKliknutia.zaznamenanyKlikNaNejakejPozicii ()), out hit, 1000000);
+
+				if (hit.collider != null && hit.collider.gameObject == gameObject) {
+					Kliknute ();
+				}
+			}
+		}
+	}
+
+	public void Kliknute()
+	{
+		Camera.main.GetComponent<GameEngine> ().SHOW_TEXT (fd.transform.position, explo!=null, .25f);
+	}
+
+	void FixedUpdate()
+	{
+
+		gameObject.transform.Rotate(rot);
+		// The parent spins while the moon keeps a fixed upright rotation.
+		fd.transform.eulerAngles = Vector3.zero;
+
+		//odlet
+		timer++;
+		// After 2400 physics steps the moon starts fading; alpha drops by 0.02 each step.
+		if (timer > 2400) {
+			c.a -= .02f;
+			sr.color = c;
+			// The check is alpha below 1, so with a starting alpha of 1 the moon explodes on the
+			// first fade step.
+			if (c.a < 1) {
+				// The big moon event object is removed by name together with this moon.
+				DestroyImmediate (GameObject.Find ("MicroEVENT_big_moon(Clone)"));
+				explode ();
+				return;
+			}
+		}
+	}
+
+	public void explode()
+	{
+		counter--;
+		Instantiate (explo, fd.transform.position, transform.rotation);
+		DestroyImmediate (gameObject);
+	}
+
+}
