@@ -1,0 +1,192 @@
+// Stand-in for the Unity engine's player loop, written for this project: the host side that the console
+// player (stubs/Player) drives. It holds the live objects, runs frames (shared/DESIGN.md "Frames"),
+// loads the player's scenes and takes the player's input.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public static class EngineHost
+	{
+		public static TextWriter Output = Console.Out;
+		public static Dictionary<int, Action> Scenes = new Dictionary<int, Action>();
+		public static int LoadedScene = -1;
+		public static bool QuitRequested;
+		public static int FrameCount;
+
+		internal static readonly List<GameObject> objects = new List<GameObject>();
+		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+		internal static readonly List<Object> toDestroy = new List<Object>();
+		internal static readonly HashSet<string> destroyedNames = new HashSet<string>();
+		internal static readonly List<Job> jobs = new List<Job>();
+		internal static readonly List<AsyncOperation> loads = new List<AsyncOperation>();
+		internal static int sceneToLoad = -1;
+		internal static bool inFrame;
+		static List<MonoBehaviour> building;
+		static readonly HashSet<string> reported = new HashSet<string>();
+		static readonly Dictionary<Tuple<Type, string>, MethodInfo> methods = new Dictionary<Tuple<Type, string>, MethodInfo>();
+
+		// A pending Invoke (method) or coroutine (routine) of a script.
+		internal class Job
+		{
+			public MonoBehaviour owner;
+			public string method;
+			public IEnumerator routine;
+			public float due = float.NegativeInfinity;
+			public int frame = -1;
+			public AsyncOperation load;
+			public bool Ready { get { return Time.time >= due && FrameCount > frame && (load == null || load.isDone); } }
+		}
+
+		public static void Reset()
+		{
+			Clear();
+			LoadedScene = -1;
+			FrameCount = 0;
+			QuitRequested = false;
+			inFrame = false;
+			reported.Clear();
+			Time.Reset();
+			Input.Reset();
+			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+		}
+
+		static void Clear()
+		{
+			foreach (GameObject g in objects.ToArray())
+			{
+				g.destroyed = true;
+				foreach (Component c in g.components) c.destroyed = true;
+			}
+			objects.Clear();
+			behaviours.Clear();
+			toDestroy.Clear();
+			destroyedNames.Clear();
+			jobs.Clear();
+			loads.Clear();
+			sceneToLoad = -1;
+		}
+
+		// Destroys all objects, then builds the scene; the new components wake once all of it is there.
+		public static void LoadScene(int index)
+		{
+			Clear();
+			LoadedScene = index;
+			building = new List<MonoBehaviour>();
+			try { Scenes[index](); }
+			finally
+			{
+				List<MonoBehaviour> woken = building;
+				building = null;
+				foreach (MonoBehaviour b in woken) Wake(b);
+			}
+		}
+
+		// A blank placeholder for a scene object that isn't there (shared/DESIGN.md "No scene, no art").
+		public static GameObject Placeholder(string name)
+		{
+			return new GameObject(name) { placeholder = true };
+		}
+
+		internal static void Added(Component c)
+		{
+			MonoBehaviour b = c as MonoBehaviour;
+			if (b == null) return;
+			behaviours.Add(b);
+			if (building != null) building.Add(b); else Wake(b);
+		}
+
+		static void Wake(MonoBehaviour b)
+		{
+			if (b.destroyed || b.awoken) return;
+			b.awoken = true;
+			Call(b, "Awake");
+			if (b.enabled && !b.destroyed) Call(b, "OnEnable");
+		}
+
+		public static void Frame()
+		{
+			inFrame = true;
+			Time.deltaTime = 0.02f * Time.timeScale;
+			Time.time += Time.deltaTime;
+			Input.NextFrame();
+			MonoBehaviour[] all = behaviours.ToArray();
+			foreach (MonoBehaviour b in all) if (Runs(b) && !b.started) { b.started = true; Call(b, "Start"); }
+			foreach (MonoBehaviour b in all) if (Runs(b) && b.started) Call(b, "Update");
+			foreach (MonoBehaviour b in all) if (Runs(b) && b.started) Call(b, "LateUpdate");
+			if (Time.timeScale > 0f) foreach (MonoBehaviour b in all) if (Runs(b) && b.started) Call(b, "FixedUpdate");
+			foreach (AsyncOperation load in loads.ToArray()) load.Step();
+			foreach (Job job in jobs.ToArray())
+			{
+				if (!jobs.Contains(job) || !job.Ready) continue;
+				if (job.routine != null) { if (!Step(job)) jobs.Remove(job); continue; }
+				jobs.Remove(job);
+				Call(job.owner, job.method);
+			}
+			foreach (Object o in toDestroy.ToArray()) Object.DestroyImmediate(o);
+			toDestroy.Clear();
+			if (sceneToLoad >= 0) LoadScene(sceneToLoad);
+			FrameCount++;
+			inFrame = false;
+			PlayerPrefs.Save();
+		}
+
+		static bool Runs(MonoBehaviour b) { return !b.destroyed && b.enabled; }
+
+		// Moves a coroutine to its next yield; false when it has ended.
+		internal static bool Step(Job job)
+		{
+			try
+			{
+				if (!job.routine.MoveNext()) return false;
+			}
+			catch (Exception e) { Report(e); return false; }
+			object wait = job.routine.Current;
+			job.load = wait as AsyncOperation;
+			job.frame = FrameCount;
+			job.due = wait is WaitForSeconds ? Time.time + ((WaitForSeconds)wait).seconds : float.NegativeInfinity;
+			return true;
+		}
+
+		// Runs a script's method of that name (any access, no parameters) if it has one; an exception is printed, not thrown.
+		internal static void Call(MonoBehaviour target, string name)
+		{
+			Tuple<Type, string> key = Tuple.Create(target.GetType(), name);
+			MethodInfo m;
+			if (!methods.TryGetValue(key, out m))
+			{
+				for (Type t = key.Item1; m == null && t != typeof(MonoBehaviour); t = t.BaseType)
+					m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+				methods[key] = m;
+			}
+			if (m == null) return;
+			try { m.Invoke(target, null); }
+			catch (TargetInvocationException e) { Report(e.InnerException); }
+		}
+
+		// Prints a script's exception once per distinct message, with its type and top frame.
+		internal static void Report(Exception e)
+		{
+			StackFrame top = new StackTrace(e, false).GetFrame(0);
+			MethodBase at = top == null ? null : top.GetMethod();
+			string line = e.GetType().Name + ": " + e.Message + (at == null ? "" : " (at " + at.DeclaringType.Name + "." + at.Name + ")");
+			if (reported.Add(line)) Output.WriteLine(line);
+		}
+
+		public static void PressKey(KeyCode k) { Input.pendingKeys.Add(k); }
+		public static void MouseDown(Vector3 screenPos) { Input.pendingDown = screenPos; }
+		public static void MouseUp(Vector3 screenPos) { Input.pendingUp = screenPos; }
+
+		// Screen and world map one to one through the main camera's position.
+		public static Vector3 WorldToScreen(Vector3 world)
+		{
+			Camera cam = Camera.main;
+			Vector3 c = cam == null ? Vector3.zero : cam.transform.position;
+			return new Vector3(world.x - c.x, world.y - c.y, 0f);
+		}
+	}
+}
