@@ -5,6 +5,40 @@ using UnityEngine.Advertisements;
 
 public partial class Button : MonoBehaviour {
 
+	//-------gates shared by every button
+	public static bool ENABLE_ALL_BUTTONS = true;
+	public static string NEXT_BUTTON_TO_BE_PRESSED = string.Empty;
+	// Ticks left until any button reacts again (SLOTS.FixedUpdate counts it down), and ticks since
+	// the last accepted click (SLOTS.FixedUpdate counts it up).
+	public static int min_time_to_press_any_button_again;
+	public static int cas_uplynuty_od_kliknutia_na_nejake_tlacitko;
+
+	public string akciaPoKliknuti = string.Empty;
+	string lastAkciaPoKliknuti;
+	public bool tlacitkoVypnute;
+	public bool onOffClick = true;
+	public bool stlacene_doplna;
+	public bool isBall;
+	public bool triggered;
+	public bool require_press_and_fast_release;
+	public bool press_animation = true;
+	public int min_time_to_press_any_button_again_max = 3;
+	Camera cam { get { return Camera.main; } }
+	Ray ray;
+	RaycastHit hit;
+
+	//-------space side
+	public static int index_of_last_clicked_worldpart;
+	public static bool koleso_je_pouzivane;
+	public static string last_clicked_place = string.Empty;
+	public static string world_chosen_pokladanie = string.Empty;
+	public static GameObject last_selected_mission;
+	public static string last_selected_mission_realy_used_elements = string.Empty;
+	public static Transform crafted_elements_button_where_showed_collect;
+	public string currently_buying_bazzar_item;
+	public int zvysna_cena, dia_doplatok, polozenie_itemu_index;
+	public bool znovuotvor;
+
 	/// <summary>
 	/// Polls every frame for a click on this button's own collider and runs the action named by
 	/// akciaPoKliknuti. All state lives in PlayerPrefs and scene objects found by name, so renaming
@@ -1938,5 +1972,88 @@ public partial class Button : MonoBehaviour {
 		}
 		}
 	}
+
+	public void setTriggered (bool b) {
+		triggered = b;
+	}
+
+	/// <summary>
+	/// The button dips to 90% of its size for a tenth of a second.
+	/// </summary>
+	public void press_animation_go () {
+		transform.localScale *= 0.9f;
+		Invoke ("press_animation_back", 0.1f);
+	}
+
+	void press_animation_back () {
+		transform.localScale /= 0.9f;
+	}
+
+	/// <summary>
+	/// Turns on or off every button of the named object and of its children: their colliders and
+	/// their Button scripts.
+	/// </summary>
+	public static void setAllButtonsInMainHangarActive (string name, bool active) {
+		setAllButtonsInMainHangarActive (GameObject.Find (name), active);
+	}
+
+	public static void setAllButtonsInMainHangarActive (GameObject obj, bool active) {
+		setAllCollidersActive (obj, active);
+		setAllButtonScriptsActive (obj, active);
+	}
+
+	public static void setAllCollidersActive (string name, bool active) {
+		setAllCollidersActive (GameObject.Find (name), active);
+	}
+
+	public static void setAllButtonScriptsActive (string name, bool active) {
+		setAllButtonScriptsActive (GameObject.Find (name), active);
+	}
+
+	static void setAllCollidersActive (GameObject obj, bool active) {
+		foreach (Collider c in obj.GetComponentsInChildren<Collider> ()) {
+			c.enabled = active;
+		}
+	}
+
+	static void setAllButtonScriptsActive (GameObject obj, bool active) {
+		foreach (Button b in obj.GetComponentsInChildren<Button> ()) {
+			b.enabled = active;
+		}
+	}
+
+	//-------slot machine: world, spin, autospin (issue 4)
+	public void prepare_world (int index) { }
+	public void total_start_spin () { }
+	public void button_start_spin_state_zero () { }
+	public static void stop_autospin_if_active () { }
+
+	//-------minigames, bonus screen, daily bonus (issue 5)
+	public void START_MINIGAME_WHEEL () { }
+	public void START_MINIGAME_SHELL () { }
+	public void START_MINIGAME_CARDS () { }
+	public void START_MINIGAME_TREASURE () { }
+	public void START_MINIGAME_DICE () { }
+	public void refresh_boost () { }
+	public void open_bonus_screen () { }
+	public void delayed_daily_bonus_hide () { }
+
+	//-------coin packs, rating, options (issue 6)
+	public void zisti_cenu_purchase_produktu (string productId, TextMesh target, string suffix = "") { }
+	public void BRUTAL_CLOSE_PURCHASE () { }
+	public void disable_star_rate_buttons () { }
+	public void delayed_rate_game_up () { }
+	public void refresh_options () { }
+	public void refresh_options_visual () { }
+	public static void close_options () { }
+	public void delayed_timescale () { }
+
+	//-------space game: shop markers, tutorial (issue 7); bazaar, crafting (issue 9); missions (issue 10)
+	public void set_blikanie (bool _blikat) { }
+	public void tutorial_item_close () { }
+	public void delayed_open_shop_left () { }
+	public void delayed_open_shop_right () { }
+	public void complete_collect_crafted_element (Transform t) { }
+	public static void open_close_SHOP () { }
 
 }

@@ -20,6 +20,7 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 		public static float fixedDeltaTime { get { return 0.02f; } }
 		public static float timeScale = 1f;
+		public static int frameCount { get { return EngineHost.FrameCount; } }
 
 		internal static void Reset() { time = 0f; deltaTime = 0f; timeScale = 1f; }
 	}
