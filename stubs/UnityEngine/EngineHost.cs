@@ -108,8 +108,10 @@ namespace UnityEngine
 			if (b.enabled && !b.destroyed) Call(b, "OnEnable");
 		}
 
+		// A scene asked for in the last frame loads first.
 		public static void Frame()
 		{
+			if (sceneToLoad >= 0) LoadScene(sceneToLoad);
 			inFrame = true;
 			Time.deltaTime = 0.02f * Time.timeScale;
 			Time.time += Time.deltaTime;
@@ -129,7 +131,6 @@ namespace UnityEngine
 			}
 			foreach (Object o in toDestroy.ToArray()) Object.DestroyImmediate(o);
 			toDestroy.Clear();
-			if (sceneToLoad >= 0) LoadScene(sceneToLoad);
 			FrameCount++;
 			inFrame = false;
 			PlayerPrefs.Save();

@@ -332,7 +332,8 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	// A scene load: progress climbs to 0.9 a tenth a frame; the scene loads once allowSceneActivation lets it.
+	// A scene load: progress climbs to 0.9 a tenth a frame; once allowSceneActivation lets it, the scene loads at
+	// the start of the next frame.
 	public class AsyncOperation
 	{
 		internal int scene, steps;

@@ -172,7 +172,7 @@ namespace UnityEngine.SceneManagement
 {
 	public static class SceneManager
 	{
-		// Loads at the end of the frame (at once outside a frame).
+		// Loads at the start of the next frame (at once outside a frame).
 		public static void LoadScene(int sceneBuildIndex)
 		{
 			if (EngineHost.inFrame) EngineHost.sceneToLoad = sceneBuildIndex; else EngineHost.LoadScene(sceneBuildIndex);
