@@ -8,6 +8,74 @@ using UnityEngine.Advertisements;
 
             public partial class GameEngine : MonoBehaviour {
 
+    //---------------------------------skore
+    public static int SCORE;
+    public static int SCORE_DIAMONDS;
+    int SCORE_old, SCORE_DIAMONDS_old;
+    public TextMesh link_SCORE, link_SCORE_DIAMONDS;
+    int current_spins_old;
+
+    //---------------------------------stav hry
+    public static bool OPTIONS_OPENED;
+    public static bool ignore_UpAndFade_pocet;
+    public static string last_selected_vyhra = "";
+    public static string prebiehajuci_event = "";
+    public bool prebiehajuci_event_started;
+    bool end_event;
+    public int exit_countdown;
+    public bool vibration;
+    public bool tick_vibration;
+    public static bool tick_strong_vibration;
+    public static float GLOBAL_KLUD_TIMER;
+    public static float GLOBAL_KLUD_TIMER_ROZOSTUP;
+    public int shop_camera_timeout;
+    public int shop_camera_timeout_max = 100;
+    public int attack_phase;
+    public string WINDOW_BG;
+    int frequentnost;
+
+    //---------------------------------tlacitka okolo planety
+    public static string posledne_umiestnenie_chooseov = "";
+    string last_used_kriterium;
+    Vector3 world_pos_old;
+    float z;
+    public Sprite sr_choose_attack_0, sr_choose_attack_1, sr_choose_defense_0, sr_choose_defense_1;
+    public Sprite sr_choose_steal_0, sr_choose_steal_1, sr_choose_default_0, sr_choose_default_1;
+
+    //---------------------------------spelly
+    public int ORANGE_spell_pointer, BLUE_spell_pointer, WHITE_BLUE_spell_pointer;
+    public float ballrain_timer, ballrain_timer_max;
+    public float goldball_timer;
+    public float white_blue_spell_timer, white_blue_spell_timer_max;
+    public GameObject FX_GREEN, FX_WHITE_BLUE, FX_WHITE, FX_BLUE, FX_ORANGE;
+
+    //---------------------------------prefaby a fx
+    public GameObject coin_fx_prefab, dia_fx_prefab, gold_asteroids_prefab, dia_asteroids_prefab;
+    public GameObject FX_level_up, FX_lightning_obj_ref, KOLESO_obj, microevent_bee, microevent_bee_queen;
+    public GameObject reward_FX, reward_FX_red, reward_FX_optimized, reward_FX2_blue, reward_FX2_blue_purchace_reduced;
+    public GameObject reward_FX2_green, reward_FX2_orange, reward_FX2_purple;
+    public GameObject[] WORLD_eventy;
+    public GameObject clickFX;
+    GameObject cfx, obj;
+    public bool special_slow_number;
+    public Color c_gold = new Color(1f, 0.84f, 0f);
+    public Sprite[] disconnected_list;
+
+    //---------------------------------shopy
+    public static List<string> current_shoplist = new List<string>();
+    List<GameObject> pooling_objekty_bazzaru = new List<GameObject>();
+    List<GameObject> pooling_objekty_misii = new List<GameObject>();
+    public GameObject bazzar_item, shop_item;
+    float vyska, vyska_itemov_shopu;
+    List<string> pom_stringlist, pom_stringlist2, missions_WAITING;
+    string pom_string2;
+    int pom_cislo;
+    public char[] elementy_znaky;
+    public Sprite bazzar_empty_item, purchace_bazzar_item_with_dia1, purchace_bazzar_item_with_dia2, tlacitko_elements_speed_up;
+    public Sprite[] shop_item_elements_list, shop_item_bg_list, shop_item_reward_icon, upgrade_icon_list, WORLD_bazzar_pozadia;
+
+    Vector3 newVector3(float x, float y, float z) { return ALL.newVector3(x, y, z); }
+
 
     void Update () {
 
@@ -1116,6 +1184,41 @@ using UnityEngine.Advertisements;
 
 
     }
+
+
+
+    public void Disable_ALL_FX()
+    {
+        Disable_FX_GREEN();
+        Disable_FX_WHITE_BLUE();
+        Disable_FX_WHITE();
+        Disable_FX_BLUE();
+        Disable_FX_ORANGE();
+    }
+
+    public void create_microBONUS_OBLAKY() { }
+    public void create_microBONUS_OBLAKY_BIG() { }
+    public void create_microBONUS_RAINBOW() { }
+    public void create_microEVENT(string kind) { }
+    public void all_event_destroy() { }
+    public void All_AI_players() { }
+    public void set_world_visual_by_AI_player() { }
+    public void AI_ATTACK(int n) { }
+    public void PLAYER_HAS_ATTACK() { }
+    public void explo_bg_particles_affect(Vector3 pos) { }
+    public void mission_rewarding(int mission_index, int a, int b) { }
+    public void RELOAD_SCENE(bool b) { }
+    public void set_background_automatically_by_situation() { }
+    public string pridaj_ciarky(int n) { return string.Empty; }
+    public int vypocitaj_cas_expiracie_bazzaru_z_ceny_itemu(int price) { return 0; }
+
+    public static void mission_top_timer_counting() { }
+    public static void player_worldparts_info_show(GameObject _obj, string a, string b) { }
+    public static int premen_element_na_index(char element) { return 0; }
+    public static char premen_index_na_element(int index) { return default(char); }
+    public static int premen_element_sprite_na_index(Sprite sprite) { return 0; }
+    public static int premen_upgrade_sprite_index(Sprite sprite) { return 0; }
+    public static Sprite get_full_element_sprite_of_this_half_full(Sprite half) { return null; }
 
 
 }
