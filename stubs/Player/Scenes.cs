@@ -20,7 +20,50 @@ public static class Scenes
 	// Scene 1: the camera with every component the code takes from Camera.main, and the self-starting scripts.
 	static void MainScene()
 	{
-		Add("Main Camera", "MainCamera", "Camera").transform.position = new Vector3(0, 0, -10);
+		Add("Main Camera", "MainCamera", "Camera", "AudioSource", "SLOTS", "SOUND_MANAGER", "FX_MANAGER", "GameEngine").transform.position = new Vector3(0, 0, -10);
+		// The slot game: the lobby strip, the offers with their timers, the sale prices, rating, daily bonus,
+		// hourly wheel, the title slider, music and payments.
+		GameObject lobby = Add("POSUV_SVETOV", "Untagged", "SLOT_WORLDS_MANAGER", "pos_restraint");
+		Set(lobby, "SLOT_WORLDS_MANAGER", "slot_worlds", Blank<Sprite>(31));
+		Set(lobby, "SLOT_WORLDS_MANAGER", "action_code", Blank<Sprite>(5));
+		Set(Add("STATISTIKA", "Untagged", "STATISTIKA"), "STATISTIKA", "enabled", false);
+		foreach (string offer in new[] { "ACTION_2X_LUCK", "ACTION_2X_WINS", "ACTION_FREE_SPINS", "ACTION_HYPER_SPINS", "ACTION_LEVELUP", "ACTION_UNLOCK_MINIGAME", "ACTION_UNLOCK_NEW_WORLD", "ACTION_XP_BOOST", "ACTION_500", "SALE_200", "SALE_300", "SALE_400", "SALE_1000" })
+			Add(offer, "Untagged", Host.GameType(offer) != null ? offer : offer + "_SCRIPT", "DateTime_CHECKER", "scale_by_state");
+		Add("SALE_Manager", "Untagged", "SALE_Manager");
+		Stay(Add("rate_game_window", "Untagged", "RATE_GAME_SCRIPT", "goTo2", "DateTime_CHECKER"), 2);
+		Stay(Add("daily_bonus_window", "Untagged", "DAILY_BONUS_SCRIPT", "goTo2"), 2);
+		Add("wheel_of_fortune_HOURLY", "Untagged", "WOF_HOURLY", "DateTime_CHECKER");
+		Stay(Add("button_home_posuvnik", "Untagged", "home_posuvnik", "goTo2"), 2);
+		Stay(Add("new_world_unlocked_bonus", "Untagged", "enter_new_world_bonus", "goTo2"), 2);
+		Set(Add("Soundtrack", "Untagged", "AudioSource", "Soundtrack"), "Soundtrack", "audio_list", Blank<AudioClip>(2));
+		Add("PaymentsScript", "Untagged", "PaymentsScript");
+		// The spaceship build screen, off until it is opened (ALL.SPACESHIP_BUILD_MANAGER_LINK).
+		Set(Add("ALL_SPACESHIP_WINDOW_MAIN", "Untagged", "SPACESHIP_BUILD_MANAGER"), "SPACESHIP_BUILD_MANAGER", "enabled", false);
+	}
+
+	// Blank assets for an inspector array (the art is not in the project).
+	static T[] Blank<T>(int n) where T : UnityEngine.Object, new()
+	{
+		T[] a = new T[n];
+		for (int i = 0; i < n; i++) a[i] = new T();
+		return a;
+	}
+
+	// A goTo2 whose states all keep the object where the scene puts it.
+	static void Stay(GameObject g, int states)
+	{
+		Vector3[] at = new Vector3[states];
+		for (int i = 0; i < states; i++) at[i] = g.transform.localPosition;
+		Set(g, "goTo2", "list_of_pos", at);
+	}
+
+	// An inspector value of the scene: a field or property of the object's component of that class.
+	static void Set(GameObject g, string component, string member, object value)
+	{
+		Type t = Host.GameType(component);
+		if (t == null) return;
+		Component c = g.GetComponent(t);
+		if (t.GetField(member) != null) t.GetField(member).SetValue(c, value); else t.GetProperty(member).SetValue(c, value);
 	}
 
 	// A class that the build doesn't hold yet is left out, with a note.
