@@ -2,8 +2,9 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Shared links, scratch values, time and small helpers of both games. The links are set in
-/// SLOTS.Awake (the main camera); timer and the fps counters are ticked by SLOTS.FixedUpdate.
+/// Shared links, scratch values, time and small helpers of both games. The space managers set
+/// their own links when they wake, SLOTS.Awake (the main camera) the others; timer and the fps
+/// counters are ticked by SLOTS.FixedUpdate.
 /// </summary>
 public static class ALL {
 
