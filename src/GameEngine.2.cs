@@ -11,6 +11,11 @@ public partial class GameEngine : MonoBehaviour
 		{
 			itemScript.unable_to_buy_timer--;
 		}
+		// The calm gap and the spell timers run down by one a tick.
+		if (GLOBAL_KLUD_TIMER > 0) GLOBAL_KLUD_TIMER--;
+		if (ballrain_timer > 0) ballrain_timer--;
+		if (goldball_timer > 0) goldball_timer--;
+		if (white_blue_spell_timer > 0) white_blue_spell_timer--;
 		//---------------------------
 		if (exit_countdown > 0)
 		{

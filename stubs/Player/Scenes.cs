@@ -20,7 +20,7 @@ public static class Scenes
 	// Scene 1: the camera with every component the code takes from Camera.main, and the self-starting scripts.
 	static void MainScene()
 	{
-		Add("Main Camera", "MainCamera", "Camera", "AudioSource", "SLOTS", "SOUND_MANAGER", "FX_MANAGER", "GameEngine").transform.position = new Vector3(0, 0, -10);
+		Add("Main Camera", "MainCamera", "Camera", "AudioSource", "SLOTS", "SOUND_MANAGER", "FX_MANAGER", "GameEngine", "BM_MANAGER", "goTo2").transform.position = new Vector3(0, 0, -10);
 		// The slot game: the lobby strip, the offers with their timers, the sale prices, rating, daily bonus,
 		// hourly wheel, the title slider, music and payments.
 		GameObject lobby = Add("POSUV_SVETOV", "Untagged", "SLOT_WORLDS_MANAGER", "pos_restraint");
@@ -39,6 +39,14 @@ public static class Scenes
 		Add("PaymentsScript", "Untagged", "PaymentsScript");
 		// The spaceship build screen, off until it is opened (ALL.SPACESHIP_BUILD_MANAGER_LINK).
 		Set(Add("ALL_SPACESHIP_WINDOW_MAIN", "Untagged", "SPACESHIP_BUILD_MANAGER"), "SPACESHIP_BUILD_MANAGER", "enabled", false);
+		// The space game: the camera's screens (goTo2 states 0-5), the player's world and its zoom, the managers found
+		// by their link or FindObjectOfType, and the name input of the welcome.
+		Stay(GameObject.Find("Main Camera"), 6);
+		Add("WORLD", "Untagged", "WORLD_MANAGER", "ShieldManager", "Zemetras");
+		Add("WORLD_MAIN", "Untagged", "WORLD_auto_sizer");
+		foreach (string manager in new[] { "WPI_MANAGER", "WARP_MANAGER", "TUTORIAL_MANAGER", "MANAZER_KLUDU", "QUEST_MANAGER", "VsetkoStmavovac" })
+			Add(manager, "Untagged", manager);
+		Add("player_name_input", "Untagged", "player_name_zadavanie_check");
 	}
 
 	// Blank assets for an inspector array (the art is not in the project).

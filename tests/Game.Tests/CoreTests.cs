@@ -14,4 +14,17 @@ public class CoreTests
 		host.Run("tap music");
 		Assert.EndsWith("music=0", host.Run("prefs music"));
 	}
+
+	// Scene 1 runs 3,000 frames with all its parts. The one exception left is the visual scale_by_state that
+	// the welcome's name check drives on the blank placeholder "button_enter_the_game" (its list_of_scales is
+	// art of the scene).
+	[Fact]
+	public void Scene1Runs3000FramesWithoutAMissingPart()
+	{
+		StringWriter output = new StringWriter();
+		Host host = TestHost.Start(output);
+		Assert.EndsWith("frame 3011", host.Run("frames 3000"));
+		Assert.DoesNotContain(output.ToString().Split('\n'), line => line.Contains("Exception")
+			&& line.Trim() != "NullReferenceException: Object reference not set to an instance of an object. (at scale_by_state.FixedUpdate)");
+	}
 }
