@@ -1,27 +1,43 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 // Starts the game as the player does, on a PlayerPrefs file of its own, with the game's static state as a new
-// process has it (the tests share one process).
+// process has it (the tests share one process: the first start notes that state, each start puts it back).
 static class TestHost
 {
+	static List<(FieldInfo field, object value)> fresh;
+
 	public static Host Start(TextWriter output)
 	{
-		ResetStatics(typeof(Button).Assembly);
+		if (fresh == null) fresh = Snapshot(typeof(Button).Assembly);
+		foreach ((FieldInfo field, object value) in fresh) field.SetValue(null, Copy(value));
 		Host host = new Host(Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt"), output);
 		host.Start();
 		return host;
 	}
 
-	static void ResetStatics(Assembly game)
+	static List<(FieldInfo, object)> Snapshot(Assembly game)
 	{
+		List<(FieldInfo, object)> all = new List<(FieldInfo, object)>();
 		foreach (Type type in game.GetTypes())
 		{
 			if (type.IsGenericTypeDefinition) continue;
+			RuntimeHelpers.RunClassConstructor(type.TypeHandle);
 			foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			if (type.TypeInitializer != null) type.TypeInitializer.Invoke(null, null);
+				if (!f.IsLiteral && !f.IsInitOnly) all.Add((f, Copy(f.GetValue(null))));
 		}
+		return all;
+	}
+
+	// Lists, dictionaries and arrays are changed in place by the game, so each start gets a copy of its own.
+	static object Copy(object value)
+	{
+		if (value is Array array) return array.Clone();
+		if (value is ICollection && value.GetType().IsGenericType) return Activator.CreateInstance(value.GetType(), value);
+		return value;
 	}
 }
