@@ -93,10 +93,22 @@ public static class ALL {
 	}
 
 	//-------jobs of the space issues (spins, missions)
+	// Spins flying from pos to their counter, one each; TWEENER credits them on arrival.
 	public static void spawn_collect_spins (int count, Vector3 pos, float scale) {
+		spawn_spins (count, pos, scale, false);
 	}
 
 	public static void spins_max_increase (int count, Vector3 pos, float scale) {
+		spawn_spins (count, pos, scale, true);
+	}
+
+	static void spawn_spins (int count, Vector3 pos, float scale, bool max) {
+		for (int i = 0; i < count; i++) {
+			TWEENER t = new GameObject (max ? "spin_max_fx" : "spin_fx").AddComponent<TWEENER> ();
+			t.transform.position = pos;
+			t.transform.localScale *= scale;
+			if (max) t.spins_max_increase = 1; else t.spins_increase = 1;
+		}
 	}
 
 	public static int vypocitaj_dia_cenu_za_urychlenie_missie (int remaining_seconds) {

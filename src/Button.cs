@@ -8,7 +8,7 @@ public partial class Button : MonoBehaviour {
 	//-------gates shared by every button
 	public static bool ENABLE_ALL_BUTTONS = true;
 	public static string NEXT_BUTTON_TO_BE_PRESSED = string.Empty;
-	// Ticks left until any button reacts again (SLOTS.FixedUpdate counts it down), and ticks since
+	// Frames left until any button reacts again (SLOTS.Update counts it down), and ticks since
 	// the last accepted click (SLOTS.FixedUpdate counts it up).
 	public static int min_time_to_press_any_button_again;
 	public static int cas_uplynuty_od_kliknutia_na_nejake_tlacitko;
@@ -1956,6 +1956,10 @@ public partial class Button : MonoBehaviour {
 									}
 									break;
 
+							// space: start, welcome and tutorial
+							case "button_enter_the_game": ALL.GAMEENGINE_LINK.end_welcome_intro(); break;
+							case "tutorial item close": tutorial_item_close(); break;
+
 
 
 
@@ -2049,8 +2053,19 @@ public partial class Button : MonoBehaviour {
 	public void delayed_timescale () { }
 
 	//-------space game: shop markers, tutorial (issue 7); bazaar, crafting (issue 9); missions (issue 10)
-	public void set_blikanie (bool _blikat) { }
-	public void tutorial_item_close () { }
+	// The new-item marker of this shop button (B3) pulses while there is something new, as the other shops' do.
+	public void set_blikanie (bool _blikat) {
+		transform.Find ("B3").GetComponent<SpriteRenderer> ().enabled = _blikat;
+		transform.Find ("B3").GetComponent<Pulzovanie3> ().enabled = _blikat;
+	}
+
+	// Closes the hint on the screen and gives back the time that show_tutorial stopped.
+	public void tutorial_item_close () {
+		if (ALL.TUTORIAL_MANAGER_LINK.last_tutorial != null) {
+			DestroyImmediate (ALL.TUTORIAL_MANAGER_LINK.last_tutorial);
+		}
+		Time.timeScale = 1;
+	}
 	public void delayed_open_shop_left () { }
 	public void delayed_open_shop_right () { }
 	public void complete_collect_crafted_element (Transform t) { }

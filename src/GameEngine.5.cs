@@ -342,6 +342,8 @@ public partial class GameEngine : MonoBehaviour
         }
         GameObject.Find("notification_player_enter").GetComponent<goTo2>().state = 1;
         GameObject.Find("notification_player_enter").GetComponent<goTo2_return_timer>().enabled = true;
+        // From now on the player is greeted back.
+        PlayerPrefs.SetInt("first welcome", 10);
     }
 
 

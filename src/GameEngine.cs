@@ -27,7 +27,7 @@ using UnityEngine.Advertisements;
     public bool tick_vibration;
     public static bool tick_strong_vibration;
     public static float GLOBAL_KLUD_TIMER;
-    public static float GLOBAL_KLUD_TIMER_ROZOSTUP;
+    public static float GLOBAL_KLUD_TIMER_ROZOSTUP = 150;
     public int shop_camera_timeout;
     public int shop_camera_timeout_max = 100;
     public int attack_phase;
@@ -70,11 +70,30 @@ using UnityEngine.Advertisements;
     List<string> pom_stringlist, pom_stringlist2, missions_WAITING;
     string pom_string2;
     int pom_cislo;
-    public char[] elementy_znaky;
+    public char[] elementy_znaky = { 'N', 'D', 'I', 'F', 'T', 'S' };
     public Sprite bazzar_empty_item, purchace_bazzar_item_with_dia1, purchace_bazzar_item_with_dia2, tlacitko_elements_speed_up;
     public Sprite[] shop_item_elements_list, shop_item_bg_list, shop_item_reward_icon, upgrade_icon_list, WORLD_bazzar_pozadia;
 
     Vector3 newVector3(float x, float y, float z) { return ALL.newVector3(x, y, z); }
+
+    /// <summary>
+    /// The space game's start: a new player gets the new game's save, then the save's score, spins,
+    /// world and phase are put on the scene.
+    /// </summary>
+    void Start () {
+        if (PlayerPrefs.GetString("Player start play datetime") == "")
+        {
+            PlayerPrefs.SetString("Player start play datetime", ALL.DATETIME_NOW.ToString());
+            SAVE_MANAGER.new_game_setup();
+        }
+        SCORE = SCORE_old = PlayerPrefs.GetInt("SCORE");
+        SCORE_DIAMONDS = SCORE_DIAMONDS_old = PlayerPrefs.GetInt("SCORE_DIAMONDS");
+        link_SCORE.text = pridaj_ciarky(SCORE);
+        link_SCORE_DIAMONDS.text = "" + SCORE_DIAMONDS;
+        ALL.BM_MANAGER_LINK.reload_current_spins();
+        ALL.WORLD_MANAGER_LINK.refresh_current_world_visual();
+        BM_MANAGER.refreshni_fazu_hry_VISUAL();
+    }
 
 
     void Update () {
@@ -1205,20 +1224,26 @@ using UnityEngine.Advertisements;
     public void set_world_visual_by_AI_player() { }
     public void AI_ATTACK(int n) { }
     public void PLAYER_HAS_ATTACK() { }
-    public void explo_bg_particles_affect(Vector3 pos) { }
+    // The blast blows the background particles as a finger does (prst_vs_particles parks the wind again).
+    public void explo_bg_particles_affect(Vector3 pos) { GameObject.Find("WindZone_1").transform.position = pos; }
     public void mission_rewarding(int mission_index, int a, int b) { }
-    public void RELOAD_SCENE(bool b) { }
-    public void set_background_automatically_by_situation() { }
-    public string pridaj_ciarky(int n) { return string.Empty; }
+    // Loads the game again from the save (true: through the loading screen).
+    public void RELOAD_SCENE(bool b) { UnityEngine.SceneManagement.SceneManager.LoadScene(b ? 0 : 1); }
+    // The dark window background of the situation: the attack's while its target is chosen, else the main one.
+    public void set_background_automatically_by_situation() { WINDOW_BG = attack_phase == 2 ? "WINDOW_BG_attack" : "WINDOW_BG"; }
+    // The number with commas between the thousands: 1234567 gives "1,234,567".
+    public string pridaj_ciarky(int n) { return n.ToString("N0", System.Globalization.CultureInfo.InvariantCulture); }
     public int vypocitaj_cas_expiracie_bazzaru_z_ceny_itemu(int price) { return 0; }
 
     public static void mission_top_timer_counting() { }
     public static void player_worldparts_info_show(GameObject _obj, string a, string b) { }
-    public static int premen_element_na_index(char element) { return 0; }
-    public static char premen_index_na_element(int index) { return default(char); }
-    public static int premen_element_sprite_na_index(Sprite sprite) { return 0; }
-    public static int premen_upgrade_sprite_index(Sprite sprite) { return 0; }
-    public static Sprite get_full_element_sprite_of_this_half_full(Sprite half) { return null; }
+    // The six elements: their letters in elementy_znaky; their sprites in shop_item_elements_list, 0-5 full and
+    // 6-11 the half full ones; the upgrades' sprites in upgrade_icon_list.
+    public static int premen_element_na_index(char element) { return Array.IndexOf(ALL.GAMEENGINE_LINK.elementy_znaky, element); }
+    public static char premen_index_na_element(int index) { return ALL.GAMEENGINE_LINK.elementy_znaky[index]; }
+    public static int premen_element_sprite_na_index(Sprite sprite) { return Button.find_element_index_by_sprite(sprite) % 6; }
+    public static int premen_upgrade_sprite_index(Sprite sprite) { return Array.IndexOf(ALL.GAMEENGINE_LINK.upgrade_icon_list, sprite); }
+    public static Sprite get_full_element_sprite_of_this_half_full(Sprite half) { return ALL.GAMEENGINE_LINK.shop_item_elements_list[Button.find_element_index_by_sprite(half) % 6]; }
 
 
 }

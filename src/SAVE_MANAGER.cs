@@ -5,7 +5,11 @@ using UnityEngine;
 /// </summary>
 public class SAVE_MANAGER : MonoBehaviour {
 
+	// The save of a new game: the period of the internet check (seconds) and the wheel's first spins.
 	public static void new_game_setup () {
+		PlayerPrefs.SetInt ("reconnecting_timer", 3);
+		PlayerPrefs.SetInt ("current_spins", 5);
+		PlayerPrefs.SetInt ("current_spins_max", 5);
 	}
 
 	public static int get_any_randomized_planet_index () {

@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// The slot machine, on the main camera beside GameEngine. Its Awake sets the shared links of
-/// ALL; its FixedUpdate ticks ALL.timer, the fps counters and Button's click counters.
+/// ALL; its FixedUpdate ticks ALL.timer, the fps counters and the time since the last click; its
+/// Update runs down the click cooldown.
 /// </summary>
 public class SLOTS : MonoBehaviour {
 
@@ -38,8 +39,13 @@ public class SLOTS : MonoBehaviour {
 		ALL.SPACESHIP_BUILD_MANAGER_LINK = GameObject.Find ("ALL_SPACESHIP_WINDOW_MAIN").GetComponent<SPACESHIP_BUILD_MANAGER> ();
 	}
 
+	// The click cooldown runs down a frame at a time, so a hint that stops the time (Time.timeScale 0) can
+	// still be closed.
 	void Update () {
 		SystemZaznamenaniaKliknutia2.zaznamenaj ();
+		if (Button.min_time_to_press_any_button_again > 0) {
+			Button.min_time_to_press_any_button_again--;
+		}
 	}
 
 	void FixedUpdate () {
@@ -49,9 +55,6 @@ public class SLOTS : MonoBehaviour {
 			second = (int)Time.time;
 			ALL.fps_current_1sec = ticks_this_second;
 			ticks_this_second = 0;
-		}
-		if (Button.min_time_to_press_any_button_again > 0) {
-			Button.min_time_to_press_any_button_again--;
 		}
 		Button.cas_uplynuty_od_kliknutia_na_nejake_tlacitko++;
 	}

@@ -15,14 +15,24 @@ public class WORLD_MANAGER : MonoBehaviour {
 		ALL.WORLD_LINK = transform;
 	}
 
+	// Puts each saved part of the current world (0-12) on its place, as attack_destroy_AI_worldpart does for one.
 	public void refresh_current_world_visual () {
+		for (int i = 0; i <= 12; i++) {
+			set_world_look (i < 6 ? transform : transform.Find ("bg_" + (i + 1 - 6)), i, PlayerPrefs.GetString ("player_world_" + CURRENT_WORLD + "_index_" + i));
+		}
 	}
 
 	public void refresh_player_elements () {
 	}
 
+	// One more element of that index for the player, up to 99 of a kind.
 	public bool add_element_to_player (int element_index) {
-		return false;
+		if (PlayerPrefs.GetInt ("player_ELEMENTS" + element_index) >= 99) {
+			return false;
+		}
+		PlayerPrefs.SetInt ("player_ELEMENTS" + element_index, PlayerPrefs.GetInt ("player_ELEMENTS" + element_index) + 1);
+		refresh_player_elements ();
+		return true;
 	}
 
 	public Sprite get_graphic_by_index (string kind, int index) {

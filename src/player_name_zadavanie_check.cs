@@ -20,6 +20,7 @@ public class player_name_zadavanie_check : MonoBehaviour
 			GameObject.Find ("player_name_condition").GetComponent<TextMesh> ().text = "Max 9 Characters";
 		} else {
 			GameObject.Find ("player_name_condition").GetComponent<TextMesh> ().text = "Enter Your Name";
+			PlayerPrefs.SetString ("PLAYER_NAME", arg);
 		}
 	}
 

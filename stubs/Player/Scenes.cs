@@ -20,7 +20,7 @@ public static class Scenes
 	// Scene 1: the camera with every component the code takes from Camera.main, and the self-starting scripts.
 	static void MainScene()
 	{
-		Add("Main Camera", "MainCamera", "Camera", "AudioSource", "SLOTS", "SOUND_MANAGER", "FX_MANAGER", "GameEngine", "BM_MANAGER", "goTo2").transform.position = new Vector3(0, 0, -10);
+		Add("Main Camera", "MainCamera", "Camera", "AudioSource", "SLOTS", "SOUND_MANAGER", "FX_MANAGER", "GameEngine", "BM_MANAGER", "goTo2").transform.position = new Vector3(0, 0, -100);
 		// The slot game: the lobby strip, the offers with their timers, the sale prices, rating, daily bonus,
 		// hourly wheel, the title slider, music and payments.
 		GameObject lobby = Add("POSUV_SVETOV", "Untagged", "SLOT_WORLDS_MANAGER", "pos_restraint");
@@ -47,6 +47,60 @@ public static class Scenes
 		foreach (string manager in new[] { "WPI_MANAGER", "WARP_MANAGER", "TUTORIAL_MANAGER", "MANAZER_KLUDU", "QUEST_MANAGER", "VsetkoStmavovac" })
 			Add(manager, "Untagged", manager);
 		Add("player_name_input", "Untagged", "player_name_zadavanie_check");
+		// The space game's start: the intro and the options' background that the tutorial waits for, the welcome's
+		// enter button, the asteroids of a new world (phase 0) and the grass ones (phase 1) around it, the counters
+		// that rewards fly to, the score texts, the element and upgrade sprites, the hints (each with the close
+		// button that its tap waits for) and the gold and diamond asteroids of phase 2 (prefabs).
+		Add("BIG_BANG_INTRO", "Untagged", "BIG_BANG_INTRO", "SelfDestroyTimer");
+		Set(Add("OPTIONS_OPENED_BG", "Untagged", "BoxCollider"), "BoxCollider", "enabled", false);
+		GameObject enter = Add("button_enter_the_game", "Untagged", "BoxCollider", "scale_by_state", "Pulzovanie3");
+		enter.transform.position = new Vector3(0, -6, 0);
+		Set(enter, "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
+		for (int i = 0; i < 6; i++) Asteroid("Asteroid_" + (i + 1), 8 * Mathf.Cos(i), 8 * Mathf.Sin(i), null);
+		for (int i = 0; i < 3; i++) Asteroid("Trava_" + (i + 1), 10 * Mathf.Cos(i + 0.5f), 10 * Mathf.Sin(i + 0.5f), "TravaFallCollision");
+		GameObject camera = GameObject.Find("Main Camera");
+		string[] counters = { "minca_symbol", "dia_symbol", "spins_current", "spins_maximum" };
+		for (int i = 0; i < counters.Length; i++) Add(counters[i], "Untagged").transform.position = new Vector3(-6 + 4 * i, 9, -80);
+		Set(camera, "GameEngine", "link_SCORE", Add("SCORE_txt", "Untagged", "TextMesh").GetComponent<TextMesh>());
+		Set(camera, "GameEngine", "link_SCORE_DIAMONDS", Add("SCORE_DIAMONDS_txt", "Untagged", "TextMesh").GetComponent<TextMesh>());
+		Set(camera, "GameEngine", "disconnected_list", Blank<Sprite>(5));
+		Set(camera, "GameEngine", "shop_item_elements_list", Blank<Sprite>(12));
+		Set(camera, "GameEngine", "upgrade_icon_list", Blank<Sprite>(4));
+		GameObject[] hints = new GameObject[45];
+		for (int i = 0; i < hints.Length; i++)
+		{
+			GameObject close = Add("tutorial_item_close", "Untagged", "Button", "BoxCollider");
+			Set(close, "Button", "akciaPoKliknuti", "tutorial item close");
+			hints[i] = Prefab(Add("TUTORIAL_" + i, "Untagged"), new Vector3(500 + 10 * i, 500, 0), close);
+		}
+		Set(GameObject.Find("TUTORIAL_MANAGER"), "TUTORIAL_MANAGER", "tutorial_prefabs", hints);
+		GameObject gold1 = Asteroid("Gold_1", -2, 2, "gold_and_dia_fall"), gold2 = Asteroid("Gold_2", 2, 2, "gold_and_dia_fall"), dia = Asteroid("Dia_1", 0, 6, "gold_and_dia_fall");
+		Set(gold1, "gold_and_dia_fall", "gold", true);
+		Set(gold2, "gold_and_dia_fall", "gold", true);
+		Set(dia, "gold_and_dia_fall", "dia", true);
+		Set(camera, "GameEngine", "gold_asteroids_prefab", Prefab(Add("gold_asteroids", "Untagged"), Vector3.zero, gold1, gold2));
+		GameObject dias = Add("dia_asteroids", "Untagged", "scale_by_state");
+		Set(dias, "scale_by_state", "list_of_scales", new[] { Vector3.one });
+		Set(camera, "GameEngine", "dia_asteroids_prefab", Prefab(dias, Vector3.zero, dia));
+	}
+
+	// A tappable asteroid at x, y: its fall (AsteroidFallCollision) and the landing script of its kind are off until
+	// the tap.
+	static GameObject Asteroid(string name, float x, float y, string landing)
+	{
+		GameObject g = landing == null ? Add(name, "Untagged", "BoxCollider", "AsteroidFallCollision") : Add(name, "Untagged", "BoxCollider", "AsteroidFallCollision", landing);
+		g.transform.position = new Vector3(x, y, 0);
+		Set(g, "AsteroidFallCollision", "enabled", false);
+		if (landing != null) Set(g, landing, "enabled", false);
+		return g;
+	}
+
+	// A prefab (its art is blank): built at `at` with its children, then kept out of the scene for Instantiate.
+	static GameObject Prefab(GameObject g, Vector3 at, params GameObject[] children)
+	{
+		foreach (GameObject c in children) c.transform.parent = g.transform;
+		g.transform.position = at;
+		return EngineHost.Prefab(g);
 	}
 
 	// Blank assets for an inspector array (the art is not in the project).

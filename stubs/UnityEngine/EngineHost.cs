@@ -22,6 +22,7 @@ namespace UnityEngine
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		internal static readonly List<Object> toDestroy = new List<Object>();
 		internal static readonly HashSet<string> destroyedNames = new HashSet<string>();
+		internal static readonly HashSet<Type> destroyedTypes = new HashSet<Type>();
 		internal static readonly List<Job> jobs = new List<Job>();
 		internal static readonly List<AsyncOperation> loads = new List<AsyncOperation>();
 		internal static int sceneToLoad = -1;
@@ -66,6 +67,7 @@ namespace UnityEngine
 			behaviours.Clear();
 			toDestroy.Clear();
 			destroyedNames.Clear();
+			destroyedTypes.Clear();
 			jobs.Clear();
 			loads.Clear();
 			sceneToLoad = -1;
@@ -116,6 +118,7 @@ namespace UnityEngine
 			Time.deltaTime = 0.02f * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Input.NextFrame();
+			MouseDownMessage();
 			MonoBehaviour[] all = behaviours.ToArray();
 			foreach (MonoBehaviour b in all) if (Runs(b) && !b.started) { b.started = true; Call(b, "Start"); }
 			foreach (MonoBehaviour b in all) if (Runs(b) && b.started) Call(b, "Update");
@@ -137,6 +140,32 @@ namespace UnityEngine
 		}
 
 		static bool Runs(MonoBehaviour b) { return !b.destroyed && b.enabled; }
+
+		// A press on a collider sends OnMouseDown to the scripts of its object, as a message: off ones too.
+		static void MouseDownMessage()
+		{
+			RaycastHit hit;
+			if (!Input.GetMouseButtonDown(0) || Camera.main == null || !Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit)) return;
+			foreach (Component c in hit.collider.gameObject.components.ToArray())
+				if (c is MonoBehaviour) Call((MonoBehaviour)c, "OnMouseDown");
+		}
+
+		// Takes a built object and its children out of the scene: it stays only as a prefab to Instantiate, and
+		// GameObject.Find gives null for their names until an instance is there.
+		public static GameObject Prefab(GameObject g)
+		{
+			foreach (Transform t in g.GetComponentsInChildren<Transform>())
+			{
+				objects.Remove(t.gameObject);
+				destroyedNames.Add(t.gameObject.name);
+				foreach (Component c in t.gameObject.components)
+				{
+					behaviours.Remove(c as MonoBehaviour);
+					if (building != null) building.Remove(c as MonoBehaviour);
+				}
+			}
+			return g;
+		}
 
 		// Moves a coroutine to its next yield; false when it has ended.
 		internal static bool Step(Job job)

@@ -57,6 +57,7 @@ namespace UnityEngine
 			}
 			c.gameObject.components.Remove(c);
 			c.destroyed = true;
+			EngineHost.destroyedTypes.Add(c.GetType());
 		}
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
@@ -105,11 +106,11 @@ namespace UnityEngine
 			return copy;
 		}
 
-		// With none there, a blank object holding a T.
+		// With none there, a blank object holding a T (null once a T was destroyed).
 		public static T FindObjectOfType<T>() where T : Object
 		{
 			Object[] all = FindObjectsOfType(typeof(T));
-			if (all.Length > 0 || typeof(T).IsAbstract || !typeof(Component).IsAssignableFrom(typeof(T))) return all.Length > 0 ? (T)all[0] : null;
+			if (all.Length > 0 || typeof(T).IsAbstract || !typeof(Component).IsAssignableFrom(typeof(T)) || EngineHost.destroyedTypes.Contains(typeof(T))) return all.Length > 0 ? (T)all[0] : null;
 			return (T)(Object)EngineHost.Placeholder(typeof(T).Name).GetComponent(typeof(T));
 		}
 
