@@ -185,14 +185,14 @@ public class TWEENER : MonoBehaviour
 					{
                        
                         // Rounding mode: this reward tops the score up to the next multiple of 100
-                        // after counting every reward still in flight, including this one.
+                        // after counting every other reward still in flight.
                         if (money_dorovnanie_na_sto)
                         {
                             money_increase = 0;
                             TWEENER[] twenee = FindObjectsOfType<TWEENER>();
                             foreach (TWEENER tw2 in twenee)
                             {
-                                money_increase += tw2.money_increase;
+                                if (tw2 != this) money_increase += tw2.money_increase;
                             }
 
                             // Example: SCORE 1230 with 40 in flight adds 100 - (30 + 40) = 30, so

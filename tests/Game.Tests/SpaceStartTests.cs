@@ -1,0 +1,138 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The space game's start: welcome, tutorial phases, asteroids, HUD, internet gate, developer keys, calm.
+public class SpaceStartTests
+{
+	static string Text(string obj, string child) { return GameObject.Find(obj).transform.Find(child).GetComponent<TextMesh>().text; }
+
+	// P1: a short name keeps the enter button off; a good one is saved, and entering greets the player.
+	[Fact]
+	public void WelcomeSavesTheNameAndGreets()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		host.Run("type Al");
+		host.Run("tap button_enter_the_game on button_enter_the_game");
+		Assert.Equal("Min 3 Characters", GameObject.Find("player_name_condition").GetComponent<TextMesh>().text);
+		Assert.EndsWith("(none)", host.Run("prefs PLAYER_NAME"));
+		host.Run("type Alice");
+		host.Run("tap button_enter_the_game on button_enter_the_game");
+		host.Run("wait 2");
+		Assert.EndsWith("PLAYER_NAME=\"Alice\"", host.Run("prefs PLAYER_NAME"));
+		Assert.Equal("Welcome Alice", Text("notification_player_enter", "text"));
+		Assert.EndsWith("=10", host.Run("prefs first welcome"));
+	}
+
+	// P2: six landed asteroids end phase 0, three Nature parts phase 1; a hint that stops the time is closed by its
+	// tap, which gives the time back.
+	[Fact]
+	public void TutorialPhasesFollowTheWorldAndHintsClose()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		host.Run("type Alice");
+		host.Run("tap button_enter_the_game on button_enter_the_game");
+		host.Run("wait 6");
+		for (int i = 1; i <= 6; i++) host.Run("tapobj Asteroid_" + i);
+		host.Run("frames 60");
+		Assert.EndsWith("Faza hry=1", host.Run("prefs Faza hry"));
+		host.Run("tap tutorial item close");
+		host.Run("wait 5");
+		host.Run("tap tutorial item close");
+		host.Run("tapobj Trava_1");
+		host.Run("wait 4");
+		Assert.Equal(0f, Time.timeScale);
+		host.Run("frames 60");
+		host.Run("tap tutorial item close");
+		Assert.Equal(1f, Time.timeScale);
+		host.Run("tapobj Trava_2");
+		host.Run("tapobj Trava_3");
+		host.Run("frames 60");
+		Assert.EndsWith("Faza hry=2", host.Run("prefs Faza hry"));
+	}
+
+	// P3: an asteroid lands as an asteroid part, a grass one makes it Nature; gold and diamond ones pay.
+	[Fact]
+	public void AsteroidsFallAndPay()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		host.Run("tapobj Asteroid_1");
+		host.Run("frames 60");
+		Assert.EndsWith("player_world_0_index_0=\"Asteroid,,in,,0,0\"", host.Run("prefs player_world_0_index_0"));
+		host.Run("tapobj Trava_1");
+		host.Run("frames 60");
+		Assert.EndsWith("=\"Nature,N,in,ccN,0,1000\"", host.Run("prefs player_world_0_index_0"));
+		foreach (string key in new[] { "Faza hry", "TUTORIAL_quests2_unlocked", "TUTORIAL_money_info_lista", "TUTORIAL_diamonds_info_lista" }) PlayerPrefs.SetInt(key, key == "Faza hry" ? 2 : 10);
+		host.Run("wait 6");
+		host.Run("tapobj Gold_1");
+		host.Run("tapobj Dia_1");
+		host.Run("wait 8");
+		Assert.Equal("SCORE=2500\nSCORE_DIAMONDS=25", host.Run("prefs SCORE SCORE_DIAMONDS").Substring("prefs SCORE SCORE_DIAMONDS: ".Length));
+	}
+
+	// P24: the saved score is shown with commas, the spins counter shows the new game's spins, a shop's new-item
+	// marker turns on, and the rounding coins of key J end on the next hundred.
+	[Fact]
+	public void HudShowsAndSavesTheScore()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		PlayerPrefs.SetInt("SCORE", 1234567);
+		host.Start();
+		Assert.Contains("text \"1,234,567\"", host.Run("show SCORE_txt"));
+		Assert.Contains("text \"5 / 5\"", host.Run("show spins_text"));
+		BM_MANAGER.NEW_ITEM_IN_MIDDLE_SHOP = true;
+		host.Run("wait 1");
+		Assert.True(GameObject.Find("button_koleso").transform.Find("B3").GetComponent<SpriteRenderer>().enabled);
+		host.Run("key J");
+		host.Run("wait 8");
+		Assert.EndsWith("SCORE=1234600", host.Run("prefs SCORE"));
+	}
+
+	// P25: offline the indicator flickers; back online the scene loads again (through the loading screen).
+	[Fact]
+	public void InternetBackReloadsTheScene()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		host.Run("offline");
+		host.Run("frames 320");
+		Assert.EndsWith("reconnecting_counter=2", host.Run("prefs reconnecting_counter"));
+		GameObject score = GameObject.Find("SCORE_txt");
+		host.Run("online");
+		host.Run("frames 200");
+		Assert.False(score);
+		Assert.Equal(1, EngineHost.LoadedScene);
+		Assert.EndsWith("reconnecting_counter=0", host.Run("prefs reconnecting_counter"));
+	}
+
+	// P26: keypad counters, K, and F2's preset save that loads the game again.
+	[Fact]
+	public void DeveloperKeys()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		host.Run("key Keypad1");
+		host.Run("key Keypad8");
+		host.Run("key K");
+		Assert.Equal("player_UPGRADES_0=1\nplayer_ELEMENTS4=1\nplayer_ELEMENTS5=1\nWheel_Rolled_0=10", host.Run("prefs player_UPGRADES_0 player_ELEMENTS4 player_ELEMENTS5 Wheel_Rolled_0").Split(": ", 2)[1]);
+		host.Run("key F2");
+		host.Run("frames 30");
+		Assert.Equal("Faza hry=2", host.Run("prefs Faza hry").Split(": ")[1]);
+		Assert.EndsWith("=\"Asteroid,,in,,0,0\"", host.Run("prefs player_world_0_index_5"));
+		Assert.EndsWith("=\"Porthos\"", host.Run("prefs PLAYER_NAME"));
+		Assert.Null(GameObject.Find("Trava_1"));
+	}
+
+	// P28: a full calm gap lasts ROZOSTUP ticks; half gaps don't stack past half of it.
+	[Fact]
+	public void CalmRunsDownAndHalfGapsDontStack()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		GameEngine.VYTVOR_POLOVICNY_KLUD_NACHVYLKU();
+		GameEngine.VYTVOR_POLOVICNY_KLUD_NACHVYLKU();
+		Assert.Equal(GameEngine.GLOBAL_KLUD_TIMER_ROZOSTUP / 2, GameEngine.GLOBAL_KLUD_TIMER);
+		GameEngine.VYTVOR_KLUD_NACHVYLKU();
+		host.Run("frames " + (int)(GameEngine.GLOBAL_KLUD_TIMER - 1));
+		Assert.False(GameEngine.JE_KLUD());
+		host.Run("frames 1");
+		Assert.True(GameEngine.JE_KLUD());
+	}
+}
