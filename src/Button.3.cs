@@ -640,7 +640,7 @@ public partial class Button : MonoBehaviour
                 setAllButtonsInMainHangarActive("button_restart_Q", true);
 
                 //HUDBA A ZVUK
-                if (PlayerPrefs.GetInt("OPTIONS_sounds") == 1) { }
+                if (PlayerPrefs.GetInt("sounds") == 1) { }
                 else
                 {
                     // Any sounds value other than 1, including a missing key for which GetInt
@@ -650,7 +650,7 @@ public partial class Button : MonoBehaviour
 
                 // Music and vibration set B2 both ways: music shows it only at 1, vibration hides
                 // it at 0 and shows it otherwise.
-                if (PlayerPrefs.GetInt("OPTIONS_music") == 1)
+                if (PlayerPrefs.GetInt("music") == 1)
                 {
                     GameObject.Find("button_music_mute").transform.Find("B2").GetComponent<SpriteRenderer>().enabled = true; //zapni X a ukaz ho
                 }
@@ -660,7 +660,7 @@ public partial class Button : MonoBehaviour
                 }
 
                 //VIBRACIE
-                if (PlayerPrefs.GetInt("OPTIONS_vibration") == 0)
+                if (PlayerPrefs.GetInt("vibration") == 0)
                 {
                     GameObject.Find("button_music_vibration").transform.Find("B2").GetComponent<SpriteRenderer>().enabled = false; //vypni X a zrus ho
                 }

@@ -2,13 +2,14 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.Advertisements;
+using Soomla.Store;
 
 public partial class Button : MonoBehaviour {
 
 	//-------gates shared by every button
 	public static bool ENABLE_ALL_BUTTONS = true;
 	public static string NEXT_BUTTON_TO_BE_PRESSED = string.Empty;
-	// Ticks left until any button reacts again (SLOTS.FixedUpdate counts it down), and ticks since
+	// Frames left until any button reacts again (SLOTS.Update counts it down), and ticks since
 	// the last accepted click (SLOTS.FixedUpdate counts it up).
 	public static int min_time_to_press_any_button_again;
 	public static int cas_uplynuty_od_kliknutia_na_nejake_tlacitko;
@@ -2039,14 +2040,85 @@ public partial class Button : MonoBehaviour {
 	public void delayed_daily_bonus_hide () { }
 
 	//-------coin packs, rating, options (issue 6)
-	public void zisti_cenu_purchase_produktu (string productId, TextMesh target, string suffix = "") { }
-	public void BRUTAL_CLOSE_PURCHASE () { }
-	public void disable_star_rate_buttons () { }
-	public void delayed_rate_game_up () { }
-	public void refresh_options () { }
-	public void refresh_options_visual () { }
-	public static void close_options () { }
-	public void delayed_timescale () { }
+	/// <summary>
+	/// Writes the price of a product of the store's catalogue (PaymentAssets), and the suffix, into the text.
+	/// </summary>
+	public void zisti_cenu_purchase_produktu (string productId, TextMesh target, string suffix = "") {
+		foreach (VirtualCurrencyPack pack in new PaymentAssets ().GetCurrencyPacks ()) {
+			if (pack.ItemId == productId) {
+				target.text = string.Empty + ((PurchaseWithMarket)pack.PurchaseType).MarketItem.Price + "€" + suffix;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Closes the purchase screen at once: its buttons off, the screen scaled out and moved away.
+	/// </summary>
+	public void BRUTAL_CLOSE_PURCHASE () {
+		setAllButtonsInMainHangarActive ("purchase_screen", false);
+		GameObject.Find ("purchase_screen").GetComponent<scale_by_state> ().state = 0;
+		GameObject.Find ("purchase_screen").GetComponent<scale_by_state> ().move_away_when_too_small = true;
+	}
+
+	/// <summary>
+	/// After a rating the stars take no more taps until the window is set back.
+	/// </summary>
+	public void disable_star_rate_buttons () {
+		for (int i = 1; i <= 5; i++) {
+			GameObject.Find ("star" + i).GetComponent<BoxCollider> ().enabled = false;
+		}
+	}
+
+	/// <summary>
+	/// The rating window goes up and is set back to its first look (stars off and tappable again).
+	/// </summary>
+	public void delayed_rate_game_up () {
+		RATE_GAME_SCRIPT.set_default_visual ();
+	}
+
+	/// <summary>
+	/// Applies the settings that both games share ("music", "sounds", "vibration", "notifications": 0 on,
+	/// 1 off): the music's and the sound effects' audio sources play only while on, and GameEngine's
+	/// vibration gate follows "vibration". Then the marks.
+	/// </summary>
+	public void refresh_options () {
+		FindObjectOfType<Soundtrack> ().GetComponent<AudioSource> ().enabled = PlayerPrefs.GetInt ("music") == 0;
+		Camera.main.GetComponent<AudioSource> ().enabled = PlayerPrefs.GetInt ("sounds") == 0;
+		ALL.GAMEENGINE_LINK.vibration = PlayerPrefs.GetInt ("vibration") == 0;
+		refresh_options_visual ();
+	}
+
+	/// <summary>
+	/// Each settings button shows its cross (child "B2") while its setting is off, as the space options do.
+	/// </summary>
+	public void refresh_options_visual () {
+		foreach (Button b in FindObjectsOfType<Button> ()) {
+			if (b.akciaPoKliknuti == "music" || b.akciaPoKliknuti == "sounds" || b.akciaPoKliknuti == "vibration" || b.akciaPoKliknuti == "notifications") {
+				b.transform.Find ("B2").GetComponent<SpriteRenderer> ().enabled = PlayerPrefs.GetInt (b.akciaPoKliknuti) == 1;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Closes the space options menu that TOTAL_OPEN_OPTIONS opened, and lets the game run again.
+	/// </summary>
+	public static void close_options () {
+		foreach (string b in new string[] { "button_close_options", "button_rate_game_btn", "OPTIONS_OPENED_BG", "button_music_mute", "button_sounds_mute",
+			"button_music_vibration", "button_shop_store", "button_player_stats", "button_credits", "button_facebook", "button_restart_Q" }) {
+			setAllButtonsInMainHangarActive (b, false);
+		}
+		GameEngine.OPTIONS_OPENED = false;
+		Time.timeScale = 1f;
+	}
+
+	/// <summary>
+	/// The game behind the open options menu stands still once the menu is up.
+	/// </summary>
+	public void delayed_timescale () {
+		if (GameEngine.OPTIONS_OPENED) {
+			Time.timeScale = 0f;
+		}
+	}
 
 	//-------space game: shop markers, tutorial (issue 7); bazaar, crafting (issue 9); missions (issue 10)
 	public void set_blikanie (bool _blikat) { }

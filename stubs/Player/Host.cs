@@ -193,7 +193,7 @@ public class Host
 	{
 		Transform t = Object.FindObjectsOfType<Transform>().FirstOrDefault(x => x.name == name);
 		if (t == null) return "no such object";
-		List<string> parts = new List<string> { "live", "tag " + t.tag, "position " + t.position };
+		List<string> parts = new List<string> { "live", "tag " + t.tag, "position " + t.position, "scale " + t.localScale };
 		foreach (Component c in t.GetComponentsInChildren<Component>().Where(c => c.gameObject == t.gameObject && !(c is Transform)))
 		{
 			string s = c.GetType().Name;

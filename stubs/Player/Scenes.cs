@@ -28,7 +28,12 @@ public static class Scenes
 		Set(lobby, "SLOT_WORLDS_MANAGER", "action_code", Blank<Sprite>(5));
 		Set(Add("STATISTIKA", "Untagged", "STATISTIKA"), "STATISTIKA", "enabled", false);
 		foreach (string offer in new[] { "ACTION_2X_LUCK", "ACTION_2X_WINS", "ACTION_FREE_SPINS", "ACTION_HYPER_SPINS", "ACTION_LEVELUP", "ACTION_UNLOCK_MINIGAME", "ACTION_UNLOCK_NEW_WORLD", "ACTION_XP_BOOST", "ACTION_500", "SALE_200", "SALE_300", "SALE_400", "SALE_1000" })
-			Add(offer, "Untagged", Host.GameType(offer) != null ? offer : offer + "_SCRIPT", "DateTime_CHECKER", "scale_by_state");
+			Out(Add(offer, "Untagged", Host.GameType(offer) != null ? offer : offer + "_SCRIPT", "DateTime_CHECKER", "scale_by_state"));
+		// The slot's screens that the offers wait for, closed; the in-game ad button's reward tiers (SLOTS).
+		foreach (string screen in new[] { "options_screen", "paytable_screen", "purchase_screen" })
+			Out(Add(screen, "Untagged", "scale_by_state"));
+		foreach (string tier in new[] { "100", "200", "400", "600", "800" })
+			Set(GameObject.Find("Main Camera"), "SLOTS", "adv_ingame_start_sprite" + tier, new Sprite { name = "adv_ingame_start_sprite" + tier });
 		Add("SALE_Manager", "Untagged", "SALE_Manager");
 		Stay(Add("rate_game_window", "Untagged", "RATE_GAME_SCRIPT", "goTo2", "DateTime_CHECKER"), 2);
 		Stay(Add("daily_bonus_window", "Untagged", "DAILY_BONUS_SCRIPT", "goTo2"), 2);
@@ -47,6 +52,10 @@ public static class Scenes
 		foreach (string manager in new[] { "WPI_MANAGER", "WARP_MANAGER", "TUTORIAL_MANAGER", "MANAZER_KLUDU", "QUEST_MANAGER", "VsetkoStmavovac" })
 			Add(manager, "Untagged", manager);
 		Add("player_name_input", "Untagged", "player_name_zadavanie_check");
+		// The space options menu, closed: TOTAL_OPEN_OPTIONS takes its music button's background as the sign.
+		GameObject optionsClosed = Add("btn_small_bg", "Untagged", "SpriteRenderer");
+		optionsClosed.transform.parent = Add("button_music_mute", "Untagged").transform;
+		optionsClosed.GetComponent<SpriteRenderer>().enabled = false;
 	}
 
 	// Blank assets for an inspector array (the art is not in the project).
@@ -63,6 +72,13 @@ public static class Scenes
 		Vector3[] at = new Vector3[states];
 		for (int i = 0; i < states; i++) at[i] = g.transform.localPosition;
 		Set(g, "goTo2", "list_of_pos", at);
+	}
+
+	// A scale_by_state that is out (state 0, scaled to nothing) until the game brings it in (state 1).
+	static void Out(GameObject g)
+	{
+		Set(g, "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
+		Set(g, "scale_by_state", "state", 0);
 	}
 
 	// An inspector value of the scene: a field or property of the object's component of that class.
