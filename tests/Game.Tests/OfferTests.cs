@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using System.Linq;
+using Soomla.Store;
+using UnityEngine;
+using Xunit;
+
+// Coin packs, sale offers and ad offers of the slot game (S8-S10).
+public class OfferTests
+{
+	class PayingMarket : IMarket
+	{
+		public bool Purchase(string productId) { return true; }
+	}
+
+	static int Shown(string popup) { return GameObject.Find(popup).GetComponent<scale_by_state>().state; }
+
+	// S8: prices from the store's catalogue; the free pack once; paid packs answer unpaid and credit nothing.
+	[Fact]
+	public void FreePackOnceAndPaidPacksAnswerUnpaid()
+	{
+		StringWriter output = new StringWriter();
+		Host host = TestHost.Start(output);
+		host.Run("tap open purchace");
+		Assert.Contains("text \"3.49€\"", host.Run("show purchace_3_text_cena"));
+		host.Run("tap purchace 1");
+		host.Run("tap purchace 1");
+		host.Run("tap purchace 2");
+		Assert.EndsWith("money=1000\nfree_purchace_used=1", host.Run("prefs money free_purchace_used"));
+		Assert.Contains("[billing] purchase of purchace1 not paid", output.ToString());
+		host.Run("tap close purchace");
+		Assert.Equal(0, Shown("purchase_screen"));
+	}
+
+	// A paid pack credits its catalogue coins by pack number, counts the player as a buyer (no more first-buyer
+	// sale), and a lobby sale tile waits for its next period.
+	[Fact]
+	public void PaidPackCreditsItsCoinsAndEndsTheFirstBuyerSale()
+	{
+		StoreEvents.OnMarketPurchase = null;  // as in a new process: only this game's PaymentsScript listens
+		Host host = TestHost.Start(new StringWriter());
+		IMarket unpaid = SoomlaStore.Market;
+		SoomlaStore.Market = new PayingMarket();
+		try
+		{
+			host.Run("tap purchace 3");
+			host.Run("tap open_world_SALE_25");
+		}
+		finally { SoomlaStore.Market = unpaid; }
+		Assert.EndsWith("money=15500", host.Run("prefs money"));
+		Assert.False(GameObject.Find("LOBBY_SVETY_SALE_REWARD_1").GetComponent<DateTime_CHECKER>().ready_to_action);
+		host.Run("frames 200");
+		Assert.Equal(0, Shown("SALE_200"));
+		Assert.Equal(1, Shown("SALE_300"));
+	}
+
+	// S9: after 100 idle ticks one sale pops up; "NOT NOW" puts it off; the next one waits for the calm gap.
+	[Fact]
+	public void OneSaleOfferAtATimeThenACalmGap()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		host.Run("frames 160");
+		Assert.Equal(new[] { 1, 0, 0, 0 }, new[] { "SALE_200", "SALE_300", "SALE_400", "SALE_1000" }.Select(Shown));
+		host.Run("tap SALE 200 NOT NOW");
+		host.Run("tap posun cas 1 min");
+		Assert.Equal(0, Shown("SALE_200"));
+		host.Run("frames 17000");
+		Assert.Equal(0, Shown("SALE_200"));
+		host.Run("frames 1200");
+		Assert.Equal(1, Shown("SALE_200"));
+	}
+
+	// S9, the space shop's sale: its first check (tick 5) sets its start; once its time has come (key O checks at
+	// once), one shop item shows a discount.
+	[Fact]
+	public void ShopSaleDiscountsOneItem()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		host.Run("frames 10");
+		host.Run("tap posun cas 1 min");
+		host.Run("key O");
+		Assert.Single(Enumerable.Range(1, 4), i => GameObject.Find("button_purchace_shop_item_" + i).transform.Find("cena").GetComponent<TextMesh>().text.Contains("%"));
+	}
+
+	// S10: an ad offer pays once the ad ran; the next ad waits for the pause after the last one.
+	[Fact]
+	public void AdOfferPaysAfterTheAdAndTheNextWaitsForThePause()
+	{
+		StringWriter output = new StringWriter();
+		Host host = TestHost.Start(output);
+		host.Run("tap ACTION 500 YES");
+		host.Run("tap ACTION 2X LUCK YES");
+		Assert.EndsWith("money=500", host.Run("prefs money"));
+		Assert.False(GameObject.Find("ACTION_500").GetComponent<DateTime_CHECKER>().ready_to_action);
+		host.Run("wait 181");
+		host.Run("tap ACTION 2X LUCK YES");
+		Assert.EndsWith("2X LUCK COUNTER=20", host.Run("prefs 2X LUCK COUNTER"));
+		Assert.Equal(2, output.ToString().Split('\n').Count(l => l.StartsWith("[ads] ad shown")));
+	}
+}
