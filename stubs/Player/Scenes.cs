@@ -29,9 +29,16 @@ public static class Scenes
 		Set(Add("STATISTIKA", "Untagged", "STATISTIKA"), "STATISTIKA", "enabled", false);
 		foreach (string offer in new[] { "ACTION_2X_LUCK", "ACTION_2X_WINS", "ACTION_FREE_SPINS", "ACTION_HYPER_SPINS", "ACTION_LEVELUP", "ACTION_UNLOCK_MINIGAME", "ACTION_UNLOCK_NEW_WORLD", "ACTION_XP_BOOST", "ACTION_500", "SALE_200", "SALE_300", "SALE_400", "SALE_1000" })
 			Out(Add(offer, "Untagged", Host.GameType(offer) != null ? offer : offer + "_SCRIPT", "DateTime_CHECKER", "scale_by_state"));
-		// The slot's screens that the offers wait for, closed; the in-game ad button's reward tiers (SLOTS).
+		// The slot's screens that the offers wait for, closed.
 		foreach (string screen in new[] { "options_screen", "paytable_screen", "purchase_screen" })
 			Out(Add(screen, "Untagged", "scale_by_state"));
+		// The in-game "free spins" ad button, off until SLOTS offers it.
+		GameObject freeSpins = Add("button_free_spins", "Untagged", "SpriteRenderer", "BoxCollider", "Button");
+		freeSpins.transform.position = new Vector3(0, -30, 0);
+		freeSpins.GetComponent<BoxCollider>().enabled = false;
+		Set(freeSpins, "Button", "akciaPoKliknuti", "free spins");
+		Set(freeSpins, "Button", "enabled", false);
+		// Its reward tiers (SLOTS).
 		foreach (string tier in new[] { "100", "200", "400", "600", "800" })
 			Set(GameObject.Find("Main Camera"), "SLOTS", "adv_ingame_start_sprite" + tier, new Sprite { name = "adv_ingame_start_sprite" + tier });
 		Add("SALE_Manager", "Untagged", "SALE_Manager");

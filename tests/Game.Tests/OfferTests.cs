@@ -97,4 +97,23 @@ public class OfferTests
 		Assert.EndsWith("2X LUCK COUNTER=20", host.Run("prefs 2X LUCK COUNTER"));
 		Assert.Equal(2, output.ToString().Split('\n').Count(l => l.StartsWith("[ads] ad shown")));
 	}
+
+	// S10 in a world: with few coins the ad offers may pop up, the first of them alone (one at a time, the calm gap after it), and the in-game
+	// "free spins" button offers coins for an ad, more for more spins since it was last taken.
+	[Fact]
+	public void InAWorldAdOffersAndTheFreeSpinsButtonAppear()
+	{
+		StringWriter output = new StringWriter();
+		Host host = TestHost.Start(output);
+		GameObject.Find("tittle_screen").GetComponent<BoxCollider>().enabled = false;
+		host.Run("frames 160");
+		Assert.Equal(1, Shown("ACTION_2X_LUCK"));
+		Assert.Equal(0, Shown("ACTION_500"));
+		Assert.Equal("adv_ingame_start_sprite100", GameObject.Find("button_free_spins").GetComponent<SpriteRenderer>().sprite.name);
+		host.Run("tap ACTION 2X LUCK NOT NOW");
+		Assert.Equal(0, Shown("ACTION_2X_LUCK"));
+		host.Run("tap free spins");
+		Assert.EndsWith("money=100", host.Run("prefs money"));
+		Assert.False(GameObject.Find("button_free_spins").GetComponent<Button>().enabled);
+	}
 }
