@@ -99,12 +99,13 @@ public class OfferTests
 	}
 
 	// S10 in a world: with few coins the ad offers may pop up, the first of them alone (one at a time, the calm gap after it), and the in-game
-	// "free spins" button offers coins for an ad, more for more spins since it was last taken.
+	// "free spins" button offers coins for an ad (a higher tier for more spins since it was last taken).
 	[Fact]
 	public void InAWorldAdOffersAndTheFreeSpinsButtonAppear()
 	{
-		StringWriter output = new StringWriter();
-		Host host = TestHost.Start(output);
+		Host host = TestHost.Start(new StringWriter());
+		// In a world the title screen takes no taps (its collider is what the offers read; opening a world,
+		// issue 4's prepare_world, turns it off).
 		GameObject.Find("tittle_screen").GetComponent<BoxCollider>().enabled = false;
 		host.Run("frames 160");
 		Assert.Equal(1, Shown("ACTION_2X_LUCK"));
