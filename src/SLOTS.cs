@@ -4,8 +4,6 @@ using UnityEngine.Advertisements;
 
 /// <summary>
 /// The slot machine, on the main camera beside GameEngine. Its Awake sets the shared links of
-/// ALL; its FixedUpdate ticks ALL.timer, the fps counters and the time since the last click; its
-/// Update runs down the click cooldown.
 /// ALL; its Update counts Button's click cooldown down; its FixedUpdate ticks ALL.timer, the fps
 /// counters, the idle count and the offers' calm gaps.
 /// </summary>
@@ -42,8 +40,6 @@ public class SLOTS : MonoBehaviour {
 		ALL.SPACESHIP_BUILD_MANAGER_LINK = GameObject.Find ("ALL_SPACESHIP_WINDOW_MAIN").GetComponent<SPACESHIP_BUILD_MANAGER> ();
 	}
 
-	// The click cooldown runs down a frame at a time, so a hint that stops the time (Time.timeScale 0) can
-	// still be closed.
 	void Update () {
 		SystemZaznamenaniaKliknutia2.zaznamenaj ();
 		// Counted by frames, so the buttons also take taps while the game stands still (timeScale 0:

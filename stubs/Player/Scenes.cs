@@ -94,6 +94,10 @@ public static class Scenes
 		GameObject dias = Add("dia_asteroids", "Untagged", "scale_by_state");
 		Set(dias, "scale_by_state", "list_of_scales", new[] { Vector3.one });
 		Set(camera, "GameEngine", "dia_asteroids_prefab", Prefab(dias, Vector3.zero, dia));
+		// The space options menu, closed: TOTAL_OPEN_OPTIONS takes its music button's background as the sign.
+		GameObject optionsClosed = Add("btn_small_bg", "Untagged", "SpriteRenderer");
+		optionsClosed.transform.parent = Add("button_music_mute", "Untagged").transform;
+		optionsClosed.GetComponent<SpriteRenderer>().enabled = false;
 	}
 
 	// A tappable asteroid at x, y: its fall (AsteroidFallCollision) and the landing script of its kind are off until
@@ -113,10 +117,6 @@ public static class Scenes
 		foreach (GameObject c in children) c.transform.parent = g.transform;
 		g.transform.position = at;
 		return EngineHost.Prefab(g);
-		// The space options menu, closed: TOTAL_OPEN_OPTIONS takes its music button's background as the sign.
-		GameObject optionsClosed = Add("btn_small_bg", "Untagged", "SpriteRenderer");
-		optionsClosed.transform.parent = Add("button_music_mute", "Untagged").transform;
-		optionsClosed.GetComponent<SpriteRenderer>().enabled = false;
 	}
 
 	// Blank assets for an inspector array (the art is not in the project).

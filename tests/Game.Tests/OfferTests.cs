@@ -59,7 +59,7 @@ public class OfferTests
 	public void OneSaleOfferAtATimeThenACalmGap()
 	{
 		Host host = TestHost.Start(new StringWriter());
-		host.Run("frames 160");
+		host.Run("frames 200");
 		Assert.Equal(new[] { 1, 0, 0, 0 }, new[] { "SALE_200", "SALE_300", "SALE_400", "SALE_1000" }.Select(Shown));
 		host.Run("tap SALE 200 NOT NOW");
 		host.Run("tap posun cas 1 min");
@@ -107,7 +107,7 @@ public class OfferTests
 		// In a world the title screen takes no taps (its collider is what the offers read; opening a world,
 		// issue 4's prepare_world, turns it off).
 		GameObject.Find("tittle_screen").GetComponent<BoxCollider>().enabled = false;
-		host.Run("frames 160");
+		host.Run("frames 200");
 		Assert.Equal(1, Shown("ACTION_2X_LUCK"));
 		Assert.Equal(0, Shown("ACTION_500"));
 		Assert.Equal("adv_ingame_start_sprite100", GameObject.Find("button_free_spins").GetComponent<SpriteRenderer>().sprite.name);

@@ -16,7 +16,7 @@ public class RatingAndClockTests
 	{
 		StringWriter output = new StringWriter();
 		Host host = TestHost.Start(output);
-		host.Run("frames 160");
+		host.Run("frames 200");
 		Assert.Equal(1, Window());
 		host.Run("tap rate game star 5");
 		Assert.False(GameObject.Find("star3").GetComponent<BoxCollider>().enabled);

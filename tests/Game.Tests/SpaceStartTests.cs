@@ -40,7 +40,7 @@ public class SpaceStartTests
 		host.Run("wait 5");
 		host.Run("tap tutorial item close");
 		host.Run("tapobj Trava_1");
-		host.Run("wait 4");
+		host.Run("frames 200");
 		Assert.Equal(0f, Time.timeScale);
 		host.Run("frames 60");
 		host.Run("tap tutorial item close");
