@@ -17,8 +17,12 @@ public class BM_MANAGER : MonoBehaviour {
 
 	public int current_spins;
 	public int current_spins_max;
-	public int bazzar_max_items;
-	public int one_bazzar_item_every_mins;
+	public int bazzar_max_items = 3;
+	public int one_bazzar_item_every_mins = 30;
+	// The bazaar's goods as a world part keeps them: 0 name, 1 element characters, 2 kind (in, out or mid),
+	// 3 elements of bought upgrades, 4 graphic index, 5 coin price.
+	public string[] bazzar_katalog = { "Hut,N,in,,0,400", "Well,I,in,,1,600", "Forge,F,in,,2,900", "Mine,ND,in,,3,1200",
+		"Tower,T,in,,4,1500", "Shrine,S,in,,5,1800", "Grander,ND,out,,1,1500", "Geyser,IF,out,,2,2000", "Sky Dock,TS,out,,3,2600" };
 
 	void Awake () {
 		ALL.BM_MANAGER_LINK = this;
@@ -45,40 +49,104 @@ public class BM_MANAGER : MonoBehaviour {
 	}
 
 	//---------------------------------bazzar
+	/// <summary>
+	/// A random good of the catalogue as the bazaar lists it: the date it came (field 6) and the status "@0"
+	/// new (field 7; "@1" seen, "@2" built). Kind 1 takes only "in" goods, 2 only "out" goods, others any.
+	/// </summary>
 	public string get_bazzar_item (int kind) {
-		return string.Empty;
+		List<string> goods = new List<string> ();
+		foreach (string item in bazzar_katalog) {
+			if (kind != 1 && kind != 2 || item.Split (',') [2] == (kind == 1 ? "in" : "out")) {
+				goods.Add (item);
+			}
+		}
+		return goods [Random.Range (0, goods.Count)] + "," + ALL.DATETIME_NOW + ",@0";
 	}
 
+	/// <summary>
+	/// The bazaar's list and size as the save keeps them.
+	/// </summary>
 	public void reload_current_bazzar_itemlist () {
+		bazzar_max_items = PlayerPrefs.GetInt ("bazzar_max_items", bazzar_max_items);
+		current_bazzar_itemlist = new List<string> (PlayerPrefs.GetString ("current_bazzar_itemlist").Split (new char[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries));
 	}
 
+	/// <summary>
+	/// Drops the built goods and those past their time (GameEngine.vypocitaj_cas_expiracie_bazzaru_z_ceny_itemu),
+	/// then adds one good when one_bazzar_item_every_mins went by since the last one was due (an "in" good at
+	/// the first opening) and the list is below bazzar_max_items; goods due meanwhile come one an opening.
+	/// </summary>
 	public void CHECK_BAZZAR_SHOP () {
+		for (int i = current_bazzar_itemlist.Count - 1; i >= 0; i--) {
+			string[] item = current_bazzar_itemlist [i].Split (',');
+			if (item [7] == "@2" || (ALL.DATETIME_NOW - System.DateTime.Parse (item [6])).TotalSeconds >= ALL.GAMEENGINE_LINK.vypocitaj_cas_expiracie_bazzaru_z_ceny_itemu (int.Parse (item [5]))) {
+				current_bazzar_itemlist.RemoveAt (i);
+			}
+		}
+		string last = PlayerPrefs.GetString ("last_date_when_bazzar_item_was_added");
+		if (current_bazzar_itemlist.Count < bazzar_max_items && (last == string.Empty || (ALL.DATETIME_NOW - System.DateTime.Parse (last)).TotalSeconds >= one_bazzar_item_every_mins * 60)) {
+			current_bazzar_itemlist.Add (get_bazzar_item (last == string.Empty ? 1 : 0));
+			ALL.save_date ("last_date_when_bazzar_item_was_added", last == string.Empty ? ALL.DATETIME_NOW : System.DateTime.Parse (last).AddMinutes (one_bazzar_item_every_mins));
+		}
+		save_bazzar_itemlist ();
 	}
 
+	/// <summary>
+	/// Writes "@" + status into field 7 of the good at that index (none there: nothing).
+	/// </summary>
 	public static void change_bazzar_status (int index, string status) {
+		if (index < 0 || index >= current_bazzar_itemlist.Count) {
+			return;
+		}
+		string[] item = current_bazzar_itemlist [index].Split (',');
+		item [7] = "@" + status;
+		current_bazzar_itemlist [index] = string.Join (",", item);
+		save_bazzar_itemlist ();
+	}
+
+	public static void save_bazzar_itemlist () {
+		PlayerPrefs.SetString ("current_bazzar_itemlist", string.Join ("|", current_bazzar_itemlist.ToArray ()));
 	}
 
 	public void increase_bazzar_max_items (int n) {
+		bazzar_max_items = PlayerPrefs.GetInt ("bazzar_max_items", bazzar_max_items) + n;
+		PlayerPrefs.SetInt ("bazzar_max_items", bazzar_max_items);
 	}
 
 	public static void new_items_after_levelup () {
 	}
 
 	//---------------------------------elementy
+	/// <summary>
+	/// The element characters of the part at that index: its own (field 1) and those of its bought upgrades (field 3).
+	/// </summary>
 	public static string get_all_elements_of_item_plus_bought_upgrades (int index) {
-		return string.Empty;
+		string[] item = PlayerPrefs.GetString ("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + index).Split (',');
+		return item.Length > 3 ? item [1] + item [3] : string.Empty;
 	}
 
 	public static bool obsahuju_dva_retazce_aspom_jeden_spolocny_element (string a, string b) {
-		return false;
+		return a.IndexOfAny (b.ToCharArray ()) >= 0;
 	}
 
+	/// <summary>
+	/// Whether the player holds ("player_ELEMENTS" + index) at least one of these elements.
+	/// </summary>
 	public static bool porovnaj_ma_hrac_aspom_jeden_z_elementov (string elements) {
+		foreach (char e in elements) {
+			if (PlayerPrefs.GetInt ("player_ELEMENTS" + GameEngine.premen_element_na_index (e)) > 0) {
+				return true;
+			}
+		}
 		return false;
 	}
 
+	/// <summary>
+	/// Whether the part at that index of the player's world has at least one of these elements.
+	/// </summary>
 	public static bool porovnaj_ma_hracov_world_in_aspom_jeden_z_elementov (int index, string elements) {
-		return false;
+		string[] item = PlayerPrefs.GetString ("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + index).Split (',');
+		return item.Length > 1 && obsahuju_dva_retazce_aspom_jeden_spolocny_element (item [1], elements);
 	}
 
 	//---------------------------------misie

@@ -57,12 +57,14 @@ public partial class Button : MonoBehaviour
 
             // A second tap on the already selected plot while the countdown text reads "Collect"
             // collects the crafted element at that plot's placement and rebuilds the craft panel.
-            // worldparts_craft_refresh sets that text once the craft end time has passed.
+            // worldparts_craft_refresh sets that text once the craft end time has passed; it uses
+            // ALL.pom_int as scratch, so the index is put back for the repeat-tap check below.
             if (index_of_last_clicked_worldpart == ALL.pom_int && GameObject.Find("worldparts_info_txt_odpocet").GetComponent<TextMesh>().text == "Collect")
             {
                 complete_collect_crafted_element(GameObject.Find("bg_" + (ALL.pom_int + 1) + "_placement").transform);
                 
                 worldparts_craft_refresh();
+                ALL.pom_int = index_of_last_clicked_worldpart;
             }
 
             // Any repeat tap on the selected plot goes to off_worlditems_stmavenie. That call

@@ -28,15 +28,16 @@ public partial class Button : MonoBehaviour {
 	RaycastHit hit;
 
 	//-------space side
-	public static int index_of_last_clicked_worldpart;
+	public static int index_of_last_clicked_worldpart = -1;
 	public static bool koleso_je_pouzivane;
 	public static string last_clicked_place = string.Empty;
 	public static string world_chosen_pokladanie = string.Empty;
 	public static GameObject last_selected_mission;
 	public static string last_selected_mission_realy_used_elements = string.Empty;
 	public static Transform crafted_elements_button_where_showed_collect;
-	public string currently_buying_bazzar_item;
-	public int zvysna_cena, dia_doplatok, polozenie_itemu_index;
+	// The bazaar good being bought (its record), its coins and diamonds, and the planet button chosen for it.
+	public static string currently_buying_bazzar_item = string.Empty;
+	public static int zvysna_cena, dia_doplatok, polozenie_itemu_index;
 	public bool znovuotvor;
 
 	/// <summary>
@@ -1956,11 +1957,18 @@ public partial class Button : MonoBehaviour {
 									}
 									break;
 
-
-
-
-
-
+							// space: bazaar, world parts, crafting, moving, upgrades
+							case "button_shop": delayed_open_shop_right (); break;
+							case "buy_bazzar_item": buy_bazzar_item (); break;
+							case "world choose 1": case "world choose 2": case "world choose 3": case "world choose 4": case "world choose 5": case "world choose 6": case "world choose 7":
+								world_choose (int.Parse (akciaPoKliknuti.Split (' ') [2])); break;
+							case "worldpart_klik": if (PlayerPrefs.GetInt ("worldpart_klik_unlocked") != 0) worldpart_klik (gameObject); break;
+							case "button_move": if (PlayerPrefs.GetInt ("worldpart_move_unlocked") != 0) worldpart_move (); break;
+							case "button_craft": if (PlayerPrefs.GetInt ("worldpart_craft_unlocked") != 0) worldparts_craft_refresh (); break;
+							case "volba_1": case "volba_2": case "volba_3": case "volba_4": case "volba_5": case "volba_6": worldpart_craft (int.Parse (akciaPoKliknuti.Split ('_') [1])); break;
+							case "tlacitko_elements_speed_up": elements_speed_up (); break;
+							case "button_upgrade": if (PlayerPrefs.GetInt ("worldpart_upgrade_unlocked") != 0) TOTAL_OPEN_WORLDPART_UPGRADE (); break;
+							case "upgrade_1": case "upgrade_2": case "upgrade_3": worldpart_upgrade (int.Parse (akciaPoKliknuti.Split ('_') [1])); break;
 							
 						}
 					}
@@ -2052,8 +2060,153 @@ public partial class Button : MonoBehaviour {
 	public void set_blikanie (bool _blikat) { }
 	public void tutorial_item_close () { }
 	public void delayed_open_shop_left () { }
-	public void delayed_open_shop_right () { }
-	public void complete_collect_crafted_element (Transform t) { }
-	public static void open_close_SHOP () { }
+	/// <summary>
+	/// Lays out the bazaar (the right shop) and opens the shop if it is closed.
+	/// </summary>
+	public void delayed_open_shop_right () {
+		ALL.GAMEENGINE_LINK.SpawnBazzar ();
+		if (!Shop_HideShow.open) {
+			open_close_SHOP ();
+		}
+	}
+
+	/// <summary>
+	/// Credits the finished craft of the selected part, the elements of its CRAFT_INDEX choice as
+	/// worldparts_craft_refresh lays them out, and clears the craft keys; t marks where it shows.
+	/// </summary>
+	public void complete_collect_crafted_element (Transform t) {
+		ALL.pom_string = BM_MANAGER.get_all_elements_of_item_plus_bought_upgrades (index_of_last_clicked_worldpart);
+		int volba = PlayerPrefs.GetInt (worldpart_kluc () + "_CRAFT_INDEX");
+		for (int a = 0; a < 6; a++) {
+			int pocet = ALL.pom_string.Split (GameEngine.premen_index_na_element (a)).Length - 1;
+			if (pocet > 0 && volba-- == 0) {
+				for (int i = 0; i < pocet; i++) {
+					if (!ALL.WORLD_MANAGER_LINK.add_element_to_player (a)) {
+						ALL.notification_TEXT ("Max Capacity Reached");
+						break;
+					}
+				}
+			}
+		}
+		PlayerPrefs.SetString (worldpart_kluc () + "_CRAFT_ENDING_DATETIME", string.Empty);
+		PlayerPrefs.SetInt (worldpart_kluc () + "_CRAFT_INDEX", -1);
+		ALL.WORLD_MANAGER_LINK.visual_update_CRAFTED_ELEMENTS_INFO ("CRAFTED_ELEMENTS", 1.12f);
+		Instantiate (ALL.GAMEENGINE_LINK.reward_FX_optimized, t.position - ALL.newVector3 (0, 0, 10), new Quaternion ());
+	}
+
+	public static void open_close_SHOP () {
+		Shop_HideShow.open = !Shop_HideShow.open;
+		GameObject.Find ("SHOP1_TOP_GUI").GetComponent<goTo2> ().state = Shop_HideShow.open ? 1 : 0;
+	}
+
+	//-------space game: bazaar, world parts, crafting, moving, upgrades (issue 9)
+	static string worldpart_kluc () {
+		return "player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + index_of_last_clicked_worldpart;
+	}
+
+	/// <summary>
+	/// A bazaar good's buy button (its parent is named after the good's record): the coins it takes, the
+	/// diamonds that make up for missing coins, then the planet buttons where the good may go.
+	/// </summary>
+	public void buy_bazzar_item () {
+		currently_buying_bazzar_item = transform.parent.name;
+		ALL.pom_int = int.Parse (currently_buying_bazzar_item.Split (',') [5]);
+		zvysna_cena = Mathf.Min (ALL.pom_int, GameEngine.SCORE);
+		dia_doplatok = ALL.pom_int > GameEngine.SCORE ? kolko_chyba_diamantov (ALL.pom_int) : 0;
+		open_close_SHOP ();
+		world_chosen_pokladanie = "poloz bazzar item";
+		GameObject.Find ("currency_conversion_stmavene_okraje").GetComponent<fade_in_out_by_state> ().state = 1;
+		GameObject.Find ("currency_conversion_vnutorne_okno_spodne").GetComponent<goTo2> ().state = 1;
+		GameEngine.vypni_tlacitka_okolo_planety ();
+		ALL.GAMEENGINE_LINK.zapni_tlacitka_okolo_planety ("pokladanie bazzar itemu," + currently_buying_bazzar_item);
+	}
+
+	/// <summary>
+	/// A planet button (1-6 around the planet, 7 its middle): builds the bought good there, or moves the
+	/// selected part there.
+	/// </summary>
+	public void world_choose (int index) {
+		if (world_chosen_pokladanie == "poloz bazzar item") {
+			polozenie_itemu_index = index;
+			last_clicked_place = string.Empty + (index + (currently_buying_bazzar_item.Split (',') [2] == "in" ? 0 : 6));
+			confirm_item_build ();
+		} else if (ALL.GAMEENGINE_LINK.last_used_kriterium.Contains (" move")) {
+			GameEngine.vypni_tlacitka_okolo_planety ();
+			WPI_MANAGER.vymen_worldparty (index_of_last_clicked_worldpart, index - 1 + (index_of_last_clicked_worldpart < 6 ? 0 : 6));
+			ALL.WORLD_MANAGER_LINK.refresh_current_world_visual ();
+			WPI_MANAGER.nieco_sa_mohlo_udiat_vsade ();
+			off_worlditems_stmavenie ();
+		}
+	}
+
+	/// <summary>
+	/// The info panel's move: the planet buttons where the selected part may go.
+	/// </summary>
+	public void worldpart_move () {
+		if (index_of_last_clicked_worldpart >= 0) {
+			GameEngine.vypni_tlacitka_okolo_planety ();
+			ALL.GAMEENGINE_LINK.zapni_tlacitka_okolo_planety (index_of_last_clicked_worldpart < 6 ? "in move" : "out move");
+		}
+	}
+
+	/// <summary>
+	/// A craft choice (volba_N of the craft panel): pays its coins and starts it on the selected part; its time
+	/// is what worldparts_craft_refresh saved under "volba_N". One craft at a time.
+	/// </summary>
+	public void worldpart_craft (int volba) {
+		if (PlayerPrefs.GetString (worldpart_kluc () + "_CRAFT_ENDING_DATETIME") != string.Empty) {
+			return;
+		}
+		ALL.pom_int = int.Parse (GameObject.Find ("player_worldparts_info_craft").transform.Find ("volba_" + volba).transform.Find ("txt_cost").GetComponent<TextMesh> ().text);
+		if (GameEngine.SCORE < ALL.pom_int) {
+			ALL.notification_TEXT ("You Need " + ALL.pom_int + " Coins");
+			return;
+		}
+		GameEngine.SCORE -= ALL.pom_int;
+		ALL.save_date (worldpart_kluc () + "_CRAFT_ENDING_DATETIME", ALL.DATETIME_NOW.AddSeconds (PlayerPrefs.GetInt ("volba_" + volba)));
+		PlayerPrefs.SetInt (worldpart_kluc () + "_CRAFT_INDEX", volba - 1);
+		worldparts_craft_refresh ();
+	}
+
+	/// <summary>
+	/// Ends the selected part's craft at once for diamonds (ALL.vypocitaj_dia_cenu_za_urychlenie_missie of the
+	/// time left).
+	/// </summary>
+	public void elements_speed_up () {
+		if (PlayerPrefs.GetString (worldpart_kluc () + "_CRAFT_ENDING_DATETIME") == string.Empty) {
+			return;
+		}
+		ALL.pom_int = ALL.vypocitaj_dia_cenu_za_urychlenie_missie (-WPI_MANAGER.sekundy_od (worldpart_kluc () + "_CRAFT_ENDING_DATETIME"));
+		if (GameEngine.SCORE_DIAMONDS < ALL.pom_int) {
+			ALL.notification_TEXT ("You Need " + ALL.pom_int + " Diamonds");
+			return;
+		}
+		GameEngine.SCORE_DIAMONDS -= ALL.pom_int;
+		ALL.save_date (worldpart_kluc () + "_CRAFT_ENDING_DATETIME", ALL.DATETIME_NOW);
+		worldparts_craft_refresh ();
+	}
+
+	public void TOTAL_OPEN_WORLDPART_UPGRADE () {
+		GameObject.Find ("player_worldparts_info").GetComponent<goTo2> ().state = 0;
+		GameObject.Find ("player_worldparts_info_upgrade").GetComponent<goTo2> ().state = 1;
+		GameObject.Find ("STORED_UPGRADES").GetComponent<goTo2> ().state = 1;
+		ALL.WORLD_MANAGER_LINK.visual_update_STORED_UPGRADES_INFO ();
+	}
+
+	/// <summary>
+	/// Spends one stored upgrade of that tier (1 low, 2 medium, 3 high: "player_UPGRADES_" + (tier - 1)) on the
+	/// selected part: after tier * 10 minutes it gains tier more of its first element (WPI_MANAGER.finish_upgrading).
+	/// </summary>
+	public void worldpart_upgrade (int tier) {
+		if (PlayerPrefs.GetInt ("player_UPGRADES_" + (tier - 1)) > 0 && PlayerPrefs.GetString (worldpart_kluc () + "_UPGRADE_END_DATETIME") == string.Empty
+			&& PlayerPrefs.GetString (worldpart_kluc () + "_BUILDING_END_DATETIME") == string.Empty) {
+			PlayerPrefs.SetInt ("player_UPGRADES_" + (tier - 1), PlayerPrefs.GetInt ("player_UPGRADES_" + (tier - 1)) - 1);
+			PlayerPrefs.SetString (worldpart_kluc () + "_UPGRADE_ELEMENTS", new string (PlayerPrefs.GetString (worldpart_kluc ()).Split (',') [1] [0], tier));
+			ALL.save_date (worldpart_kluc () + "_UPGRADE_END_DATETIME", ALL.DATETIME_NOW.AddSeconds (tier * 10 * 60));
+			ALL.WORLD_MANAGER_LINK.visual_update_STORED_UPGRADES_INFO ();
+			WPI_MANAGER.nieco_sa_mohlo_udiat_na_indexe (index_of_last_clicked_worldpart);
+			off_worlditems_stmavenie ();
+		}
+	}
 
 }

@@ -36,7 +36,7 @@ using UnityEngine.Advertisements;
 
     //---------------------------------tlacitka okolo planety
     public static string posledne_umiestnenie_chooseov = "";
-    string last_used_kriterium;
+    public string last_used_kriterium;
     Vector3 world_pos_old;
     float z;
     public Sprite sr_choose_attack_0, sr_choose_attack_1, sr_choose_defense_0, sr_choose_defense_1;
@@ -1210,10 +1210,37 @@ using UnityEngine.Advertisements;
     public void RELOAD_SCENE(bool b) { }
     public void set_background_automatically_by_situation() { }
     public string pridaj_ciarky(int n) { return string.Empty; }
-    public int vypocitaj_cas_expiracie_bazzaru_z_ceny_itemu(int price) { return 0; }
+    /// <summary>
+    /// Seconds a bazaar good stays listed: an hour, and two seconds more for each coin of its price.
+    /// </summary>
+    public int vypocitaj_cas_expiracie_bazzaru_z_ceny_itemu(int price) { return 3600 + 2 * price; }
 
     public static void mission_top_timer_counting() { }
-    public static void player_worldparts_info_show(GameObject _obj, string a, string b) { }
+    /// <summary>
+    /// Fills the world-part panels: the part's elements with their counts, its bought upgrades included (a: its
+    /// own element characters, b: those of its upgrades), its coins an hour, and the build or upgrade in progress.
+    /// </summary>
+    public static void player_worldparts_info_show(GameObject _obj, string a, string b)
+    {
+        int pocet_elementov = 0;
+        for (int k = 0; k < 4; k++)
+        {
+            GameObject.Find("player_worldparts_info").transform.Find("elementy_" + k).GetComponent<SpriteRenderer>().sprite = null;
+            GameObject.Find("player_worldparts_info").transform.Find("elementy_" + k + "_txt").GetComponent<TextMesh>().text = string.Empty;
+        }
+        for (int k = 0; k < 6 && pocet_elementov < 4; k++)
+        {
+            int pocet = (a + b).Split(premen_index_na_element(k)).Length - 1;
+            if (pocet > 0)
+            {
+                GameObject.Find("player_worldparts_info").transform.Find("elementy_" + pocet_elementov).GetComponent<SpriteRenderer>().sprite = ALL.GAMEENGINE_LINK.shop_item_elements_list[k];
+                GameObject.Find("player_worldparts_info").transform.Find("elementy_" + pocet_elementov + "_txt").GetComponent<TextMesh>().text = string.Empty + pocet;
+                pocet_elementov++;
+            }
+        }
+        GameObject.Find("player_worldparts_info").transform.Find("txt_production").GetComponent<TextMesh>().text = "+" + WPI_MANAGER.peniaze_za_periodu(Button.index_of_last_clicked_worldpart) + " / Hr.";
+        WPI_MANAGER.nieco_sa_mohlo_udiat_na_indexe(Button.index_of_last_clicked_worldpart);
+    }
     public static int premen_element_na_index(char element) { return 0; }
     public static char premen_index_na_element(int index) { return default(char); }
     public static int premen_element_sprite_na_index(Sprite sprite) { return 0; }

@@ -20,7 +20,7 @@ public static class Scenes
 	// Scene 1: the camera with every component the code takes from Camera.main, and the self-starting scripts.
 	static void MainScene()
 	{
-		Add("Main Camera", "MainCamera", "Camera", "AudioSource", "SLOTS", "SOUND_MANAGER", "FX_MANAGER", "GameEngine", "BM_MANAGER", "goTo2").transform.position = new Vector3(0, 0, -10);
+		Add("Main Camera", "MainCamera", "Camera", "AudioSource", "SLOTS", "SOUND_MANAGER", "FX_MANAGER", "GameEngine", "BM_MANAGER", "goTo2").transform.position = new Vector3(0, 0, -200);
 		// The slot game: the lobby strip, the offers with their timers, the sale prices, rating, daily bonus,
 		// hourly wheel, the title slider, music and payments.
 		GameObject lobby = Add("POSUV_SVETOV", "Untagged", "SLOT_WORLDS_MANAGER", "pos_restraint");
@@ -47,6 +47,33 @@ public static class Scenes
 		foreach (string manager in new[] { "WPI_MANAGER", "WARP_MANAGER", "TUTORIAL_MANAGER", "MANAZER_KLUDU", "QUEST_MANAGER", "VsetkoStmavovac" })
 			Add(manager, "Untagged", manager);
 		Add("player_name_input", "Untagged", "player_name_zadavanie_check");
+		// The player's world: parts 1-6 around the planet (WORLD's children), 7-12 outside them (children of 1-6), 13 in
+		// the middle, each taking a tap; the art the bazaar and the parts show (blank); the shop's goods off to the side;
+		// the world-part, bazaar and crafting panels, each down in state 0 and up in state 1.
+		for (int i = 1; i <= 13; i++)
+		{
+			float r = i <= 6 ? 2.5f : i <= 12 ? 4.5f : 0f;
+			GameObject part = Add("bg_" + i, "Untagged", "SpriteRenderer", "Button");
+			part.transform.parent = i <= 6 || i == 13 ? GameObject.Find("WORLD").transform : GameObject.Find("bg_" + (i - 6)).transform;
+			part.transform.position = new Vector3(Mathf.Sin(i * 1.047f) * r, Mathf.Cos(i * 1.047f) * r, 0);
+			Set(part, "Button", "akciaPoKliknuti", "worldpart_klik");
+		}
+		GameObject camera9 = GameObject.Find("Main Camera");
+		foreach (string art in new[] { "WORLD_bazzar_pozadia", "shop_item_elements_list", "upgrade_icon_list" })
+			Set(camera9, "GameEngine", art, Blank<Sprite>(18));
+		Set(GameObject.Find("WORLD"), "WORLD_MANAGER", "grafika_in", Blank<Sprite>(6));
+		Set(GameObject.Find("WORLD"), "WORLD_MANAGER", "grafika_out", Blank<Sprite>(6));
+		GameObject wpi = GameObject.Find("WPI_MANAGER");
+		Set(wpi, "WPI_MANAGER", "loading_bgs", Blank<Sprite>(8));
+		foreach (string art in new[] { "money_collect_sprite", "finish_building_sprite", "finish_upgrade_sprite" })
+			Set(wpi, "WPI_MANAGER", art, new Sprite { name = art });
+		Add("shop_items", "Untagged").transform.position = new Vector3(100, 0, 0);
+		foreach (string panel in new[] { "SHOP1_TOP_GUI", "currency_conversion_vnutorne_okno_spodne", "currency_conversion_vnutorne_okno_horne", "player_worldparts_info", "player_worldparts_info_craft",
+			"player_worldparts_info_upgrade", "CRAFTED_ELEMENTS", "STORED_UPGRADES", "BUILDING_INFO", "SHOPY_SPODNE", "button_NEBULA" })
+			Set(Add(panel, "Untagged", "goTo2"), "goTo2", "list_of_pos", new[] { new Vector3(0, -20, 0), new Vector3(0, 10, 0) });
+		GameObject speed_up = Add("tlacitko_elements_speed_up", "Untagged", "SpriteRenderer", "goTo2", "scale_by_state");
+		Set(speed_up, "goTo2", "list_of_pos", new[] { Vector3.zero, Vector3.zero });
+		Set(speed_up, "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
 	}
 
 	// Blank assets for an inspector array (the art is not in the project).
