@@ -36,7 +36,7 @@ using UnityEngine.Advertisements;
 
     //---------------------------------tlacitka okolo planety
     public static string posledne_umiestnenie_chooseov = "";
-    public string last_used_kriterium;
+    public string last_used_kriterium = "";
     Vector3 world_pos_old;
     float z;
     public Sprite sr_choose_attack_0, sr_choose_attack_1, sr_choose_defense_0, sr_choose_defense_1;

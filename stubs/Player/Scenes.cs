@@ -70,7 +70,11 @@ public static class Scenes
 		Add("shop_items", "Untagged").transform.position = new Vector3(100, 0, 0);
 		foreach (string panel in new[] { "SHOP1_TOP_GUI", "currency_conversion_vnutorne_okno_spodne", "currency_conversion_vnutorne_okno_horne", "player_worldparts_info", "player_worldparts_info_craft",
 			"player_worldparts_info_upgrade", "CRAFTED_ELEMENTS", "STORED_UPGRADES", "BUILDING_INFO", "SHOPY_SPODNE", "button_NEBULA" })
-			Set(Add(panel, "Untagged", "goTo2"), "goTo2", "list_of_pos", new[] { new Vector3(0, -20, 0), new Vector3(0, 10, 0) });
+		{
+			GameObject down = Add(panel, "Untagged", "goTo2");
+			down.transform.position = new Vector3(0, -20, 0);
+			Set(down, "goTo2", "list_of_pos", new[] { new Vector3(0, -20, 0), new Vector3(0, 10, 0) });
+		}
 		GameObject speed_up = Add("tlacitko_elements_speed_up", "Untagged", "SpriteRenderer", "goTo2", "scale_by_state");
 		Set(speed_up, "goTo2", "list_of_pos", new[] { Vector3.zero, Vector3.zero });
 		Set(speed_up, "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
