@@ -68,10 +68,19 @@ public class SLOTS : MonoBehaviour {
 	public void refresh_experience () { }
 
 	//-------minigames and the slot wheel (issue 5)
+	int koleso_vyhra;
+
 	public void refresh_show_minigames () { }
 	public void end_wos () { }
 	public void roztoc_koleso () { }
-	public void ziskaj_vyhru_ukaz_fx () { }
+
+	/// <summary>
+	/// KOLESO_ROTATION_SCRIPT reports here when a wheel stops. While no slot wheel prize is pending,
+	/// the wheel that stopped is the space game's, and its prize is GameEngine's.
+	/// </summary>
+	public void ziskaj_vyhru_ukaz_fx () {
+		if (koleso_vyhra == 0) { ALL.GAMEENGINE_LINK.ziskaj_vyhru_ukaz_fx (); return; }
+	}
 
 	//-------ads and coin packs (issue 6)
 	public static bool je_inter_reklama_ready () { return false; }
