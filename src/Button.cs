@@ -2029,14 +2029,85 @@ public partial class Button : MonoBehaviour {
 	public static void stop_autospin_if_active () { }
 
 	//-------minigames, bonus screen, daily bonus (issue 5)
-	public void START_MINIGAME_WHEEL () { }
-	public void START_MINIGAME_SHELL () { }
-	public void START_MINIGAME_CARDS () { }
-	public void START_MINIGAME_TREASURE () { }
-	public void START_MINIGAME_DICE () { }
-	public void refresh_boost () { }
-	public void open_bonus_screen () { }
-	public void delayed_daily_bonus_hide () { }
+	public void START_MINIGAME_WHEEL () {
+		ALL.SLOTS_LINK.koleso = open_minigame<WHEEL_OF_FORTUNE_MANAGER> (ALL.SLOTS_LINK.minigame_wheel_prefab, "WHEEL_GAME").transform.Find ("koleso").GetComponent<KOLESO_ROTATION_SCRIPT> ();
+	}
+
+	public void START_MINIGAME_SHELL () {
+		open_minigame<SHELL_MANAGER> (ALL.SLOTS_LINK.minigame_shell_prefab, "SHELL_GAME");
+	}
+
+	public void START_MINIGAME_CARDS () {
+		open_minigame<CARD_MANAGER> (ALL.SLOTS_LINK.minigame_cards_prefab, "CARDS_GAME");
+		nastav_vyhry_minihry ();
+	}
+
+	public void START_MINIGAME_TREASURE () {
+		open_minigame<TREASURE_MANAGER_SCRIPT> (ALL.SLOTS_LINK.minigame_treasure_prefab, "TREASURE_GAME");
+	}
+
+	public void START_MINIGAME_DICE () {
+		open_minigame<DICE_MANAGER> (ALL.SLOTS_LINK.minigame_dice_prefab, "DICE_GAME");
+		nastav_vyhry_minihry ();
+		GameObject.Find ("dicewin_selected").GetComponent<goTo2> ().state = 0;
+		GameObject.Find ("DICE_CAMERA").GetComponent<Camera> ().enabled = true;
+	}
+
+	/// <summary>
+	/// Opens a minigame from its prefab, named as its manager finds it and tagged "minigame" (no offer
+	/// pops up meanwhile). The manager's end_game fades it out with its colorGoTo_all_sprites_inside,
+	/// which then removes it. Gives the game's manager.
+	/// </summary>
+	static T open_minigame<T> (GameObject prefab, string name) where T : Component {
+		stop_autospin_if_active ();
+		GameObject game = Instantiate (prefab);
+		game.name = name;
+		game.tag = "minigame";
+		game.GetComponent<colorGoTo_all_sprites_inside> ().destroy_when_timer_procing_is_zero = true;
+		game.GetComponent<colorGoTo_all_sprites_inside> ().enabled = false;
+		return game.GetComponent<T> ();
+	}
+
+	/// <summary>
+	/// The win ladder of the cards and dice games: vyhry_txt<n> is what cashing out after n right
+	/// guesses pays (their end_game reads it back).
+	/// </summary>
+	static void nastav_vyhry_minihry () {
+		int[] vyhry = { 0, 250, 500, 1000, 2500 };
+		for (int i = 0; i < vyhry.Length; i++) {
+			GameObject.Find ("vyhry_txt" + i).GetComponent<TextMesh> ().text = "" + vyhry [i];
+		}
+	}
+
+	/// <summary>
+	/// The boost chain: each step shows done once taken, and only the step after the last one taken
+	/// ("current boost") can be pressed.
+	/// </summary>
+	public void refresh_boost () {
+		for (int i = 1; i <= 7; i++) {
+			GameObject.Find ("bst_" + i + "_done").GetComponent<SpriteRenderer> ().enabled = PlayerPrefs.GetInt ("boost " + i) == 1;
+			setAllButtonsInMainHangarActive ("bst_" + i, i == PlayerPrefs.GetInt ("current boost") + 1);
+		}
+	}
+
+	public void open_bonus_screen () {
+		stop_autospin_if_active ();
+		if (!SLOTS.spinning_in_progress) {
+			GameObject.Find ("bonus_screen").GetComponent<scale_by_state> ().state = 1;
+			GameObject.Find ("bonus_screen").GetComponent<scale_by_state> ().move_away_when_too_small = false;
+		}
+	}
+
+	/// <summary>
+	/// The daily bonus window goes away a moment after a day was claimed.
+	/// </summary>
+	public void delayed_daily_bonus_hide () {
+		Invoke ("daily_bonus_hide", 1.5f);
+	}
+
+	void daily_bonus_hide () {
+		GameObject.Find ("daily_bonus_window").GetComponent<goTo2> ().state = 0;
+	}
 
 	//-------coin packs, rating, options (issue 6)
 	public void zisti_cenu_purchase_produktu (string productId, TextMesh target, string suffix = "") { }

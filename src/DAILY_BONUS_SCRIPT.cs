@@ -7,6 +7,8 @@ public class DAILY_BONUS_SCRIPT : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+        // A new game opens on day 1 (with 0 every day would stay locked).
+        if (PlayerPrefs.GetInt("current daily bonus") == 0) PlayerPrefs.SetInt("current daily bonus", 1);
         set_default_visual();
 	}
 	

@@ -68,18 +68,84 @@ public class SLOTS : MonoBehaviour {
 	public void refresh_experience () { }
 
 	//-------minigames and the slot wheel (issue 5)
-	int koleso_vyhra;
+	public GameObject minigame_wheel_prefab, minigame_shell_prefab, minigame_cards_prefab, minigame_treasure_prefab, minigame_dice_prefab;
+	public KOLESO_ROTATION_SCRIPT koleso;
+	// The prizes of the slot wheel's eight sectors, 45 degrees each from 0 degrees on.
+	static int[] koleso_vyhry = { 100, 500, 150, 1000, 200, 2500, 250, 750 };
+	int koleso_vyhra, koleso_spiny;
 
-	public void refresh_show_minigames () { }
-	public void end_wos () { }
-	public void roztoc_koleso () { }
+	/// <summary>
+	/// The slot screen's minigame button shows the first minigame with free entries left
+	/// ("FREE_MINIGAME_<X>"); with none, or during an autospin, it is hidden.
+	/// </summary>
+	public void refresh_show_minigames () {
+		string[] hry = { "CARDS", "SHELL", "WHEEL", "TREASURE", "DICE" };
+		Sprite[] ikony = { minigame_icon_enter_CARDS, minigame_icon_enter_SHELL, minigame_icon_enter_WHEEL, minigame_icon_enter_TREASURE, minigame_icon_enter_DICE };
+		SpriteRenderer sr = GameObject.Find ("button_minigame_enter").GetComponent<SpriteRenderer> ();
+		sr.sprite = null;
+		for (int i = hry.Length - 1; i >= 0; i--) {
+			if (PlayerPrefs.GetInt ("FREE_MINIGAME_" + hry [i]) > 0) {
+				sr.sprite = ikony [i];
+			}
+		}
+		sr.enabled = sr.sprite != null && auto_spin_TODO == 0;
+		Button.setAllButtonsInMainHangarActive (sr.gameObject, sr.enabled);
+	}
+
+	/// <summary>
+	/// Ends the wheel round: its total shows in the reward FX and the wheel game fades out.
+	/// </summary>
+	public void end_wos () {
+		ALL.FX_MANAGER.wheel_of_fortune_game_reward_fx = true;
+		ALL.FX_MANAGER.wheel_of_fortune_game_reward_fx_cislo = "" + FindObjectOfType<WHEEL_OF_FORTUNE_MANAGER> ().total_koleso_vyhra;
+		ALL.FX_MANAGER.mince_spread_zo_stredu = true;
+		GameObject.Find ("WHEEL_GAME").GetComponent<colorGoTo_all_sprites_inside> ().enabled = true;
+		koleso = null;
+		koleso_spiny = 0;
+	}
+
+	/// <summary>
+	/// Spins the slot wheel to a sector drawn at random, whose prize ziskaj_vyhru_ukaz_fx pays when it
+	/// stops. A round has one spin, and a second one once the extra spin offer was taken; the dark
+	/// button covers the spin button meanwhile.
+	/// </summary>
+	public void roztoc_koleso () {
+		if (koleso == null || koleso_vyhra != 0) {
+			return;
+		}
+		bool extra_spin = FindObjectOfType<WHEEL_OF_FORTUNE_MANAGER> ().extra_spin_fow_adv_trigered && GameObject.Find ("ACTION_EXTRA_WOF_SPIN").GetComponent<scale_by_state> ().state == 0;
+		if (koleso_spiny > (extra_spin ? 1 : 0)) {
+			return;
+		}
+		koleso_spiny++;
+		int sektor = Random.Range (0, koleso_vyhry.Length);
+		koleso_vyhra = koleso_vyhry [sektor];
+		Button.setAllButtonsInMainHangarActive ("button_wheel_start_spin_dark", true);
+		koleso.startSpinningToRot (sektor * 45 + Random.Range (10f, 35f));
+	}
 
 	/// <summary>
 	/// KOLESO_ROTATION_SCRIPT reports here when a wheel stops. While no slot wheel prize is pending,
-	/// the wheel that stopped is the space game's, and its prize is GameEngine's.
+	/// the wheel that stopped is the space game's, and its prize is GameEngine's. The slot wheel's
+	/// prize goes to "money" and to the round's total; the first stop offers an extra spin for an ad,
+	/// the last one ends the round.
 	/// </summary>
 	public void ziskaj_vyhru_ukaz_fx () {
 		if (koleso_vyhra == 0) { ALL.GAMEENGINE_LINK.ziskaj_vyhru_ukaz_fx (); return; }
+		print ("koleso vyhra " + koleso_vyhra);
+		PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money") + koleso_vyhra);
+		refresh_money ();
+		WHEEL_OF_FORTUNE_MANAGER wof = FindObjectOfType<WHEEL_OF_FORTUNE_MANAGER> ();
+		wof.total_koleso_vyhra += koleso_vyhra;
+		wof.refresh_wheel_vyhry_info (wof.total_koleso_vyhra);
+		koleso_vyhra = 0;
+		if (!wof.extra_spin_fow_adv_trigered && je_inter_reklama_ready ()) {
+			wof.extra_spin_fow_adv_trigered = true;
+			GameObject.Find ("ACTION_EXTRA_WOF_SPIN").GetComponent<scale_by_state> ().state = 1;
+			GameObject.Find ("ACTION_EXTRA_WOF_SPIN").GetComponent<scale_by_state> ().hide_faster_and_faster = false;
+		} else {
+			end_wos ();
+		}
 	}
 
 	//-------ads and coin packs (issue 6)

@@ -38,8 +38,8 @@ else
 {
 return;
 }
-// The winner is rolled on each click, not fixed in advance.
-int winning_index = UnityEngine.Random.Range(0, 3);
+// The winner is rolled on each click, not fixed in advance, among the chests 1 to 3.
+int winning_index = UnityEngine.Random.Range(1, 4);
 if (index == winning_index)
 {
 GameObject.Find("chest" + index).GetComponent<SpriteRenderer>().sprite = this.chest_opened_gold_prefab;

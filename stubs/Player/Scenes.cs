@@ -31,12 +31,33 @@ public static class Scenes
 			Add(offer, "Untagged", Host.GameType(offer) != null ? offer : offer + "_SCRIPT", "DateTime_CHECKER", "scale_by_state");
 		Add("SALE_Manager", "Untagged", "SALE_Manager");
 		Stay(Add("rate_game_window", "Untagged", "RATE_GAME_SCRIPT", "goTo2", "DateTime_CHECKER"), 2);
-		Stay(Add("daily_bonus_window", "Untagged", "DAILY_BONUS_SCRIPT", "goTo2"), 2);
-		Add("wheel_of_fortune_HOURLY", "Untagged", "WOF_HOURLY", "DateTime_CHECKER");
+		GameObject daily = Add("daily_bonus_window", "Untagged", "DAILY_BONUS_SCRIPT", "goTo2", "DateTime_CHECKER");
+		Stay(daily, 2);
+		Set(daily, "DateTime_CHECKER", "proc_when_time_is_over_days", 1f);
+		Set(Add("wheel_of_fortune_HOURLY", "Untagged", "WOF_HOURLY", "DateTime_CHECKER"), "DateTime_CHECKER", "proc_when_time_is_over_hours", 1f);
 		Stay(Add("button_home_posuvnik", "Untagged", "home_posuvnik", "goTo2"), 2);
 		Stay(Add("new_world_unlocked_bonus", "Untagged", "enter_new_world_bonus", "goTo2"), 2);
 		Set(Add("Soundtrack", "Untagged", "AudioSource", "Soundtrack"), "Soundtrack", "audio_list", Blank<AudioClip>(2));
 		Add("PaymentsScript", "Untagged", "PaymentsScript");
+		// The minigame icons and the in-game ad tiers that the slot's buttons show (art), and the dice table that
+		// DICE_CAMERA shows: two dice lying on it, each with a child in the middle of each face.
+		foreach (string icon in new[] { "CARDS", "SHELL", "WHEEL", "TREASURE", "DICE" })
+			Set(GameObject.Find("Main Camera"), "SLOTS", "minigame_icon_enter_" + icon, new Sprite { name = icon });
+		foreach (int tier in new[] { 100, 200, 400, 600, 800 })
+			Set(GameObject.Find("Main Camera"), "SLOTS", "adv_ingame_start_sprite" + tier, new Sprite { name = "adv" + tier });
+		Set(Add("DICE_CAMERA", "Untagged", "Camera"), "Camera", "enabled", false);
+		Vector3[] faces = { Vector3.up, Vector3.right, Vector3.forward, -Vector3.forward, -Vector3.right, -Vector3.up };
+		for (int d = 1; d <= 2; d++)
+		{
+			Transform die = Add("dice" + d, "Untagged", "Rigidbody").transform;
+			die.position = new Vector3(2 * d, -29.5f, 0);
+			for (int i = 0; i < 6; i++)
+			{
+				Transform face = Add("dice_" + (i + 1), "Untagged").transform;
+				face.parent = die;
+				face.localPosition = faces[i] * 0.5f;
+			}
+		}
 		// The spaceship build screen, off until it is opened (ALL.SPACESHIP_BUILD_MANAGER_LINK).
 		Set(Add("ALL_SPACESHIP_WINDOW_MAIN", "Untagged", "SPACESHIP_BUILD_MANAGER"), "SPACESHIP_BUILD_MANAGER", "enabled", false);
 		// The space game: the camera's screens (goTo2 states 0-5), the player's world and its zoom, the managers found

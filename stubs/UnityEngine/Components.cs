@@ -96,14 +96,15 @@ namespace UnityEngine
 		}
 	}
 
-	// Nothing moves: the forces and torques added are only summed up.
+	// Nothing moves: the forces added are only summed up; a torque turns the body at once by as many degrees, so a
+	// thrown die comes to rest where it was, on another face.
 	public class Rigidbody : Component
 	{
 		public Vector3 addedForce, addedTorque;
 
 		public void AddForce(Vector3 force) { addedForce = addedForce + force; }
 		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
-		public void AddTorque(float x, float y, float z) { addedTorque = addedTorque + new Vector3(x, y, z); }
+		public void AddTorque(float x, float y, float z) { addedTorque = addedTorque + new Vector3(x, y, z); transform.Rotate(x, y, z); }
 	}
 
 	public class Renderer : Component
