@@ -1,0 +1,147 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The slot minigames (jobs S14-S19): each opens as a game tagged "minigame", pays into "money" and closes.
+public class MinigameTests
+{
+	static int Money() { return PlayerPrefs.GetInt("money"); }
+
+	static bool Open(Host host, string game) { return !host.Run("show " + game).EndsWith("no such object"); }
+
+	// S14: the hourly wheel; a spin pays its prize and shows the round's total, the extra spin (for an ad) a second
+	// one, then the round ends and the hourly timer holds the next one back.
+	[Fact]
+	public void HourlyWheelPaysTwoSpins()
+	{
+		StringWriter output = new StringWriter();
+		Host host = TestHost.Start(output);
+		host.Run("tap wheel of fortune timed");
+		host.Run("tap wheel of fortune spin");
+		host.Run("wait 6");
+		int first = Money();
+		Assert.Contains("koleso vyhra " + first, output.ToString());
+		host.Run("tap ACTION EXTRA SPIN YES");
+		host.Run("tap wheel of fortune spin");
+		host.Run("wait 6");
+		Assert.True(Money() > first);
+		Assert.Contains("text \"" + Money() + "+\"", host.Run("show vyhry_txt"));
+		Assert.False(Open(host, "WHEEL_GAME"));
+		host.Run("tap wheel of fortune timed");
+		Assert.False(Open(host, "WHEEL_GAME"));
+	}
+
+	// The wheel spins once while the extra spin is on offer, and "not now" ends the round with the first prize.
+	[Fact]
+	public void WheelRefusesASpinUntilTheExtraSpinIsTaken()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		host.Run("tap wheel of fortune timed");
+		host.Run("tap wheel of fortune spin");
+		host.Run("wait 6");
+		int first = Money();
+		host.Run("tap wheel of fortune spin");
+		host.Run("wait 6");
+		Assert.Equal(first, Money());
+		host.Run("tap ACTION EXTRA SPIN NOT NOW");
+		Assert.False(Open(host, "WHEEL_GAME"));
+		Assert.Equal(first, Money());
+	}
+
+	// A wheel that stops with no slot prize pending is the space game's: its prize goes to GameEngine.
+	[Fact]
+	public void SpaceWheelStopReachesGameEngine()
+	{
+		StringWriter output = new StringWriter();
+		Host host = TestHost.Start(output);
+		GameEngine.last_selected_vyhra = "event";
+		GameObject.Find("koleso").GetComponent<KOLESO_ROTATION_SCRIPT>();
+		host.Run("frames 1");
+		Object.FindObjectOfType<KOLESO_ROTATION_SCRIPT>().startSpinningToRot(90);
+		host.Run("wait 6");
+		Assert.Contains("vyhra event0", output.ToString());
+		Assert.Equal(0, Money());
+	}
+
+	// A game with free entries left, its button showing its icon (as the slot screen refreshes it).
+	static Host WithFreeEntry(string game)
+	{
+		Host host = TestHost.Start(new StringWriter());
+		PlayerPrefs.SetInt("FREE_MINIGAME_" + game, 1);
+		ALL.SLOTS_LINK.refresh_show_minigames();
+		return host;
+	}
+
+	// S19: the slot screen's minigame button opens the game its icon shows, using up a free entry; with none
+	// left it hides.
+	[Fact]
+	public void MinigameEnterOpensTheGameOfItsIcon()
+	{
+		Host host = WithFreeEntry("TREASURE");
+		host.Run("tap minigame enter");
+		Assert.True(Open(host, "TREASURE_GAME"));
+		Assert.Equal(0, PlayerPrefs.GetInt("FREE_MINIGAME_TREASURE"));
+		Assert.Contains("SpriteRenderer (off)", host.Run("show button_minigame_enter"));
+	}
+
+	// S15: the shell game shuffles, then the shell hiding the ball pays 500; the game closes.
+	[Fact]
+	public void ShellGamePaysTheShellWithTheBall()
+	{
+		Host host = WithFreeEntry("SHELL");
+		host.Run("tap minigame enter");
+		host.Run("tap start shell game");
+		host.Run("frames 300");
+		int ball = Object.FindObjectOfType<SHELL_MANAGER>().shells_list.FindIndex(s => s.name == "shell2");
+		host.Run("tap shell" + (ball + 1));
+		host.Run("wait 2");
+		Assert.Equal(500, Money());
+		Assert.False(Open(host, "SHELL_GAME"));
+	}
+
+	// S17: odd or even pays the ladder step reached when cashed out; a wrong guess offers a reroll for an ad.
+	[Fact]
+	public void DiceGamePaysTheLadderStep()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		PlayerPrefs.SetInt("SECRET MINIGAME COUNTER", 1);
+		host.Run("tap ACTION UNLOCK MINIGAME YES");
+		host.Run("tap dice game odd");
+		host.Run("wait 2");
+		int won = GameObject.Find("dicewin_selected").GetComponent<goTo2>().state;
+		Assert.Equal(won == 0, GameObject.Find("ACTION_EXTRA_DICE").GetComponent<scale_by_state>().state == 1);
+		host.Run("tap dice game end");
+		Assert.Equal(new[] { 0, 250 }[won], Money());
+		Assert.False(Open(host, "DICE_GAME"));
+	}
+
+	// S18: the first treasure pick pays 1000 or, missing, offers one more pick for an ad.
+	[Fact]
+	public void TreasurePickPaysOrOffersAnotherOne()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		host.Run("tap ACTION UNLOCK MINIGAME YES");
+		host.Run("tap chest1");
+		host.Run("wait 3.5");
+		Assert.True(Money() == 1000 || GameObject.Find("ACTION_EXTRA_CHEST").GetComponent<scale_by_state>().state == 1);
+	}
+
+	// Every chest can hold the treasure (chest 3 too).
+	[Fact]
+	public void EveryChestCanWin()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		host.Run("tap ACTION UNLOCK MINIGAME YES");
+		TREASURE_MANAGER_SCRIPT treasure = Object.FindObjectOfType<TREASURE_MANAGER_SCRIPT>();
+		Button chest1 = GameObject.Find("button_chest_1").GetComponent<Button>();
+		bool won = false;
+		for (int i = 0; i < 60 && !won; i++)
+		{
+			treasure.number_of_openings = 1;
+			treasure.choose_win(3);
+			won = !chest1.enabled;
+		}
+		Assert.True(won);
+	}
+}
