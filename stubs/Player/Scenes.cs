@@ -39,13 +39,10 @@ public static class Scenes
 		Stay(Add("new_world_unlocked_bonus", "Untagged", "enter_new_world_bonus", "goTo2"), 2);
 		Set(Add("Soundtrack", "Untagged", "AudioSource", "Soundtrack"), "Soundtrack", "audio_list", Blank<AudioClip>(2));
 		Add("PaymentsScript", "Untagged", "PaymentsScript");
-		// The minigame icons and the in-game ad tiers that the slot's buttons show (art), the slot screen's minigame
-		// button (at a spot of its own), and the dice table that DICE_CAMERA shows: two dice lying on it, each with a
-		// child in the middle of each face.
+		// The slot screen's minigame button (at a spot of its own) and its icons (SLOTS), and the dice table that
+		// DICE_CAMERA shows: two dice lying on it, each with a child in the middle of each face.
 		foreach (string icon in new[] { "CARDS", "SHELL", "WHEEL", "TREASURE", "DICE" })
-			Set(GameObject.Find("Main Camera"), "SLOTS", "minigame_icon_enter_" + icon, new Sprite { name = icon });
-		foreach (int tier in new[] { 100, 200, 400, 600, 800 })
-			Set(GameObject.Find("Main Camera"), "SLOTS", "adv_ingame_start_sprite" + tier, new Sprite { name = "adv" + tier });
+			Set(GameObject.Find("Main Camera"), "SLOTS", "minigame_icon_enter_" + icon, new Sprite { name = "minigame_icon_enter_" + icon });
 		GameObject enter = Add("button_minigame_enter", "Untagged", "SpriteRenderer", "BoxCollider", "Button");
 		enter.transform.position = new Vector3(-500, -500, -9);
 		Set(enter, "Button", "akciaPoKliknuti", "minigame enter");

@@ -7,6 +7,13 @@ public class BonusTests
 {
 	static int Money() { return PlayerPrefs.GetInt("money"); }
 
+	// A boost for an ad, once the pause after the last ad is over.
+	static void Boost(Host host, int i)
+	{
+		SLOTS.adtime = 0;
+		host.Run("tap boost " + i);
+	}
+
 	// S11: the bonus screen opens; the boost screen replaces it; each boost (for an ad) pays or opens a minigame,
 	// and boost 7 starts the chain again; the daily level-up (for an ad) sets the level's spins and closes it.
 	[Fact]
@@ -17,17 +24,18 @@ public class BonusTests
 		Assert.Equal(1, GameObject.Find("bonus_screen").GetComponent<scale_by_state>().state);
 		host.Run("tap open boost");
 		Assert.Equal(0, GameObject.Find("bonus_screen").GetComponent<scale_by_state>().state);
-		for (int i = 1; i <= 3; i++) host.Run("tap boost " + i);
+		for (int i = 1; i <= 3; i++) Boost(host, i);
 		Assert.Equal(125 + 150 + 175, Money());
 		Assert.True(GameObject.Find("bst_3_done").GetComponent<SpriteRenderer>().enabled);
-		host.Run("tap boost 4");
+		Boost(host, 4);
 		Assert.NotNull(GameObject.FindGameObjectWithTag("minigame"));
-		for (int i = 5; i <= 7; i++) host.Run("tap boost " + i);
+		for (int i = 5; i <= 7; i++) Boost(host, i);
 		Assert.Equal(0, PlayerPrefs.GetInt("current boost"));
 		Assert.Equal(1, PlayerPrefs.GetInt("boost done seven"));
 		Assert.False(GameObject.Find("bst_3_done").GetComponent<SpriteRenderer>().enabled);
 		PlayerPrefs.SetInt("levelup_req_spins_0", 30);
 		host.Run("tap open bonus");
+		SLOTS.adtime = 0;
 		host.Run("tap daily levelup");
 		Assert.Equal(30, PlayerPrefs.GetInt("spin_counter"));
 		Assert.Equal(0, GameObject.Find("bonus_screen").GetComponent<scale_by_state>().state);
@@ -40,8 +48,8 @@ public class BonusTests
 		Host host = TestHost.Start(new StringWriter());
 		Button[] boosts = new Button[8];
 		for (int i = 1; i <= 7; i++) boosts[i] = GameObject.Find("bst_" + i).GetComponent<Button>();
-		host.Run("tap boost 1");
-		host.Run("tap boost 2");
+		Boost(host, 1);
+		Boost(host, 2);
 		for (int i = 1; i <= 7; i++) Assert.Equal(i == 3, boosts[i].enabled);
 	}
 
