@@ -1233,10 +1233,6 @@ using UnityEngine.Advertisements;
     public void set_background_automatically_by_situation() { WINDOW_BG = attack_phase == 2 ? "WINDOW_BG_attack" : "WINDOW_BG"; }
     // The number with commas between the thousands: 1234567 gives "1,234,567".
     public string pridaj_ciarky(int n) { return n.ToString("N0", System.Globalization.CultureInfo.InvariantCulture); }
-    public int vypocitaj_cas_expiracie_bazzaru_z_ceny_itemu(int price) { return 0; }
-
-    public static void mission_top_timer_counting() { }
-    public static void player_worldparts_info_show(GameObject _obj, string a, string b) { }
     // The six elements: their letters in elementy_znaky; their sprites in shop_item_elements_list, 0-5 full and
     // 6-11 the half full ones; the upgrades' sprites in upgrade_icon_list.
     public static int premen_element_na_index(char element) { return Array.IndexOf(ALL.GAMEENGINE_LINK.elementy_znaky, element); }
@@ -1244,9 +1240,6 @@ using UnityEngine.Advertisements;
     public static int premen_element_sprite_na_index(Sprite sprite) { return Button.find_element_index_by_sprite(sprite) % 6; }
     public static int premen_upgrade_sprite_index(Sprite sprite) { return Array.IndexOf(ALL.GAMEENGINE_LINK.upgrade_icon_list, sprite); }
     public static Sprite get_full_element_sprite_of_this_half_full(Sprite half) { return ALL.GAMEENGINE_LINK.shop_item_elements_list[Button.find_element_index_by_sprite(half) % 6]; }
-    public void RELOAD_SCENE(bool b) { }
-    public void set_background_automatically_by_situation() { }
-    public string pridaj_ciarky(int n) { return string.Empty; }
     /// <summary>
     /// Seconds a bazaar good stays listed: an hour, and two seconds more for each coin of its price.
     /// </summary>
@@ -1278,11 +1271,6 @@ using UnityEngine.Advertisements;
         GameObject.Find("player_worldparts_info").transform.Find("txt_production").GetComponent<TextMesh>().text = "+" + WPI_MANAGER.peniaze_za_periodu(Button.index_of_last_clicked_worldpart) + " / Hr.";
         WPI_MANAGER.nieco_sa_mohlo_udiat_na_indexe(Button.index_of_last_clicked_worldpart);
     }
-    public static int premen_element_na_index(char element) { return 0; }
-    public static char premen_index_na_element(int index) { return default(char); }
-    public static int premen_element_sprite_na_index(Sprite sprite) { return 0; }
-    public static int premen_upgrade_sprite_index(Sprite sprite) { return 0; }
-    public static Sprite get_full_element_sprite_of_this_half_full(Sprite half) { return null; }
 
 
 }

@@ -20,7 +20,6 @@ public static class Scenes
 	// Scene 1: the camera with every component the code takes from Camera.main, and the self-starting scripts.
 	static void MainScene()
 	{
-		Add("Main Camera", "MainCamera", "Camera", "AudioSource", "SLOTS", "SOUND_MANAGER", "FX_MANAGER", "GameEngine", "BM_MANAGER", "goTo2").transform.position = new Vector3(0, 0, -100);
 		Add("Main Camera", "MainCamera", "Camera", "AudioSource", "SLOTS", "SOUND_MANAGER", "FX_MANAGER", "GameEngine", "BM_MANAGER", "goTo2").transform.position = new Vector3(0, 0, -200);
 		// The slot game: the lobby strip, the offers with their timers, the sale prices, rating, daily bonus,
 		// hourly wheel, the title slider, music and payments.
@@ -84,13 +83,13 @@ public static class Scenes
 		Add("player_name_input", "Untagged", "player_name_zadavanie_check");
 		// The space game's start: the intro and the options' background that the tutorial waits for, the welcome's
 		// enter button, the asteroids of a new world (phase 0) and the grass ones (phase 1) around it, the counters
-		// that rewards fly to, the score texts, the element and upgrade sprites, the hints (each with the close
-		// button that its tap waits for) and the gold and diamond asteroids of phase 2 (prefabs).
+		// that rewards fly to, the score texts, the hints (each with the close button that its tap waits for) and
+		// the gold and diamond asteroids of phase 2 (prefabs).
 		Add("BIG_BANG_INTRO", "Untagged", "BIG_BANG_INTRO", "SelfDestroyTimer");
 		Set(Add("OPTIONS_OPENED_BG", "Untagged", "BoxCollider"), "BoxCollider", "enabled", false);
-		GameObject enter = Add("button_enter_the_game", "Untagged", "BoxCollider", "scale_by_state", "Pulzovanie3");
-		enter.transform.position = new Vector3(0, -6, 0);
-		Set(enter, "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
+		GameObject welcome = Add("button_enter_the_game", "Untagged", "BoxCollider", "scale_by_state", "Pulzovanie3");
+		welcome.transform.position = new Vector3(0, -6, 0);
+		Out(welcome);
 		for (int i = 0; i < 6; i++) Asteroid("Asteroid_" + (i + 1), 8 * Mathf.Cos(i), 8 * Mathf.Sin(i), null);
 		for (int i = 0; i < 3; i++) Asteroid("Trava_" + (i + 1), 10 * Mathf.Cos(i + 0.5f), 10 * Mathf.Sin(i + 0.5f), "TravaFallCollision");
 		GameObject camera = GameObject.Find("Main Camera");
@@ -99,8 +98,6 @@ public static class Scenes
 		Set(camera, "GameEngine", "link_SCORE", Add("SCORE_txt", "Untagged", "TextMesh").GetComponent<TextMesh>());
 		Set(camera, "GameEngine", "link_SCORE_DIAMONDS", Add("SCORE_DIAMONDS_txt", "Untagged", "TextMesh").GetComponent<TextMesh>());
 		Set(camera, "GameEngine", "disconnected_list", Blank<Sprite>(5));
-		Set(camera, "GameEngine", "shop_item_elements_list", Blank<Sprite>(12));
-		Set(camera, "GameEngine", "upgrade_icon_list", Blank<Sprite>(4));
 		GameObject[] hints = new GameObject[45];
 		for (int i = 0; i < hints.Length; i++)
 		{
