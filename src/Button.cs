@@ -1961,6 +1961,18 @@ public partial class Button : MonoBehaviour {
 
 
 
+							// space: wheel, attack, steal, shields, events, spells
+							case "button_koleso": TOTAL_SHOW_KOLESO_WINDOW (); break;
+							case "button_koleso_BFB": klik_roztoc_koleso (); break;
+							case "button_UP": delayed_open_main (); break;
+							case "Attack_OPTION_1": case "Attack_OPTION_2": case "Attack_OPTION_3": ALL.GAMEENGINE_LINK.PLAYER_HAS_CLOSED_ATTACKING_CHOOSE_GUI_and_show_WORLD (); break;
+							case "world choose 1": case "world choose 2": case "world choose 3": case "world choose 4": case "world choose 5": case "world choose 6":
+								ALL.GAMEENGINE_LINK.vyhra_world_choose (int.Parse (akciaPoKliknuti.Split (' ') [2])); break;
+							case "button_shield_automaticaly": case "button_attack_automaticaly": case "button_steal_automaticaly": ALL.GAMEENGINE_LINK.vyhra_world_choose_automaticaly (); break;
+							case "button_give_up": ALL.GAMEENGINE_LINK.event_give_up (); break;
+							case "start_orange_spell": ALL.GAMEENGINE_LINK.start_orange_spell (); break;
+							case "start_blue_spell": ALL.GAMEENGINE_LINK.start_blue_spell (); break;
+							case "start_white_blue_spell": ALL.GAMEENGINE_LINK.start_white_blue_spell (); break;
 							
 						}
 					}
@@ -2047,6 +2059,28 @@ public partial class Button : MonoBehaviour {
 	public void refresh_options_visual () { }
 	public static void close_options () { }
 	public void delayed_timescale () { }
+
+	//-------space game: the wheel (issue 8)
+	/// <summary>
+	/// The wheel's spin button: a spin costs one of BM_MANAGER's spins and counts for the level's quest
+	/// ("Wheel_Rolled_" + level); the button goes down and the wheel turns (GameEngine.roztoc_koleso), and
+	/// GameEngine.ziskaj_vyhru_ukaz_fx frees it again. With no spin left the purchase shop opens.
+	/// </summary>
+	public void klik_roztoc_koleso () {
+		if (koleso_je_pouzivane) {
+			return;
+		}
+		if (ALL.BM_MANAGER_LINK.current_spins <= 0) {
+			ALL.notification_TEXT ("No Spins Left");
+			TOTAL_OPEN_PURCHACE_SHOP ();
+			return;
+		}
+		koleso_je_pouzivane = true;
+		BM_MANAGER.add_spins (-1);
+		PlayerPrefs.SetInt ("Wheel_Rolled_" + PlayerPrefs.GetInt ("PLAYER_LEVEL"), PlayerPrefs.GetInt ("Wheel_Rolled_" + PlayerPrefs.GetInt ("PLAYER_LEVEL")) + 1);
+		Invoke ("delayed_button_koleso_DOWN", 0.1f);
+		Invoke ("delayed_roztoc_koleso", 0.2f);
+	}
 
 	//-------space game: shop markers, tutorial (issue 7); bazaar, crafting (issue 9); missions (issue 10)
 	public void set_blikanie (bool _blikat) { }

@@ -11,11 +11,13 @@ public partial class GameEngine : MonoBehaviour
 		{
 			itemScript.unable_to_buy_timer--;
 		}
-		// The calm gap and the spell timers run down by one a tick.
+		// The calm gap and the spell timers run down by one a tick. While a spell's timer runs, the rain
+		// drops a ball every 25 ticks, the diamond spell a diamond ball each tick, and the big auto click
+		// taps every tappable object every 25 ticks.
 		if (GLOBAL_KLUD_TIMER > 0) GLOBAL_KLUD_TIMER--;
-		if (ballrain_timer > 0) ballrain_timer--;
-		if (goldball_timer > 0) goldball_timer--;
-		if (white_blue_spell_timer > 0) white_blue_spell_timer--;
+		if (ballrain_timer > 0) { ballrain_timer--; if (ballrain_timer % 25 == 0) create_microEVENT("ball_rain"); }
+		if (goldball_timer > 0) { goldball_timer--; create_microEVENT("gold_ball"); }
+		if (white_blue_spell_timer > 0) { white_blue_spell_timer--; if (white_blue_spell_timer % 25 == 0) create_microEVENT("big_kick"); }
 		//---------------------------
 		if (exit_countdown > 0)
 		{

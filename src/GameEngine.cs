@@ -21,7 +21,7 @@ using UnityEngine.Advertisements;
     public static string last_selected_vyhra = "";
     public static string prebiehajuci_event = "";
     public bool prebiehajuci_event_started;
-    bool end_event;
+    public bool end_event;
     public int exit_countdown;
     public bool vibration;
     public bool tick_vibration;
@@ -44,9 +44,9 @@ using UnityEngine.Advertisements;
 
     //---------------------------------spelly
     public int ORANGE_spell_pointer, BLUE_spell_pointer, WHITE_BLUE_spell_pointer;
-    public float ballrain_timer, ballrain_timer_max;
+    public float ballrain_timer, ballrain_timer_max = 500;
     public float goldball_timer;
-    public float white_blue_spell_timer, white_blue_spell_timer_max;
+    public float white_blue_spell_timer, white_blue_spell_timer_max = 250;
     public GameObject FX_GREEN, FX_WHITE_BLUE, FX_WHITE, FX_BLUE, FX_ORANGE;
 
     //---------------------------------prefaby a fx
@@ -1196,15 +1196,254 @@ using UnityEngine.Advertisements;
         Disable_FX_ORANGE();
     }
 
-    public void create_microBONUS_OBLAKY() { }
-    public void create_microBONUS_OBLAKY_BIG() { }
-    public void create_microBONUS_RAINBOW() { }
-    public void create_microEVENT(string kind) { }
-    public void all_event_destroy() { }
-    public void All_AI_players() { }
-    public void set_world_visual_by_AI_player() { }
-    public void AI_ATTACK(int n) { }
-    public void PLAYER_HAS_ATTACK() { }
+    //---------------------------------eventy a spelly: objekty na tukanie (BallClickButton)
+    public GameObject microBONUS_oblak, microBONUS_oblak_big, microBONUS_rainbow, microevent_honey, microevent_nature, microevent_ball;
+
+    /// <summary>
+    /// A tappable event object of prefab p named meno (the name the player taps), tagged with its event, at
+    /// pos around the WORLD.
+    /// </summary>
+    BallClickButton vytvor_event_objekt(GameObject p, string meno, string tag, Vector3 pos, int health, int timeToLive)
+    {
+        obj = (GameObject)Instantiate(p, GameObject.Find("WORLD").transform.position + pos, new Quaternion());
+        obj.name = meno;
+        obj.tag = tag;
+        obj.GetComponent<BallClickButton>().health = health;
+        obj.GetComponent<BallClickButton>().timeToLive = timeToLive;
+        return obj.GetComponent<BallClickButton>();
+    }
+
+    Vector3 nahodne_okolo_sveta()
+    {
+        float uhol = UnityEngine.Random.Range(0.0f, 6.28f);
+        return newVector3(Mathf.Sin(uhol) * 4.5f, Mathf.Cos(uhol) * 4.5f, -20);
+    }
+
+    public void create_microBONUS_OBLAKY()
+    {
+        vytvor_event_objekt(microBONUS_oblak, "oblak", "event0", nahodne_okolo_sveta(), 1, 3000).oblak = true;
+    }
+
+    public void create_microBONUS_OBLAKY_BIG()
+    {
+        vytvor_event_objekt(microBONUS_oblak_big, "oblak_big", "event0", nahodne_okolo_sveta(), 3, 3000).oblak_big = true;
+    }
+
+    /// <summary>
+    /// The rainbow comes once the clouds are gone; tapped away it ends the rainbow event. Left alone it fades
+    /// after 10 s and the next one comes.
+    /// </summary>
+    public void create_microBONUS_RAINBOW()
+    {
+        BallClickButton b = vytvor_event_objekt(microBONUS_rainbow, "rainbow", "event0", newVector3(0, 3, -20), 1, 500);
+        b.rainbow = true;
+        b.should_end_event = true;
+    }
+
+    /// <summary>
+    /// "honey_X/Y/Z": a honeycomb on the left, top or right (the bees come while honey is left);
+    /// "oblaky24_harder": 24 clouds, the first now and the others one by one, every fourth a big one;
+    /// "nature_all": a nature object over each of the six sides; "ball_rain"/"food_rain": a ball falls;
+    /// "gold_ball": a ball that pays a diamond; "big_kick": one tap on every tappable object.
+    /// </summary>
+    public void create_microEVENT(string kind)
+    {
+        if (kind.StartsWith("honey_"))
+        {
+            int i = "XYZ".IndexOf(kind[6]);
+            vytvor_event_objekt(microevent_honey, kind, "event1", newVector3((i - 1) * 3, 4 - Mathf.Abs(i - 1) * 2, -20), 10, 100000).honey = true;
+        }
+        else if (kind == "oblaky24_harder")
+        {
+            create_microBONUS_OBLAKY();
+            for (int i = 1; i < 24; i++)
+            {
+                Invoke(i % 4 == 3 ? "create_microBONUS_OBLAKY_BIG" : "create_microBONUS_OBLAKY", i * 0.4f);
+            }
+        }
+        else if (kind == "nature_all")
+        {
+            for (int i = 0; i < 6; i++)
+            {
+                vytvor_event_objekt(microevent_nature, "nature_" + (i + 1), "event2", newVector3(Mathf.Sin(i * 1.047f) * 3.5f, Mathf.Cos(i * 1.047f) * 3.5f, -20), 2, 100000).nature = true;
+            }
+        }
+        else if (kind.EndsWith("_rain") || kind == "gold_ball")
+        {
+            vytvor_event_objekt(microevent_ball, kind == "gold_ball" ? "gold_ball" : "ball", "Untagged", newVector3(UnityEngine.Random.Range(-4f, 4f), 6, -20), 1, 250).diamond = kind == "gold_ball";
+        }
+        else if (kind == "big_kick")
+        {
+            foreach (BallClickButton b in FindObjectsOfType<BallClickButton>())
+            {
+                b.klik();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Developer key B: every event object goes at once, its spawns and the running event with it.
+    /// </summary>
+    public void all_event_destroy()
+    {
+        CancelInvoke("create_microBONUS_OBLAKY");
+        CancelInvoke("create_microBONUS_OBLAKY_BIG");
+        foreach (BallClickButton b in FindObjectsOfType<BallClickButton>())
+        {
+            DestroyImmediate(b.gameObject);
+        }
+        BallClickButton.oblak_count = 0;
+        BallClickButton.rainbow_count = 0;
+        BallClickButton.honey_count = 0;
+        BallClickButton.nature_count = 0;
+        prebiehajuci_event = "";
+        prebiehajuci_event_started = false;
+        end_event = false;
+    }
+
+    //---------------------------------AI hraci
+    public static string[] AI_hraci = { "Zorgon", "Nebulia", "Kryxar", "Vespera", "Orionis", "Talvaris", "Quasaro", "Lumina" };
+
+    /// <summary>
+    /// The AI players take their turn: two of them are the planets offered to attack or rob, left and right.
+    /// </summary>
+    public void All_AI_players()
+    {
+        int l = UnityEngine.Random.Range(0, AI_hraci.Length);
+        PlayerPrefs.SetString("AI_planet_choose_left", AI_hraci[l]);
+        PlayerPrefs.SetString("AI_planet_choose_right", AI_hraci[(l + UnityEngine.Random.Range(1, AI_hraci.Length)) % AI_hraci.Length]);
+    }
+
+    /// <summary>
+    /// The WORLD takes the look of another player's planet.
+    /// </summary>
+    public void set_world_visual_by_AI_player()
+    {
+        ALL.WORLD_MANAGER_LINK.set_world_visual(GameObject.Find("WORLD"), SAVE_MANAGER.get_any_randomized_planet_index(), Color.white, false);
+    }
+
+    /// <summary>
+    /// An AI player attacks the player's planet with pocet shots, each on a random side: a shield there loses a
+    /// layer, else a part of the player's spaceship is damaged. The attacker is the revenge target of the next
+    /// attack (Attack_OPTION_2).
+    /// </summary>
+    public void AI_ATTACK(int pocet)
+    {
+        PlayerPrefs.SetString("LAST_AI_THAT_ATTACKED_PLAYER", AI_hraci[UnityEngine.Random.Range(0, AI_hraci.Length)]);
+        for (int i = 0; i < pocet; i++)
+        {
+            int strana = UnityEngine.Random.Range(0, 6);
+            if (ShieldManager.get_shield(strana) > 0)
+            {
+                ShieldManager.damage_playerov_shield(strana);
+            }
+            else
+            {
+                PlayerPrefs.SetInt("DAMAGED_" + SPACESHIP_BUILD_MANAGER.nazvy_ship_parts[UnityEngine.Random.Range(0, SPACESHIP_BUILD_MANAGER.nazvy_ship_parts.Length)], 1);
+            }
+        }
+        print("AI_ATTACK " + PlayerPrefs.GetString("LAST_AI_THAT_ATTACKED_PLAYER"));
+        TUTORIAL_MANAGER.show_tutorial("utok_AI_na_hraca");
+    }
+
+    //---------------------------------utok a kradez
+    /// <summary>
+    /// First step of the attack (and the steal): the player's world shrinks away and the sun stays behind, two AI
+    /// players are offered, and MIDDLE1 starts the flight.
+    /// </summary>
+    public void PLAYER_HAS_ATTACK()
+    {
+        attack_phase = 1;
+        WPI_MANAGER.activated = false;
+        vypni_tlacitka_okolo_planety();
+        All_AI_players();
+        ALL.WORLD_auto_sizer_LINK.attack_zoom = true;
+        GameObject.Find("FX_SUN_WHOLE").transform.parent = null;
+        GameObject.Find("SHOPY_SPODNE").GetComponent<goTo2>().state = 1;
+        GameObject.Find("LOCATION_BACKGROUND_FX").GetComponent<particles_size_by_state>().state = 1;
+        set_background_automatically_by_situation();
+        Invoke("PLAYER_HAS_ATTACK_MIDDLE1", 1f);
+    }
+
+    public void PLAYER_HAS_ATTACK_MIDDLE1()
+    {
+        GameObject.Find("attack_fx_lightspeed_inside").GetComponent<ParticleSystem>().enableEmission = true;
+        GameObject.Find("attack_fx_lightspeed_inside2").GetComponent<ParticleSystem>().enableEmission = true;
+        Invoke("PLAYER_HAS_ATTACK_MIDDLE2", 1.5f);
+    }
+
+    /// <summary>
+    /// A tap on button_world_choose_n (1-6) while a wheel prize waits for its side: "defense" puts one more
+    /// shield layer (up to 3) on the player's side n; "attack" hits the AI planet's outer part n, or its shield
+    /// there; "steal" copies the build pattern of that part.
+    /// </summary>
+    public void vyhra_world_choose(int n)
+    {
+        vypni_tlacitka_okolo_planety();
+        if (last_selected_vyhra == "defense")
+        {
+            PlayerPrefs.SetInt("player_shields_" + n, Mathf.Min(3, PlayerPrefs.GetInt("player_shields_" + n) + 1));
+            GameObject.Find("WORLD").GetComponent<ShieldManager>().turn_on_player_shields_with_effect();
+            GameObject.Find("button_shield_automaticaly").GetComponent<goTo2>().state = 0;
+            GameObject.Find("button_options").GetComponent<Button>().animshow_most_GUI();
+            GameObject.Find("button_options").GetComponent<Button>().Invoke("close_the_defense_menu", 1.5f);
+        }
+        else if (last_selected_vyhra == "attack" || last_selected_vyhra == "steal")
+        {
+            GameObject.Find("button_attack_automaticaly").GetComponent<goTo2>().state = 0;
+            GameObject.Find("button_steal_automaticaly").GetComponent<goTo2>().state = 0;
+            if (last_selected_vyhra == "steal")
+            {
+                STEAL_BUILD_PATTERN(n + 5);
+            }
+            else if (UnityEngine.Random.Range(0, 3) == 0)
+            {
+                // One shot in three meets the AI's shield on that side.
+                print("utok: stit na strane " + n);
+                ShieldManager.damage_AI_shield(n - 1);
+            }
+            else
+            {
+                print("utok: znicena cast " + (n + 5));
+                attack_destroy_AI_worldpart(n + 5);
+            }
+            PLAYER_HAS_ATTACK_MIDDLE4();
+        }
+    }
+
+    /// <summary>
+    /// The steal: the build pattern of the AI planet's part at index (6-11, the outer ring) comes to the player's
+    /// bazaar as a new item.
+    /// </summary>
+    public void STEAL_BUILD_PATTERN(int index)
+    {
+        Instantiate(reward_FX2_blue, GameObject.Find("bg_" + (index + 1)).transform.position + newVector3(0, 0, -10), new Quaternion());
+        BM_MANAGER.current_bazzar_itemlist.Add(ALL.BM_MANAGER_LINK.get_bazzar_item(2));
+        BM_MANAGER.NEW_ITEM_IN_RIGHT_SHOP = true;
+        ALL.notification_TEXT("Build Pattern Copied");
+        print("kradez: vzor casti " + index);
+    }
+
+    /// <summary>
+    /// The "automaticaly" buttons: a shield goes on the side with the fewest layers, an attack or a steal on a
+    /// random side.
+    /// </summary>
+    public void vyhra_world_choose_automaticaly()
+    {
+        int n = UnityEngine.Random.Range(1, 7);
+        if (last_selected_vyhra == "defense")
+        {
+            for (int i = 1; i <= 6; i++)
+            {
+                if (PlayerPrefs.GetInt("player_shields_" + i) < PlayerPrefs.GetInt("player_shields_" + n))
+                {
+                    n = i;
+                }
+            }
+        }
+        vyhra_world_choose(n);
+    }
+
     public void explo_bg_particles_affect(Vector3 pos) { }
     public void mission_rewarding(int mission_index, int a, int b) { }
     public void RELOAD_SCENE(bool b) { }

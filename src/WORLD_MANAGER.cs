@@ -9,6 +9,8 @@ public class WORLD_MANAGER : MonoBehaviour {
 
 	public int[] elements_unused;
 	public float[] grafika_mid_shop_only_scale;
+	// The looks of the planets (SAVE_MANAGER.get_any_randomized_planet_index).
+	public Sprite[] grafika_planet;
 
 	void Awake () {
 		ALL.WORLD_MANAGER_LINK = this;
@@ -32,7 +34,20 @@ public class WORLD_MANAGER : MonoBehaviour {
 	public void set_world_look (Transform world, int index, string s) {
 	}
 
-	public void set_world_visual (GameObject world, int planet_index, Color color, bool b) {
+	/// <summary>
+	/// Gives world the look of planet planet_index in that colour, with the parts of the current world
+	/// (players_parts) or, on another player's planet, goods of the bazaar: "in" ones inside, "out" ones outside.
+	/// </summary>
+	public void set_world_visual (GameObject world, int planet_index, Color color, bool players_parts) {
+		world.GetComponent<SpriteRenderer> ().sprite = grafika_planet [planet_index];
+		world.GetComponent<SpriteRenderer> ().color = color;
+		if (players_parts) {
+			refresh_current_world_visual ();
+			return;
+		}
+		for (int i = 0; i < 12; i++) {
+			set_world_look (i < 6 ? world.transform : world.transform.Find ("bg_" + (i + 1 - 6)), i, ALL.BM_MANAGER_LINK.get_bazzar_item (i < 6 ? 1 : 2));
+		}
 	}
 
 	public void visual_update_CRAFTED_ELEMENTS_INFO (string objName, float scale) {

@@ -20,7 +20,7 @@ public static class Scenes
 	// Scene 1: the camera with every component the code takes from Camera.main, and the self-starting scripts.
 	static void MainScene()
 	{
-		Add("Main Camera", "MainCamera", "Camera", "AudioSource", "SLOTS", "SOUND_MANAGER", "FX_MANAGER", "GameEngine", "BM_MANAGER", "goTo2").transform.position = new Vector3(0, 0, -10);
+		Add("Main Camera", "MainCamera", "Camera", "AudioSource", "SLOTS", "SOUND_MANAGER", "FX_MANAGER", "GameEngine", "BM_MANAGER", "goTo2").transform.position = new Vector3(0, 0, -200);
 		// The slot game: the lobby strip, the offers with their timers, the sale prices, rating, daily bonus,
 		// hourly wheel, the title slider, music and payments.
 		GameObject lobby = Add("POSUV_SVETOV", "Untagged", "SLOT_WORLDS_MANAGER", "pos_restraint");
@@ -38,7 +38,9 @@ public static class Scenes
 		Set(Add("Soundtrack", "Untagged", "AudioSource", "Soundtrack"), "Soundtrack", "audio_list", Blank<AudioClip>(2));
 		Add("PaymentsScript", "Untagged", "PaymentsScript");
 		// The spaceship build screen, off until it is opened (ALL.SPACESHIP_BUILD_MANAGER_LINK).
-		Set(Add("ALL_SPACESHIP_WINDOW_MAIN", "Untagged", "SPACESHIP_BUILD_MANAGER"), "SPACESHIP_BUILD_MANAGER", "enabled", false);
+		GameObject spaceship = Add("ALL_SPACESHIP_WINDOW_MAIN", "Untagged", "SPACESHIP_BUILD_MANAGER", "goTo2", "pos_restraint");
+		Set(spaceship, "SPACESHIP_BUILD_MANAGER", "enabled", false);
+		Stay(spaceship, 2);
 		// The space game: the camera's screens (goTo2 states 0-5), the player's world and its zoom, the managers found
 		// by their link or FindObjectOfType, and the name input of the welcome.
 		Stay(GameObject.Find("Main Camera"), 6);
@@ -47,6 +49,29 @@ public static class Scenes
 		foreach (string manager in new[] { "WPI_MANAGER", "WARP_MANAGER", "TUTORIAL_MANAGER", "MANAZER_KLUDU", "QUEST_MANAGER", "VsetkoStmavovac" })
 			Add(manager, "Untagged", manager);
 		Add("player_name_input", "Untagged", "player_name_zadavanie_check");
+		// The wheel, the attack's warp and the events and spells: the inspector links of GameEngine and WARP_MANAGER
+		// to their scene objects (particles), the event prefabs (blank), the attack's window background, and the
+		// attack's three places of WORLD_MAIN.
+		GameObject camera = GameObject.Find("Main Camera");
+		Set(camera, "GameEngine", "KOLESO_obj", Add("koleso", "Untagged", "KOLESO_ROTATION_SCRIPT"));
+		Set(camera, "GameEngine", "FX_lightning_obj_ref", Add("FX_lightning", "Untagged", "ParticleSystem"));
+		foreach (string fx in new[] { "FX_GREEN", "FX_WHITE_BLUE", "FX_WHITE", "FX_BLUE", "FX_ORANGE" })
+			Set(camera, "GameEngine", fx, Add(fx, "Untagged", "ParticleSystem"));
+		Set(camera, "GameEngine", "WORLD_eventy", new GameObject[3]);
+		Set(camera, "GameEngine", "WINDOW_BG", "WINDOW_BG");
+		Set(GameObject.Find("WARP_MANAGER"), "WARP_MANAGER", "fx_prefab5", Add("FX_warp", "Untagged", "ParticleSystem"));
+		Stay(GameObject.Find("WORLD_MAIN").AddComponent<goTo2>().gameObject, 3);
+		GameObject choose = Add("Attack_player_choose", "Untagged", "scale_by_state", "goTo2");
+		Stay(choose, 3);
+		Set(choose, "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
+		GameObject.Find("WORLD").AddComponent<SpriteRenderer>();
+		Set(GameObject.Find("WORLD"), "WORLD_MANAGER", "grafika_planet", Blank<Sprite>(6));
+		// The places of the buttons around the planet (button_world_choose_N): six inner, six outer and the middle.
+		for (int i = 1; i <= 13; i++)
+		{
+			float r = i <= 6 ? 2.5f : i <= 12 ? 4.5f : 0f;
+			Add("bg_" + i + "_placement", "Untagged").transform.position = new Vector3(Mathf.Sin(i * 1.047f) * r, Mathf.Cos(i * 1.047f) * r, 0);
+		}
 	}
 
 	// Blank assets for an inspector array (the art is not in the project).
