@@ -1343,7 +1343,6 @@ using UnityEngine.Advertisements;
             }
         }
         print("AI_ATTACK " + PlayerPrefs.GetString("LAST_AI_THAT_ATTACKED_PLAYER"));
-        TUTORIAL_MANAGER.show_tutorial("utok_AI_na_hraca");
     }
 
     //---------------------------------utok a kradez

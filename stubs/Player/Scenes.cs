@@ -52,13 +52,13 @@ public static class Scenes
 		// The wheel, the attack's warp and the events and spells: the inspector links of GameEngine and WARP_MANAGER
 		// to their scene objects (particles), the event prefabs (blank), the attack's window background, and the
 		// attack's three places of WORLD_MAIN.
-		GameObject camera = GameObject.Find("Main Camera");
-		Set(camera, "GameEngine", "KOLESO_obj", Add("koleso", "Untagged", "KOLESO_ROTATION_SCRIPT"));
-		Set(camera, "GameEngine", "FX_lightning_obj_ref", Add("FX_lightning", "Untagged", "ParticleSystem"));
+		GameObject camera8 = GameObject.Find("Main Camera");
+		Set(camera8, "GameEngine", "KOLESO_obj", Add("koleso", "Untagged", "KOLESO_ROTATION_SCRIPT"));
+		Set(camera8, "GameEngine", "FX_lightning_obj_ref", Add("FX_lightning", "Untagged", "ParticleSystem"));
 		foreach (string fx in new[] { "FX_GREEN", "FX_WHITE_BLUE", "FX_WHITE", "FX_BLUE", "FX_ORANGE" })
-			Set(camera, "GameEngine", fx, Add(fx, "Untagged", "ParticleSystem"));
-		Set(camera, "GameEngine", "WORLD_eventy", new GameObject[3]);
-		Set(camera, "GameEngine", "WINDOW_BG", "WINDOW_BG");
+			Set(camera8, "GameEngine", fx, Add(fx, "Untagged", "ParticleSystem"));
+		Set(camera8, "GameEngine", "WORLD_eventy", new GameObject[3]);
+		Set(camera8, "GameEngine", "WINDOW_BG", "WINDOW_BG");
 		Set(GameObject.Find("WARP_MANAGER"), "WARP_MANAGER", "fx_prefab5", Add("FX_warp", "Untagged", "ParticleSystem"));
 		Stay(GameObject.Find("WORLD_MAIN").AddComponent<goTo2>().gameObject, 3);
 		GameObject choose = Add("Attack_player_choose", "Untagged", "scale_by_state", "goTo2");

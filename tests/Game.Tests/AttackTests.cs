@@ -11,7 +11,7 @@ public class AttackTests
 	public void AttackPrizeHitsThePartOfTheChosenPlayer()
 	{
 		StringWriter output = new StringWriter();
-		Host host = TestHost.Start(output);
+		Host host = WheelTests.Start(output);
 		PlayerPrefs.SetString("LAST_AI_THAT_ATTACKED_PLAYER", "Kryxar");
 		WheelTests.Spin(host, "attack");
 		host.Run("wait 3");
@@ -32,7 +32,7 @@ public class AttackTests
 	[Fact]
 	public void StealCopiesABuildPatternIntoTheBazaar()
 	{
-		Host host = TestHost.Start(new StringWriter());
+		Host host = WheelTests.Start(new StringWriter());
 		host.Run("key T");
 		host.Run("wait 3");
 		host.Run("tap Attack_OPTION_1 on Attack_OPTION_1");
@@ -47,7 +47,7 @@ public class AttackTests
 	[Fact]
 	public void AiPlayersTakeTheirTurnAndAttack()
 	{
-		Host host = TestHost.Start(new StringWriter());
+		Host host = WheelTests.Start(new StringWriter());
 		host.Run("key W");
 		Assert.NotEqual(PlayerPrefs.GetString("AI_planet_choose_left"), PlayerPrefs.GetString("AI_planet_choose_right"));
 		for (int i = 1; i <= 6; i++) PlayerPrefs.SetInt("player_shields_" + i, 3);
@@ -60,7 +60,7 @@ public class AttackTests
 	[Fact]
 	public void AiAttackWithoutShieldsDamagesTheSpaceship()
 	{
-		Host host = TestHost.Start(new StringWriter());
+		Host host = WheelTests.Start(new StringWriter());
 		host.Run("key E");
 		Assert.Contains(SPACESHIP_BUILD_MANAGER.nazvy_ship_parts, p => PlayerPrefs.GetInt("DAMAGED_" + p) == 1);
 	}

@@ -13,7 +13,7 @@ public class EventTests
 	[Fact]
 	public void EventPrizeStartsTheRainbowAndGiveUpEndsIt()
 	{
-		Host host = TestHost.Start(new StringWriter());
+		Host host = WheelTests.Start(new StringWriter());
 		WheelTests.Spin(host, "event");
 		Assert.Equal("event0", GameEngine.prebiehajuci_event);
 		Assert.True(BallClickButton.oblak_count > 0);
@@ -28,7 +28,7 @@ public class EventTests
 	[Fact]
 	public void RainbowComesAfterTheCloudsAndEndsTheEvent()
 	{
-		Host host = TestHost.Start(new StringWriter());
+		Host host = WheelTests.Start(new StringWriter());
 		WheelTests.Spin(host, "event");
 		host.Run("wait 10");
 		TapAway(host, "oblak", 30);
@@ -44,7 +44,7 @@ public class EventTests
 	[Fact]
 	public void HoneyBringsBeesAndItsLastTapEndsTheHoneyEvent()
 	{
-		Host host = TestHost.Start(new StringWriter());
+		Host host = WheelTests.Start(new StringWriter());
 		ALL.GAMEENGINE_LINK.prebiehajuci_event_started = true;
 		GameEngine.prebiehajuci_event = "event1";
 		int before = Object.FindObjectsOfType<GameObject>().Length;
@@ -63,7 +63,7 @@ public class EventTests
 	[Fact]
 	public void SpellsCastWhenChargedAndTheirTimersWork()
 	{
-		Host host = TestHost.Start(new StringWriter());
+		Host host = WheelTests.Start(new StringWriter());
 		host.Run("tap start_orange_spell");
 		Assert.Equal(0f, ALL.GAMEENGINE_LINK.ballrain_timer);
 		ALL.GAMEENGINE_LINK.ORANGE_spell_pointer = 47;

@@ -5,6 +5,16 @@ using Xunit;
 
 public class WheelTests
 {
+	// A player past the tutorial (its phase 10, as the developer preset F8 writes) who saw the wheel prizes' hints.
+	internal static Host Start(TextWriter output)
+	{
+		Host host = TestHost.Start(output);
+		PlayerPrefs.SetInt("Faza hry", 10);
+		foreach (string hint in new[] { "defense", "attack", "attack2", "steal", "steal2", "event", "event2", "event3" })
+			PlayerPrefs.SetInt("TUTORIAL_vytocenie_" + hint, 10);
+		return host;
+	}
+
 	// A spin of the space wheel whose prize the level's wheel_rolling_list names; waits until the wheel stopped.
 	internal static void Spin(Host host, string prize)
 	{
@@ -26,7 +36,7 @@ public class WheelTests
 	[Fact]
 	public void SpinCountsTheRollAndPaysThePrize()
 	{
-		Host host = TestHost.Start(new StringWriter());
+		Host host = Start(new StringWriter());
 		Spin(host, "resources");
 		WaitForDiamond(host);
 		Assert.Equal(0, ALL.BM_MANAGER_LINK.current_spins);
@@ -39,7 +49,7 @@ public class WheelTests
 	[Fact]
 	public void NoSpinWithoutSpinsOrWhileTheWheelTurns()
 	{
-		Host host = TestHost.Start(new StringWriter());
+		Host host = Start(new StringWriter());
 		ALL.BM_MANAGER_LINK.current_spins = 0;
 		host.Run("tap button_koleso_BFB");
 		Assert.EndsWith("Wheel_Rolled_0=(none)", host.Run("prefs Wheel_Rolled_0"));
@@ -55,7 +65,7 @@ public class WheelTests
 	[Fact]
 	public void KeypadForcesThePrize()
 	{
-		Host host = TestHost.Start(new StringWriter());
+		Host host = Start(new StringWriter());
 		PlayerPrefs.SetString("LEVEL_0wheel_rolling_list", "money_common");
 		PlayerPrefs.SetInt("current_spins", 1);
 		ALL.BM_MANAGER_LINK.current_spins = 1;
@@ -73,7 +83,7 @@ public class WheelTests
 	[Fact]
 	public void DefensePrizePutsAShieldOnTheTappedSide()
 	{
-		Host host = TestHost.Start(new StringWriter());
+		Host host = Start(new StringWriter());
 		Spin(host, "defense");
 		host.Run("tap world choose 2 on button_world_choose_2");
 		Assert.EndsWith("player_shields_2=1", host.Run("prefs player_shields_2"));
