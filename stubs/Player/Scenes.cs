@@ -64,6 +64,16 @@ public static class Scenes
 		GameObject choose = Add("Attack_player_choose", "Untagged", "scale_by_state", "goTo2");
 		Stay(choose, 3);
 		Set(choose, "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
+		choose.transform.localScale = Vector3.zero;
+		// The prize buttons: down (state 0) until their prize slides them up (state 1); each is tapped by its name.
+		string[] prize_buttons = { "button_shield_automaticaly", "button_attack_automaticaly", "button_steal_automaticaly", "button_give_up" };
+		for (int i = 0; i < prize_buttons.Length; i++)
+		{
+			GameObject b = Add(prize_buttons[i], "Untagged", "goTo2", "Button", "BoxCollider");
+			Set(b, "Button", "akciaPoKliknuti", prize_buttons[i]);
+			b.transform.position = new Vector3(-6 + 4 * i, -3, -60);
+			Set(b, "goTo2", "list_of_pos", new[] { b.transform.position, new Vector3(-6 + 4 * i, 1, -60) });
+		}
 		GameObject.Find("WORLD").AddComponent<SpriteRenderer>();
 		Set(GameObject.Find("WORLD"), "WORLD_MANAGER", "grafika_planet", Blank<Sprite>(6));
 		// The places of the buttons around the planet (button_world_choose_N): six inner, six outer and the middle.
