@@ -2,13 +2,14 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.Advertisements;
+using Soomla.Store;
 
 public partial class Button : MonoBehaviour {
 
 	//-------gates shared by every button
 	public static bool ENABLE_ALL_BUTTONS = true;
 	public static string NEXT_BUTTON_TO_BE_PRESSED = string.Empty;
-	// Ticks left until any button reacts again (SLOTS.FixedUpdate counts it down), and ticks since
+	// Frames left until any button reacts again (SLOTS.Update counts it down), and ticks since
 	// the last accepted click (SLOTS.FixedUpdate counts it up).
 	public static int min_time_to_press_any_button_again;
 	public static int cas_uplynuty_od_kliknutia_na_nejake_tlacitko;
@@ -2041,24 +2042,166 @@ public partial class Button : MonoBehaviour {
 	public static void stop_autospin_if_active () { }
 
 	//-------minigames, bonus screen, daily bonus (issue 5)
-	public void START_MINIGAME_WHEEL () { }
-	public void START_MINIGAME_SHELL () { }
-	public void START_MINIGAME_CARDS () { }
-	public void START_MINIGAME_TREASURE () { }
-	public void START_MINIGAME_DICE () { }
-	public void refresh_boost () { }
-	public void open_bonus_screen () { }
-	public void delayed_daily_bonus_hide () { }
+	public void START_MINIGAME_WHEEL () {
+		ALL.SLOTS_LINK.koleso = open_minigame<WHEEL_OF_FORTUNE_MANAGER> (ALL.SLOTS_LINK.minigame_wheel_prefab, "WHEEL_GAME").transform.Find ("koleso").GetComponent<KOLESO_ROTATION_SCRIPT> ();
+	}
+
+	public void START_MINIGAME_SHELL () {
+		open_minigame<SHELL_MANAGER> (ALL.SLOTS_LINK.minigame_shell_prefab, "SHELL_GAME");
+	}
+
+	public void START_MINIGAME_CARDS () {
+		open_minigame<CARD_MANAGER> (ALL.SLOTS_LINK.minigame_cards_prefab, "CARDS_GAME");
+		nastav_vyhry_minihry ();
+	}
+
+	public void START_MINIGAME_TREASURE () {
+		open_minigame<TREASURE_MANAGER_SCRIPT> (ALL.SLOTS_LINK.minigame_treasure_prefab, "TREASURE_GAME");
+	}
+
+	public void START_MINIGAME_DICE () {
+		open_minigame<DICE_MANAGER> (ALL.SLOTS_LINK.minigame_dice_prefab, "DICE_GAME");
+		nastav_vyhry_minihry ();
+		GameObject.Find ("dicewin_selected").GetComponent<goTo2> ().state = 0;
+		GameObject.Find ("DICE_CAMERA").GetComponent<Camera> ().enabled = true;
+	}
+
+	/// <summary>
+	/// Opens a minigame from its prefab, named as its manager finds it and tagged "minigame" (no offer
+	/// pops up meanwhile). The manager's end_game fades it out with its colorGoTo_all_sprites_inside,
+	/// which then removes it. Gives the game's manager.
+	/// </summary>
+	static T open_minigame<T> (GameObject prefab, string name) where T : Component {
+		stop_autospin_if_active ();
+		GameObject game = Instantiate (prefab);
+		game.name = name;
+		game.tag = "minigame";
+		game.GetComponent<colorGoTo_all_sprites_inside> ().destroy_when_timer_procing_is_zero = true;
+		game.GetComponent<colorGoTo_all_sprites_inside> ().enabled = false;
+		return game.GetComponent<T> ();
+	}
+
+	/// <summary>
+	/// The win ladder of the cards and dice games: vyhry_txt<n> is what cashing out after n right
+	/// guesses pays (their end_game reads it back).
+	/// </summary>
+	static void nastav_vyhry_minihry () {
+		int[] vyhry = { 0, 250, 500, 1000, 2500 };
+		for (int i = 0; i < vyhry.Length; i++) {
+			GameObject.Find ("vyhry_txt" + i).GetComponent<TextMesh> ().text = "" + vyhry [i];
+		}
+	}
+
+	/// <summary>
+	/// The boost chain: each step shows done once taken, and only the step after the last one taken
+	/// ("current boost") can be pressed.
+	/// </summary>
+	public void refresh_boost () {
+		for (int i = 1; i <= 7; i++) {
+			GameObject.Find ("bst_" + i + "_done").GetComponent<SpriteRenderer> ().enabled = PlayerPrefs.GetInt ("boost " + i) == 1;
+			setAllButtonsInMainHangarActive ("bst_" + i, i == PlayerPrefs.GetInt ("current boost") + 1);
+		}
+	}
+
+	public void open_bonus_screen () {
+		stop_autospin_if_active ();
+		if (!SLOTS.spinning_in_progress) {
+			GameObject.Find ("bonus_screen").GetComponent<scale_by_state> ().state = 1;
+			GameObject.Find ("bonus_screen").GetComponent<scale_by_state> ().move_away_when_too_small = false;
+		}
+	}
+
+	/// <summary>
+	/// The daily bonus window goes away a moment after a day was claimed.
+	/// </summary>
+	public void delayed_daily_bonus_hide () {
+		Invoke ("daily_bonus_hide", 1.5f);
+	}
+
+	void daily_bonus_hide () {
+		GameObject.Find ("daily_bonus_window").GetComponent<goTo2> ().state = 0;
+	}
 
 	//-------coin packs, rating, options (issue 6)
-	public void zisti_cenu_purchase_produktu (string productId, TextMesh target, string suffix = "") { }
-	public void BRUTAL_CLOSE_PURCHASE () { }
-	public void disable_star_rate_buttons () { }
-	public void delayed_rate_game_up () { }
-	public void refresh_options () { }
-	public void refresh_options_visual () { }
-	public static void close_options () { }
-	public void delayed_timescale () { }
+	/// <summary>
+	/// Writes the price of a product of the store's catalogue (PaymentAssets), and the suffix, into the text.
+	/// </summary>
+	public void zisti_cenu_purchase_produktu (string productId, TextMesh target, string suffix = "") {
+		foreach (VirtualCurrencyPack pack in new PaymentAssets ().GetCurrencyPacks ()) {
+			if (pack.ItemId == productId) {
+				target.text = string.Empty + ((PurchaseWithMarket)pack.PurchaseType).MarketItem.Price + "€" + suffix;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Closes the purchase screen at once: its buttons off, the screen scaled out and moved away.
+	/// </summary>
+	public void BRUTAL_CLOSE_PURCHASE () {
+		setAllButtonsInMainHangarActive ("purchase_screen", false);
+		GameObject.Find ("purchase_screen").GetComponent<scale_by_state> ().state = 0;
+		GameObject.Find ("purchase_screen").GetComponent<scale_by_state> ().move_away_when_too_small = true;
+	}
+
+	/// <summary>
+	/// After a rating the stars take no more taps until the window is set back.
+	/// </summary>
+	public void disable_star_rate_buttons () {
+		for (int i = 1; i <= 5; i++) {
+			GameObject.Find ("star" + i).GetComponent<BoxCollider> ().enabled = false;
+		}
+	}
+
+	/// <summary>
+	/// The rating window goes up and is set back to its first look (stars off and tappable again).
+	/// </summary>
+	public void delayed_rate_game_up () {
+		RATE_GAME_SCRIPT.set_default_visual ();
+	}
+
+	/// <summary>
+	/// Applies the settings that both games share ("music", "sounds", "vibration", "notifications": 0 on,
+	/// 1 off): the music's and the sound effects' audio sources play only while on, and GameEngine's
+	/// vibration gate follows "vibration". Then the marks.
+	/// </summary>
+	public void refresh_options () {
+		FindObjectOfType<Soundtrack> ().GetComponent<AudioSource> ().enabled = PlayerPrefs.GetInt ("music") == 0;
+		Camera.main.GetComponent<AudioSource> ().enabled = PlayerPrefs.GetInt ("sounds") == 0;
+		ALL.GAMEENGINE_LINK.vibration = PlayerPrefs.GetInt ("vibration") == 0;
+		refresh_options_visual ();
+	}
+
+	/// <summary>
+	/// Each settings button shows its cross (child "B2") while its setting is off, as the space options do.
+	/// </summary>
+	public void refresh_options_visual () {
+		foreach (Button b in FindObjectsOfType<Button> ()) {
+			if (b.akciaPoKliknuti == "music" || b.akciaPoKliknuti == "sounds" || b.akciaPoKliknuti == "vibration" || b.akciaPoKliknuti == "notifications") {
+				b.transform.Find ("B2").GetComponent<SpriteRenderer> ().enabled = PlayerPrefs.GetInt (b.akciaPoKliknuti) == 1;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Closes the space options menu that TOTAL_OPEN_OPTIONS opened, and lets the game run again.
+	/// </summary>
+	public static void close_options () {
+		foreach (string b in new string[] { "button_close_options", "button_rate_game_btn", "OPTIONS_OPENED_BG", "button_music_mute", "button_sounds_mute",
+			"button_music_vibration", "button_shop_store", "button_player_stats", "button_credits", "button_facebook", "button_restart_Q" }) {
+			setAllButtonsInMainHangarActive (b, false);
+		}
+		GameEngine.OPTIONS_OPENED = false;
+		Time.timeScale = 1f;
+	}
+
+	/// <summary>
+	/// The game behind the open options menu stands still once the menu is up.
+	/// </summary>
+	public void delayed_timescale () {
+		if (GameEngine.OPTIONS_OPENED) {
+			Time.timeScale = 0f;
+		}
+	}
 
 	//-------space game: the wheel (issue 8)
 	/// <summary>

@@ -28,15 +28,49 @@ public static class Scenes
 		Set(lobby, "SLOT_WORLDS_MANAGER", "action_code", Blank<Sprite>(5));
 		Set(Add("STATISTIKA", "Untagged", "STATISTIKA"), "STATISTIKA", "enabled", false);
 		foreach (string offer in new[] { "ACTION_2X_LUCK", "ACTION_2X_WINS", "ACTION_FREE_SPINS", "ACTION_HYPER_SPINS", "ACTION_LEVELUP", "ACTION_UNLOCK_MINIGAME", "ACTION_UNLOCK_NEW_WORLD", "ACTION_XP_BOOST", "ACTION_500", "SALE_200", "SALE_300", "SALE_400", "SALE_1000" })
-			Add(offer, "Untagged", Host.GameType(offer) != null ? offer : offer + "_SCRIPT", "DateTime_CHECKER", "scale_by_state");
+			Out(Add(offer, "Untagged", Host.GameType(offer) != null ? offer : offer + "_SCRIPT", "DateTime_CHECKER", "scale_by_state"));
+		// The slot's screens that the offers wait for, closed.
+		foreach (string screen in new[] { "options_screen", "paytable_screen", "purchase_screen" })
+			Out(Add(screen, "Untagged", "scale_by_state"));
+		// The in-game "free spins" ad button, off until SLOTS offers it.
+		GameObject freeSpins = Add("button_free_spins", "Untagged", "SpriteRenderer", "BoxCollider", "Button");
+		freeSpins.transform.position = new Vector3(0, -30, 0);
+		freeSpins.GetComponent<BoxCollider>().enabled = false;
+		Set(freeSpins, "Button", "akciaPoKliknuti", "free spins");
+		Set(freeSpins, "Button", "enabled", false);
+		// Its reward tiers (SLOTS).
+		foreach (string tier in new[] { "100", "200", "400", "600", "800" })
+			Set(GameObject.Find("Main Camera"), "SLOTS", "adv_ingame_start_sprite" + tier, new Sprite { name = "adv_ingame_start_sprite" + tier });
 		Add("SALE_Manager", "Untagged", "SALE_Manager");
 		Stay(Add("rate_game_window", "Untagged", "RATE_GAME_SCRIPT", "goTo2", "DateTime_CHECKER"), 2);
-		Stay(Add("daily_bonus_window", "Untagged", "DAILY_BONUS_SCRIPT", "goTo2"), 2);
-		Add("wheel_of_fortune_HOURLY", "Untagged", "WOF_HOURLY", "DateTime_CHECKER");
+		GameObject daily = Add("daily_bonus_window", "Untagged", "DAILY_BONUS_SCRIPT", "goTo2", "DateTime_CHECKER");
+		Stay(daily, 2);
+		Set(daily, "DateTime_CHECKER", "proc_when_time_is_over_days", 1f);
+		Set(Add("wheel_of_fortune_HOURLY", "Untagged", "WOF_HOURLY", "DateTime_CHECKER"), "DateTime_CHECKER", "proc_when_time_is_over_hours", 1f);
 		Stay(Add("button_home_posuvnik", "Untagged", "home_posuvnik", "goTo2"), 2);
 		Stay(Add("new_world_unlocked_bonus", "Untagged", "enter_new_world_bonus", "goTo2"), 2);
 		Set(Add("Soundtrack", "Untagged", "AudioSource", "Soundtrack"), "Soundtrack", "audio_list", Blank<AudioClip>(2));
 		Add("PaymentsScript", "Untagged", "PaymentsScript");
+		// The slot screen's minigame button (at a spot of its own) and its icons (SLOTS), and the dice table that
+		// DICE_CAMERA shows: two dice lying on it, each with a child in the middle of each face.
+		foreach (string icon in new[] { "CARDS", "SHELL", "WHEEL", "TREASURE", "DICE" })
+			Set(GameObject.Find("Main Camera"), "SLOTS", "minigame_icon_enter_" + icon, new Sprite { name = "minigame_icon_enter_" + icon });
+		GameObject enter = Add("button_minigame_enter", "Untagged", "SpriteRenderer", "BoxCollider", "Button");
+		enter.transform.position = new Vector3(-500, -500, -9);
+		Set(enter, "Button", "akciaPoKliknuti", "minigame enter");
+		Set(Add("DICE_CAMERA", "Untagged", "Camera"), "Camera", "enabled", false);
+		Vector3[] faces = { Vector3.up, Vector3.right, Vector3.forward, -Vector3.forward, -Vector3.right, -Vector3.up };
+		for (int d = 1; d <= 2; d++)
+		{
+			Transform die = Add("dice" + d, "Untagged", "Rigidbody").transform;
+			die.position = new Vector3(2 * d, -29.5f, 0);
+			for (int i = 0; i < 6; i++)
+			{
+				Transform face = Add("dice_" + (i + 1), "Untagged").transform;
+				face.parent = die;
+				face.localPosition = faces[i] * 0.5f;
+			}
+		}
 		// The spaceship build screen, off until it is opened (ALL.SPACESHIP_BUILD_MANAGER_LINK).
 		GameObject spaceship = Add("ALL_SPACESHIP_WINDOW_MAIN", "Untagged", "SPACESHIP_BUILD_MANAGER", "goTo2", "pos_restraint");
 		Set(spaceship, "SPACESHIP_BUILD_MANAGER", "enabled", false);
@@ -82,6 +116,10 @@ public static class Scenes
 			float r = i <= 6 ? 2.5f : i <= 12 ? 4.5f : 0f;
 			Add("bg_" + i + "_placement", "Untagged").transform.position = new Vector3(Mathf.Sin(i * 1.047f) * r, Mathf.Cos(i * 1.047f) * r, 0);
 		}
+		// The space options menu, closed: TOTAL_OPEN_OPTIONS takes its music button's background as the sign.
+		GameObject optionsClosed = Add("btn_small_bg", "Untagged", "SpriteRenderer");
+		optionsClosed.transform.parent = Add("button_music_mute", "Untagged").transform;
+		optionsClosed.GetComponent<SpriteRenderer>().enabled = false;
 	}
 
 	// Blank assets for an inspector array (the art is not in the project).
@@ -98,6 +136,13 @@ public static class Scenes
 		Vector3[] at = new Vector3[states];
 		for (int i = 0; i < states; i++) at[i] = g.transform.localPosition;
 		Set(g, "goTo2", "list_of_pos", at);
+	}
+
+	// A scale_by_state that is out (state 0, scaled to nothing) until the game brings it in (state 1).
+	static void Out(GameObject g)
+	{
+		Set(g, "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
+		Set(g, "scale_by_state", "state", 0);
 	}
 
 	// An inspector value of the scene: a field or property of the object's component of that class.
