@@ -116,6 +116,37 @@ public static class Scenes
 			float r = i <= 6 ? 2.5f : i <= 12 ? 4.5f : 0f;
 			Add("bg_" + i + "_placement", "Untagged").transform.position = new Vector3(Mathf.Sin(i * 1.047f) * r, Mathf.Cos(i * 1.047f) * r, 0);
 		}
+		// The player's world: parts 1-6 around the planet (WORLD's children), 7-12 outside them (children of 1-6), 13 in
+		// the middle, each taking a tap; the art the bazaar and the parts show (blank); the shop's goods off to the side;
+		// the world-part, bazaar and crafting panels, each down in state 0 and up in state 1.
+		for (int i = 1; i <= 13; i++)
+		{
+			float r = i <= 6 ? 2.5f : i <= 12 ? 4.5f : 0f;
+			GameObject part = Add("bg_" + i, "Untagged", "SpriteRenderer", "Button");
+			part.transform.parent = i <= 6 || i == 13 ? GameObject.Find("WORLD").transform : GameObject.Find("bg_" + (i - 6)).transform;
+			part.transform.position = new Vector3(Mathf.Sin(i * 1.047f) * r, Mathf.Cos(i * 1.047f) * r, 0);
+			Set(part, "Button", "akciaPoKliknuti", "worldpart_klik");
+		}
+		GameObject camera9 = GameObject.Find("Main Camera");
+		foreach (string art in new[] { "WORLD_bazzar_pozadia", "shop_item_elements_list", "upgrade_icon_list" })
+			Set(camera9, "GameEngine", art, Blank<Sprite>(18));
+		Set(GameObject.Find("WORLD"), "WORLD_MANAGER", "grafika_in", Blank<Sprite>(6));
+		Set(GameObject.Find("WORLD"), "WORLD_MANAGER", "grafika_out", Blank<Sprite>(6));
+		GameObject wpi = GameObject.Find("WPI_MANAGER");
+		Set(wpi, "WPI_MANAGER", "loading_bgs", Blank<Sprite>(8));
+		foreach (string art in new[] { "money_collect_sprite", "finish_building_sprite", "finish_upgrade_sprite" })
+			Set(wpi, "WPI_MANAGER", art, new Sprite { name = art });
+		Add("shop_items", "Untagged").transform.position = new Vector3(100, 0, 0);
+		foreach (string panel in new[] { "SHOP1_TOP_GUI", "currency_conversion_vnutorne_okno_spodne", "currency_conversion_vnutorne_okno_horne", "player_worldparts_info", "player_worldparts_info_craft",
+			"player_worldparts_info_upgrade", "CRAFTED_ELEMENTS", "STORED_UPGRADES", "BUILDING_INFO", "SHOPY_SPODNE", "button_NEBULA" })
+		{
+			GameObject down = Add(panel, "Untagged", "goTo2");
+			down.transform.position = new Vector3(0, -20, 0);
+			Set(down, "goTo2", "list_of_pos", new[] { new Vector3(0, -20, 0), new Vector3(0, 10, 0) });
+		}
+		GameObject speed_up = Add("tlacitko_elements_speed_up", "Untagged", "SpriteRenderer", "goTo2", "scale_by_state");
+		Set(speed_up, "goTo2", "list_of_pos", new[] { Vector3.zero, Vector3.zero });
+		Set(speed_up, "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
 		// The space options menu, closed: TOTAL_OPEN_OPTIONS takes its music button's background as the sign.
 		GameObject optionsClosed = Add("btn_small_bg", "Untagged", "SpriteRenderer");
 		optionsClosed.transform.parent = Add("button_music_mute", "Untagged").transform;
