@@ -1968,8 +1968,6 @@ public partial class Button : MonoBehaviour {
 							case "button_koleso_BFB": klik_roztoc_koleso (); break;
 							case "button_UP": delayed_open_main (); break;
 							case "Attack_OPTION_1": case "Attack_OPTION_2": case "Attack_OPTION_3": ALL.GAMEENGINE_LINK.PLAYER_HAS_CLOSED_ATTACKING_CHOOSE_GUI_and_show_WORLD (); break;
-							case "world choose 1": case "world choose 2": case "world choose 3": case "world choose 4": case "world choose 5": case "world choose 6":
-								ALL.GAMEENGINE_LINK.vyhra_world_choose (int.Parse (akciaPoKliknuti.Split (' ') [2])); break;
 							case "button_shield_automaticaly": case "button_attack_automaticaly": case "button_steal_automaticaly": ALL.GAMEENGINE_LINK.vyhra_world_choose_automaticaly (); break;
 							case "button_give_up": ALL.GAMEENGINE_LINK.event_give_up (); break;
 							case "start_orange_spell": ALL.GAMEENGINE_LINK.start_orange_spell (); break;
@@ -2305,7 +2303,7 @@ public partial class Button : MonoBehaviour {
 
 	/// <summary>
 	/// A planet button (1-6 around the planet, 7 its middle): builds the bought good there, or moves the
-	/// selected part there.
+	/// selected part there; else it is the side that a wheel prize waits for (GameEngine.vyhra_world_choose).
 	/// </summary>
 	public void world_choose (int index) {
 		if (world_chosen_pokladanie == "poloz bazzar item") {
@@ -2318,6 +2316,8 @@ public partial class Button : MonoBehaviour {
 			ALL.WORLD_MANAGER_LINK.refresh_current_world_visual ();
 			WPI_MANAGER.nieco_sa_mohlo_udiat_vsade ();
 			off_worlditems_stmavenie ();
+		} else {
+			ALL.GAMEENGINE_LINK.vyhra_world_choose (index);
 		}
 	}
 
