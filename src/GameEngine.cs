@@ -1418,6 +1418,7 @@ using UnityEngine.Advertisements;
     {
         Instantiate(reward_FX2_blue, GameObject.Find("bg_" + (index + 1)).transform.position + newVector3(0, 0, -10), new Quaternion());
         BM_MANAGER.current_bazzar_itemlist.Add(ALL.BM_MANAGER_LINK.get_bazzar_item(2));
+        BM_MANAGER.save_bazzar_itemlist();
         BM_MANAGER.NEW_ITEM_IN_RIGHT_SHOP = true;
         ALL.notification_TEXT("Build Pattern Copied");
         print("kradez: vzor casti " + index);

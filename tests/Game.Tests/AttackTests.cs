@@ -38,7 +38,7 @@ public class AttackTests
 		host.Run("tap Attack_OPTION_1 on Attack_OPTION_1");
 		host.Run("wait 2");
 		host.Run("tap button_steal_automaticaly");
-		Assert.Single(BM_MANAGER.current_bazzar_itemlist);
+		Assert.Equal("out", PlayerPrefs.GetString("current_bazzar_itemlist").Split(',')[2]);
 		Assert.True(BM_MANAGER.NEW_ITEM_IN_RIGHT_SHOP);
 	}
 
