@@ -19,8 +19,8 @@ public class WORLD_auto_sizer : MonoBehaviour {
 
 	/// <summary>
 	/// After the welcome (xenabled) WORLD_MAIN eases each tick to its size: to nothing while the attack flies
-	/// away from the player's world (attack_zoom) or away from the AI planet (attack_zoom_2); so a world that
-	/// the attack put at scale 0 or 7 grows or shrinks back.
+	/// away from the player's world (attack_zoom) or away from the AI planet (attack_zoom_2), a fifth bigger
+	/// while a part is zoomed; so a world that the attack put at scale 0 or 7 grows or shrinks back.
 	/// </summary>
 	void FixedUpdate () {
 		if (!xenabled) {
@@ -29,7 +29,7 @@ public class WORLD_auto_sizer : MonoBehaviour {
 		if (velkost != 1f && GameEngine.last_selected_vyhra != "defense") {
 			velkost = 1f;
 		}
-		float ciel = attack_zoom || attack_zoom_2 ? 0f : velkost;
+		float ciel = attack_zoom || attack_zoom_2 ? 0f : zoom_na_index >= 0 ? velkost * 1.2f : velkost;
 		transform.localScale = (transform.localScale * 9 + Vector3.one * ciel) / 10;
 	}
 

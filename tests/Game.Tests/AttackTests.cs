@@ -6,13 +6,14 @@ using Xunit;
 public class AttackTests
 {
 	// P5: the attack prize offers three players (the last attacker among them, offered once), a tap on one shows its
-	// planet, a tap on a part there hits it, and the attack ends back on the main screen.
+	// planet, a tap on a part there hits it, and the attack ends back on the main screen with the world at its size.
 	[Fact]
 	public void AttackPrizeHitsThePartOfTheChosenPlayer()
 	{
 		StringWriter output = new StringWriter();
 		Host host = WheelTests.Start(output);
 		PlayerPrefs.SetString("LAST_AI_THAT_ATTACKED_PLAYER", "Kryxar");
+		WORLD_auto_sizer.xenabled = true;
 		WheelTests.Spin(host, "attack");
 		host.Run("wait 3");
 		Assert.Equal("Kryxar", GameObject.Find("Attack_OPTION_2").transform.Find("txt").GetComponent<TextMesh>().text);
@@ -25,6 +26,7 @@ public class AttackTests
 		Assert.Matches("utok: (znicena cast 8|stit na strane 3)", output.ToString());
 		Assert.True(Button.ENABLE_ALL_BUTTONS);
 		Assert.Equal("", GameEngine.last_selected_vyhra);
+		Assert.InRange(GameObject.Find("WORLD_MAIN").transform.localScale.x, 0.99f, 1.01f);
 		Assert.DoesNotContain("Exception", string.Join("\n", output.ToString().Split('\n').Where(l => !l.Contains(".FixedUpdate)"))));
 	}
 
