@@ -2023,10 +2023,54 @@ public partial class Button : MonoBehaviour {
 	}
 
 	//-------slot machine: world, spin, autospin (issue 4)
-	public void prepare_world (int index) { }
-	public void total_start_spin () { }
-	public void button_start_spin_state_zero () { }
-	public static void stop_autospin_if_active () { }
+	/// <summary>
+	/// Opens slot world index: the game screen takes the buttons from the lobby (the reverse of "return to
+	/// menu"), the tile loses its "new" banner and the reels show the world's symbols.
+	/// </summary>
+	public void prepare_world (int index) {
+		PlayerPrefs.SetInt ("world", index);
+		PlayerPrefs.SetInt ("LOBBY_WORLDS_open_world_" + index, 1);
+
+		setAllButtonsInMainHangarActive (GameObject.Find ("button_home_posuvnik"), false);
+		setAllButtonsInMainHangarActive (GameObject.Find ("tittle_screen"), false);
+		setAllButtonsInMainHangarActive (GameObject.Find ("game_screen"), true);
+
+		GameObject.Find ("POSUV_SVETOV").GetComponent<SLOT_WORLDS_MANAGER> ().enabled = false;
+		GameObject.Find ("wheel_of_fortune_HOURLY").GetComponent<WOF_HOURLY> ().enabled = false;
+		GameObject.Find ("wheel_of_fortune_HOURLY").GetComponent<DateTime_CHECKER> ().enabled = false;
+		GameObject.Find ("txt_wheel_of_fortune_timer").GetComponent<MeshRenderer> ().enabled = false;
+		GameObject.Find ("wheel_of_fortune_HOURLY_SR").GetComponent<SpriteRenderer> ().enabled = false;
+		GameObject.Find ("wheel_of_fortune_HOURLY_SR").GetComponent<FX_CONTINUITY> ().enabled = false;
+
+		ALL.SLOTS_LINK.ukaz_svet ();
+		ALL.SLOTS_LINK.refresh_show_minigames ();
+	}
+
+	/// <summary>
+	/// Starts a spin, unless one runs; without coins for the stake an autospin stops.
+	/// </summary>
+	public void total_start_spin () {
+		if (!SLOTS.spinning_in_progress && !ALL.SLOTS_LINK.roztoc ()) {
+			stop_autospin_if_active ();
+		}
+	}
+
+	public void button_start_spin_state_zero () {
+		GameObject.Find ("button_start_spin").GetComponent<scale_by_state> ().state = 0;
+	}
+
+	/// <summary>
+	/// Ends an autospin: no more spins are queued, and the start button and the autospin buttons are back.
+	/// </summary>
+	public static void stop_autospin_if_active () {
+		if (SLOTS.auto_spin_TODO > 0) {
+			SLOTS.auto_spin_TODO = 0;
+			setAllButtonsInMainHangarActive ("auto_spin_bg2", false);
+			setAllButtonsInMainHangarActive ("auto_spin_bg1", true);
+			GameObject.Find ("button_start_spin").transform.Find ("B1").GetComponent<SpriteRenderer> ().sprite = ALL.SLOTS_LINK.start_spin_btn;
+			ALL.SLOTS_LINK.refresh_show_minigames ();
+		}
+	}
 
 	//-------minigames, bonus screen, daily bonus (issue 5)
 	public void START_MINIGAME_WHEEL () { }

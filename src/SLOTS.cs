@@ -54,18 +54,361 @@ public class SLOTS : MonoBehaviour {
 			Button.min_time_to_press_any_button_again--;
 		}
 		Button.cas_uplynuty_od_kliknutia_na_nejake_tlacitko++;
+		tick_valce ();
 	}
 
 	//-------spin, bet, lines, money, level (issue 4)
-	public static int calculate_current_bet_maximum () { return 0; }
-	public static void set_bet (int bet) { }
-	public static void max_bet_refresh (bool b) { }
-	public static void refresh_bet () { }
-	public static void fast_mode_refresh () { }
-	public static void refresh_money () { }
-	public static int postupny_nabiehac (int current, int target, int speed) { return current; }
-	public void set_lines (int lines) { }
-	public void refresh_experience () { }
+	public Sprite start_spin_btn;
+
+	// Five reels of three rows (row 0 at the bottom), at the x of each reel and the y of each row that
+	// FX_MANAGER lights up; a spin drops three new symbols on each reel from padanie above.
+	static float[] valec_x = { -4.977f, -2.686f, -0.395f, 1.927f, 4.203f };
+	static float[] riadok_y = { -1.97f, 0.25f, 2.57f };
+	const float item_z = 14.5f, padanie = 6.9f;
+	static float rychlost_valcov = 0.35f;
+	static int oneskorenie_valcov = 8;
+
+	// The 20 lines, as the row of each reel; "lines" plays the first ones. Line 6 falls from the top left and
+	// line 7 rises from the bottom left, the rays of FX_MANAGER's tri_ziare.
+	static int[,] linie = { { 1, 1, 1, 1, 1 }, { 2, 2, 2, 2, 2 }, { 0, 0, 0, 0, 0 }, { 2, 1, 0, 1, 2 }, { 0, 1, 2, 1, 0 },
+		{ 2, 2, 1, 0, 0 }, { 0, 0, 1, 2, 2 }, { 1, 2, 2, 2, 1 }, { 1, 0, 0, 0, 1 }, { 2, 1, 1, 1, 2 },
+		{ 0, 1, 1, 1, 0 }, { 1, 2, 1, 0, 1 }, { 1, 0, 1, 2, 1 }, { 2, 1, 2, 1, 2 }, { 0, 1, 0, 1, 0 },
+		{ 1, 1, 2, 1, 1 }, { 1, 1, 0, 1, 1 }, { 2, 0, 2, 0, 2 }, { 0, 2, 0, 2, 0 }, { 1, 2, 0, 2, 1 } };
+	// How often each of a world's ten symbols lands (of 200), and what 3, 4 or 5 of it in a line from the
+	// left reel pay for each coin bet. The paytable shows them in this order.
+	static int[] vaha = { 60, 44, 30, 20, 16, 12, 8, 6, 3, 1 };
+	static int[,] vyplata = { { 8, 25, 80 }, { 12, 40, 120 }, { 20, 60, 200 }, { 30, 100, 300 }, { 40, 150, 500 },
+		{ 60, 200, 800 }, { 100, 300, 1000 }, { 150, 500, 2000 }, { 250, 1000, 4000 }, { 500, 2000, 10000 } };
+
+	int[,] vysledok = new int[5, 3];
+	GameObject[,] itemy = new GameObject[5, 3];
+	List<GameObject>[] padajuce = new List<GameObject>[5];
+	float[] zostava = new float[5];
+	int[] cakanie = new int[5];
+	float rychlost;
+	int stavka, bet, lines, pauza_autospinu;
+	bool dvojita_vyhra;
+
+	void Start () {
+		item_pooling.Clear ();
+		// A new game starts with 5000 coins, a bet of 1 on all 20 lines.
+		if (PlayerPrefs.GetInt ("lines") == 0) {
+			PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money") + 5000);
+			PlayerPrefs.SetInt ("bet", 1);
+			set_lines (20);
+		}
+		refresh_money ();
+		refresh_bet ();
+		fast_mode_refresh ();
+		refresh_experience ();
+	}
+
+	/// <summary>
+	/// The highest bet a coin line takes: 5, and one more for each level.
+	/// </summary>
+	public static int calculate_current_bet_maximum () {
+		return 5 + PlayerPrefs.GetInt ("level");
+	}
+
+	public static void set_bet (int bet) {
+		PlayerPrefs.SetInt ("bet", bet);
+		refresh_bet ();
+	}
+
+	/// <summary>
+	/// With "max_bet" on, the bet goes to the maximum: now, or (during autospin, now_too false) when the next
+	/// spin starts.
+	/// </summary>
+	public static void max_bet_refresh (bool now_too) {
+		if (now_too && PlayerPrefs.GetInt ("max_bet") == 1) {
+			set_bet (calculate_current_bet_maximum ());
+		}
+		refresh_bet ();
+	}
+
+	public static void refresh_bet () {
+		GameObject.Find ("txt_bet").GetComponent<TextMesh> ().text = "" + PlayerPrefs.GetInt ("bet");
+		GameObject.Find ("txt_lines").GetComponent<TextMesh> ().text = "" + PlayerPrefs.GetInt ("lines");
+		GameObject.Find ("txt_total_bet").GetComponent<TextMesh> ().text = "" + PlayerPrefs.GetInt ("bet") * PlayerPrefs.GetInt ("lines");
+	}
+
+	/// <summary>
+	/// A fast spin drops the symbols twice as fast, with shorter gaps between the reels.
+	/// </summary>
+	public static void fast_mode_refresh () {
+		rychlost_valcov = PlayerPrefs.GetInt ("fast_mode") == 1 ? 0.7f : 0.35f;
+		oneskorenie_valcov = PlayerPrefs.GetInt ("fast_mode") == 1 ? 3 : 8;
+	}
+
+	public static void refresh_money () {
+		GameObject.Find ("txt_money").GetComponent<TextMesh> ().text = "" + PlayerPrefs.GetInt ("money");
+	}
+
+	/// <summary>
+	/// One step of a count running to target: a speed-th of the way, at least 1.
+	/// </summary>
+	public static int postupny_nabiehac (int current, int target, int speed) {
+		int krok = (target - current) / speed;
+		if (krok == 0 && current != target) {
+			krok = target > current ? 1 : -1;
+		}
+		return current + krok;
+	}
+
+	public void set_lines (int lines) {
+		PlayerPrefs.SetInt ("lines", lines);
+	}
+
+	/// <summary>
+	/// Shows the level and how far "spin_counter" is on the way to the next one, and stores the spins the
+	/// level needs: counted from the start of the game, 10 for level 0 and 5 more for each level after.
+	/// </summary>
+	public void refresh_experience () {
+		int level = PlayerPrefs.GetInt ("level");
+		int od = level * 10 + 5 * level * (level - 1) / 2;
+		PlayerPrefs.SetInt ("levelup_req_spins_" + level, od + 10 + 5 * level);
+		GameObject.Find ("txt_level").GetComponent<TextMesh> ().text = "" + level;
+		GameObject.Find ("experience_bar").transform.localScale = new Vector3 (Mathf.Clamp ((PlayerPrefs.GetInt ("spin_counter") - od) / (10f + 5 * level), 0f, 1f), 1f, 1f);
+	}
+
+	/// <summary>
+	/// Spins the reels of the current world, unless there are not enough coins for the stake (bet x lines;
+	/// a free spin takes none). The spin counts towards the level, twice with XP BOOST, and uses one of each
+	/// power-up counter that is on: 2X LUCK draws the reels twice and keeps the better draw, 2X WINS pays
+	/// double, HYPER SPINS spin at the highest speed. FixedUpdate drops the symbols in and pays.
+	/// </summary>
+	public bool roztoc () {
+		max_bet_refresh (true);
+		bet = PlayerPrefs.GetInt ("bet");
+		lines = PlayerPrefs.GetInt ("lines");
+		stavka = bet * lines;
+		if (pouzi ("FREE SPINS COUNTER")) {
+			stavka = 0;
+		} else if (PlayerPrefs.GetInt ("money") < stavka) {
+			print ("spin: the stake is " + stavka + ", money " + PlayerPrefs.GetInt ("money"));
+			return false;
+		}
+		PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money") - stavka);
+		refresh_money ();
+		if (pouzi ("XP BOOST COUNTER")) {
+			PlayerPrefs.SetInt ("spin_counter", PlayerPrefs.GetInt ("spin_counter") + 1);
+			ALL.FX_MANAGER.fx_a_extra_star_experience = true;
+		}
+		PlayerPrefs.SetInt ("spin_counter", PlayerPrefs.GetInt ("spin_counter") + 1);
+		dvojita_vyhra = pouzi ("2X WINS COUNTER");
+		rychlost = pouzi ("HYPER SPINS COUNTER") ? 1.4f : rychlost_valcov;
+
+		int[,] prvy = vytoc ();
+		vysledok = vytoc ();
+		if (pouzi ("2X LUCK COUNTER") && vyhra (prvy, null) > vyhra (vysledok, null)) {
+			vysledok = prvy;
+		}
+		for (int r = 0; r < 5; r++) {
+			padajuce[r] = new List<GameObject> ();
+			for (int k = 0; k < 3; k++) {
+				if (itemy[r, k] != null) {
+					itemy[r, k].name = "item";
+					padajuce[r].Add (itemy[r, k]);
+				}
+				itemy[r, k] = novy_item (r, k, padanie);
+				padajuce[r].Add (itemy[r, k]);
+			}
+			zostava[r] = padanie;
+			cakanie[r] = rychlost > 1f ? r : r * oneskorenie_valcov;
+		}
+		spinning_in_progress = true;
+		return true;
+	}
+
+	/// <summary>
+	/// Puts the current world's symbols on the reels, at rest.
+	/// </summary>
+	public void ukaz_svet () {
+		vysledok = vytoc ();
+		for (int r = 0; r < 5; r++) {
+			for (int k = 0; k < 3; k++) {
+				if (itemy[r, k] == null) {
+					itemy[r, k] = novy_item (r, k, 0f);
+				}
+				itemy[r, k].GetComponent<SpriteRenderer> ().sprite = item_sprites[PlayerPrefs.GetInt ("world") * 10 + vysledok[r, k]];
+			}
+		}
+	}
+
+	// Uses one of a power-up counter, if any is left.
+	static bool pouzi (string counter) {
+		if (PlayerPrefs.GetInt (counter) <= 0) {
+			return false;
+		}
+		PlayerPrefs.SetInt (counter, PlayerPrefs.GetInt (counter) - 1);
+		return true;
+	}
+
+	int[,] vytoc () {
+		int[,] g = new int[5, 3];
+		for (int r = 0; r < 5; r++) {
+			for (int k = 0; k < 3; k++) {
+				int los = Random.Range (0, 200);
+				while (los >= vaha[g[r, k]]) {
+					los -= vaha[g[r, k]];
+					g[r, k]++;
+				}
+			}
+		}
+		return g;
+	}
+
+	// The win of the lines played, for the bet: a line pays when its symbol on the left reel is also on the
+	// next two to four reels. The winning lines are listed in vyherne (line number, length), if given.
+	int vyhra (int[,] g, List<int[]> vyherne) {
+		int spolu = 0;
+		for (int l = 0; l < lines; l++) {
+			int symbol = g[0, linie[l, 0]], dlzka = 1;
+			while (dlzka < 5 && g[dlzka, linie[l, dlzka]] == symbol) {
+				dlzka++;
+			}
+			if (dlzka >= 3) {
+				spolu += bet * vyplata[symbol, dlzka - 3];
+				if (vyherne != null) {
+					vyherne.Add (new int[] { l, dlzka });
+				}
+			}
+		}
+		return spolu;
+	}
+
+	// An item of the reel (from the pool when there is one), height above its row.
+	GameObject novy_item (int r, int k, float height) {
+		GameObject o = null;
+		while (o == null && item_pooling.Count > 0) {
+			o = item_pooling[0];
+			item_pooling.RemoveAt (0);
+		}
+		if (o == null) {
+			o = new GameObject ();
+			o.AddComponent<SpriteRenderer> ();
+			o.AddComponent<Recycle> ();
+		}
+		o.GetComponent<Recycle> ().enabled = true;
+		o.name = "item_" + (r + 1) + "_" + (k + 1);
+		o.transform.parent = GameObject.Find ("SLOT_MACHINE").transform;
+		o.transform.localPosition = new Vector3 (valec_x[r], riadok_y[k] + height, item_z);
+		o.GetComponent<SpriteRenderer> ().sprite = item_sprites[PlayerPrefs.GetInt ("world") * 10 + vysledok[r, k]];
+		return o;
+	}
+
+	// Drops the reels (each after its wait) until the new symbols sit in their rows, then pays; between the
+	// spins of an autospin it starts the next one.
+	void tick_valce () {
+		if (!spinning_in_progress) {
+			if (auto_spin_TODO > 0 && --pauza_autospinu <= 0 && !roztoc ()) {
+				Button.stop_autospin_if_active ();
+			}
+			return;
+		}
+		bool dopadli = true;
+		for (int r = 0; r < 5; r++) {
+			if (cakanie[r] > 0) {
+				cakanie[r]--;
+				dopadli = false;
+				continue;
+			}
+			float d = Mathf.Min (rychlost, zostava[r]);
+			zostava[r] -= d;
+			foreach (GameObject o in padajuce[r]) {
+				o.transform.localPosition -= new Vector3 (0f, d, 0f);
+			}
+			dopadli &= zostava[r] <= 0f;
+		}
+		if (dopadli) {
+			vyhodnot ();
+		}
+	}
+
+	// Pays the win of the spin and shows it: the winning reels and rays light up, more winning lines shake
+	// the machine more, and the win against the stake picks the cheer, up to a giga win, which is paid when
+	// collected.
+	void vyhodnot () {
+		spinning_in_progress = false;
+		List<int[]> vyherne = new List<int[]> ();
+		int win = vyhra (vysledok, vyherne) * (dvojita_vyhra ? 2 : 1);
+		string popis = "";
+		foreach (int[] v in vyherne) {
+			popis += ", line " + (v[0] + 1) + ": " + v[1] + " x symbol " + (vysledok[0, linie[v[0], 0]] + 1);
+			ALL.FX_MANAGER.line1_lightup_fx = ALL.FX_MANAGER.line2_lightup_fx = ALL.FX_MANAGER.line3_lightup_fx = true;
+			ALL.FX_MANAGER.line4_lightup_fx |= v[1] >= 4;
+			ALL.FX_MANAGER.line5_lightup_fx |= v[1] == 5;
+			ALL.FX_MANAGER.tri_ziare_right_fx |= v[0] == 5 && v[1] == 5;
+			ALL.FX_MANAGER.tri_ziare_left_fx |= v[0] == 6 && v[1] == 5;
+		}
+		for (int r = 0; r < 5; r++) {
+			if (vysledok[r, 0] == vysledok[r, 1] && vysledok[r, 1] == vysledok[r, 2]) {
+				ALL.FX_MANAGER.vertical_line_cislo_linie = r;
+				ALL.FX_MANAGER.vertical_line_fx = true;
+			}
+		}
+		if (vyherne.Count >= 5) {
+			ALL.FX_MANAGER.combo_5x_fx = true;
+		} else if (vyherne.Count == 4) {
+			ALL.FX_MANAGER.combo_4x_fx = true;
+		} else if (vyherne.Count == 3) {
+			ALL.FX_MANAGER.combo_3x_fx = true;
+		} else if (vyherne.Count == 2) {
+			ALL.FX_MANAGER.combo_2x_fx = true;
+		}
+
+		float krat = (float)win / (bet * lines);
+		if (krat >= 30) {
+			ALL.FX_MANAGER.fx_a_giga_win = true;
+			ALL.FX_MANAGER.fx_giga_win_collect = true;
+			ALL.FX_MANAGER.fx_giga_win_collect_money = win;
+			Button.stop_autospin_if_active ();
+		} else {
+			PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money") + win);
+			ALL.FX_MANAGER.random_money_fx = win > 0;
+			if (krat >= 20) {
+				ALL.FX_MANAGER.fx_a_mega_win = true;
+			} else if (krat >= 15) {
+				ALL.FX_MANAGER.fx_a_ultra_score = true;
+			} else if (krat >= 10) {
+				ALL.FX_MANAGER.fx_a_perfect = true;
+			} else if (krat >= 8) {
+				ALL.FX_MANAGER.fx_a_well_done = true;
+			} else if (krat >= 6) {
+				ALL.FX_MANAGER.fx_a_wow = true;
+			} else if (krat >= 4) {
+				ALL.FX_MANAGER.fx_a_brilliant = true;
+			} else if (krat >= 3) {
+				ALL.FX_MANAGER.fx_a_super = true;
+			} else if (krat >= 2) {
+				ALL.FX_MANAGER.fx_a_nice = true;
+			} else if (krat >= 1) {
+				ALL.FX_MANAGER.fx_a_good = true;
+			}
+		}
+		refresh_money ();
+		GameObject.Find ("txt_win").GetComponent<TextMesh> ().text = "" + win;
+
+		string symboly = "";
+		for (int k = 2; k >= 0; k--) {
+			symboly += k < 2 ? " /" : "";
+			for (int r = 0; r < 5; r++) {
+				symboly += " " + (vysledok[r, k] + 1);
+			}
+		}
+		print ("spin in world " + PlayerPrefs.GetInt ("world") + ", stake " + stavka + ": symbols" + symboly + " (top to bottom row), win " + win + (krat >= 30 ? " (giga win, paid when collected)" : "") + popis + ", money " + PlayerPrefs.GetInt ("money"));
+
+		refresh_experience ();
+		if (PlayerPrefs.GetInt ("spin_counter") >= PlayerPrefs.GetInt ("levelup_req_spins_" + PlayerPrefs.GetInt ("level"))) {
+			GameObject.Find ("level_up").GetComponent<goTo2> ().state = 1;
+		}
+		pauza_autospinu = oneskorenie_valcov * 3;
+		if (auto_spin_TODO == 1) {
+			Button.stop_autospin_if_active ();
+		} else if (auto_spin_TODO > 1) {
+			auto_spin_TODO--;
+		}
+	}
 
 	//-------minigames and the slot wheel (issue 5)
 	public void refresh_show_minigames () { }

@@ -79,6 +79,9 @@ public class Host
 				if (g == null) return "no such object";
 				if (g.GetComponent<Collider>() == null) g.AddComponent<BoxCollider>();
 				return Tap(g);
+			case "drag":
+				float[] x = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(a => float.Parse(a, CultureInfo.InvariantCulture)).ToArray();
+				return Drag(x[0], x[1]);
 			case "type":
 				return Type(arg);
 			case "key":
@@ -106,7 +109,7 @@ public class Host
 				quit = true;
 				return "bye";
 		}
-		return "unknown command (tap ACTION [on OBJECT], tapobj OBJECT, type TEXT, key KEYCODE, frames N, wait SECONDS, prefs [KEY...], show OBJECT, online, offline, quit)";
+		return "unknown command (tap ACTION [on OBJECT], tapobj OBJECT, drag X1 X2, type TEXT, key KEYCODE, frames N, wait SECONDS, prefs [KEY...], show OBJECT, online, offline, quit)";
 	}
 
 	// The game's class of that name, or the engine's.
@@ -167,6 +170,21 @@ public class Host
 		EngineHost.MouseUp(at);
 		Frames(1 + FramesAfterPress);
 		return "tapped " + g.name + " at " + at + ", first hit " + first;
+	}
+
+	// Presses mouse button 0 at screen x from (y 0), moves it to x to over ten frames and releases it there.
+	string Drag(float from, float to)
+	{
+		EngineHost.MouseDown(new Vector3(from, 0f, 0f));
+		Frames(1);
+		for (int i = 1; i <= 10; i++)
+		{
+			EngineHost.MouseMove(new Vector3(from + (to - from) * i / 10f, 0f, 0f));
+			Frames(1);
+		}
+		EngineHost.MouseUp(new Vector3(to, 0f, 0f));
+		Frames(1 + FramesAfterPress);
+		return "dragged from x " + from + " to " + to;
 	}
 
 	string Type(string text)

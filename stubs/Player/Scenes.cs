@@ -2,6 +2,7 @@
 // that the game's code expects to find already there. One line an object: name, tag, component types.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public static class Scenes
@@ -26,6 +27,30 @@ public static class Scenes
 		GameObject lobby = Add("POSUV_SVETOV", "Untagged", "SLOT_WORLDS_MANAGER", "pos_restraint");
 		Set(lobby, "SLOT_WORLDS_MANAGER", "slot_worlds", Blank<Sprite>(31));
 		Set(lobby, "SLOT_WORLDS_MANAGER", "action_code", Blank<Sprite>(5));
+		// The slot machine: the title screen behind the lobby strip (its collider on: in the lobby), the level-up
+		// panel hidden above (shown at y 0), the symbols of the 31 worlds, the particles and the art instantiated.
+		GameObject camera = GameObject.Find("Main Camera"), giga = Prefab("giga_win_collect", "giga win", null);
+		Add("tittle_screen", "Untagged", "BoxCollider").transform.position = new Vector3(0, 0, 1);
+		lobby.transform.parent = GameObject.Find("tittle_screen").transform;
+		foreach (string tile in new[] { "slot_world_prefab", "slot_world_prefab_NO_ANIM" })
+		{
+			// A tile opens its world on a tap, not when a drag of the strip starts on it.
+			GameObject prefab = Prefab("slot_world", "Untagged", null, "BoxCollider", "Button");
+			Set(prefab, "Button", "require_press_and_fast_release", true);
+			Prefab("locked", "Untagged", prefab.transform, "SpriteRenderer").GetComponent<SpriteRenderer>().enabled = false;
+			Set(lobby, "SLOT_WORLDS_MANAGER", tile, prefab);
+		}
+		Set(Add("level_up", "Untagged", "goTo2", "DateTime_CHECKER"), "goTo2", "list_of_pos", new[] { new Vector3(0, 10, 0), Vector3.zero });
+		GameObject.Find("level_up").transform.position = new Vector3(0, 10, 0);
+		Set(camera, "SLOTS", "item_sprites", Named(310, i => "world " + i / 10 + " symbol " + (i % 10 + 1)));
+		Set(camera, "SLOTS", "start_spin_btn", Named(1, i => "start_spin_btn")[0]);
+		Set(camera, "SLOTS", "stop_spin_btn", Named(1, i => "stop_spin_btn")[0]);
+		Set(camera, "SLOTS", "reward_boom_prefab", Prefab("reward_boom", "Untagged", null, "TextMesh", "SelfDestroyTimer", "UpAndFade"));
+		Set(camera, "SLOTS", "reward_jackpot_prefab", Prefab("reward_jackpot", "Untagged", null, "SelfDestroyTimer"));
+		Prefab("txt", "Untagged", giga.transform, "TextMesh").GetComponent<TextMesh>().text = "0";
+		Set(camera, "FX_MANAGER", "fx_giga_win_collect_prefab", giga);
+		foreach (System.Reflection.FieldInfo f in Host.GameType("FX_MANAGER").GetFields())
+			if (f.Name.StartsWith("PFX_")) Set(camera, "FX_MANAGER", f.Name, Add(f.Name, "Untagged", "ParticleSystem"));
 		Set(Add("STATISTIKA", "Untagged", "STATISTIKA"), "STATISTIKA", "enabled", false);
 		foreach (string offer in new[] { "ACTION_2X_LUCK", "ACTION_2X_WINS", "ACTION_FREE_SPINS", "ACTION_HYPER_SPINS", "ACTION_LEVELUP", "ACTION_UNLOCK_MINIGAME", "ACTION_UNLOCK_NEW_WORLD", "ACTION_XP_BOOST", "ACTION_500", "SALE_200", "SALE_300", "SALE_400", "SALE_1000" })
 			Add(offer, "Untagged", Host.GameType(offer) != null ? offer : offer + "_SCRIPT", "DateTime_CHECKER", "scale_by_state");
@@ -55,6 +80,22 @@ public static class Scenes
 		T[] a = new T[n];
 		for (int i = 0; i < n; i++) a[i] = new T();
 		return a;
+	}
+
+	// Blank sprites with names, for the player's show.
+	static Sprite[] Named(int n, Func<int, string> name)
+	{
+		Sprite[] a = Blank<Sprite>(n);
+		for (int i = 0; i < n; i++) a[i].name = name(i);
+		return a;
+	}
+
+	// A blank prefab of the missing art holding the components named (EngineHost.Prefab).
+	static GameObject Prefab(string name, string tag, Transform parent, params string[] components)
+	{
+		GameObject g = EngineHost.Prefab(name, parent, components.Select(Host.GameType).Where(t => t != null).ToArray());
+		g.tag = tag;
+		return g;
 	}
 
 	// A goTo2 whose states all keep the object where the scene puts it.

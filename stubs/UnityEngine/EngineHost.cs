@@ -92,6 +92,23 @@ namespace UnityEngine
 			return new GameObject(name) { placeholder = true };
 		}
 
+		// A prefab of the missing art: a blank object kept out of the scene (nothing finds or runs it), holding
+		// the components named, which Instantiate copies into the scene; it, its children and its copies give
+		// any other component asked for, as a blank placeholder does.
+		public static GameObject Prefab(string name, Transform parent, params Type[] components)
+		{
+			GameObject g = Placeholder(name);
+			objects.Remove(g);
+			if (parent != null) g.transform.Attach(parent);
+			foreach (Type t in components)
+			{
+				Component c = (Component)Activator.CreateInstance(t, true);
+				c.gameObject = g;
+				g.components.Add(c);
+			}
+			return g;
+		}
+
 		internal static void Added(Component c)
 		{
 			MonoBehaviour b = c as MonoBehaviour;
@@ -181,6 +198,7 @@ namespace UnityEngine
 		public static void PressKey(KeyCode k) { Input.pendingKeys.Add(k); }
 		public static void MouseDown(Vector3 screenPos) { Input.pendingDown = screenPos; }
 		public static void MouseUp(Vector3 screenPos) { Input.pendingUp = screenPos; }
+		public static void MouseMove(Vector3 screenPos) { Input.pendingMove = screenPos; } // while the button is held
 
 		// Screen and world map one to one through the main camera's position.
 		public static Vector3 WorldToScreen(Vector3 world)

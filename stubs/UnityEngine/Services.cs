@@ -29,7 +29,7 @@ namespace UnityEngine
 	public static class Input
 	{
 		internal static readonly HashSet<KeyCode> pendingKeys = new HashSet<KeyCode>();
-		internal static Vector3? pendingDown, pendingUp;
+		internal static Vector3? pendingDown, pendingUp, pendingMove;
 		static HashSet<KeyCode> keys = new HashSet<KeyCode>(), released = new HashSet<KeyCode>();
 		static bool held, down, up;
 
@@ -44,7 +44,8 @@ namespace UnityEngine
 			up = pendingUp.HasValue;
 			if (down) { mousePosition = pendingDown.Value; held = true; }
 			if (up) { mousePosition = pendingUp.Value; held = false; }
-			pendingDown = pendingUp = null;
+			else if (held && pendingMove.HasValue) mousePosition = pendingMove.Value;
+			pendingDown = pendingUp = pendingMove = null;
 		}
 
 		internal static void Reset()
@@ -52,7 +53,7 @@ namespace UnityEngine
 			pendingKeys.Clear();
 			keys.Clear();
 			released.Clear();
-			pendingDown = pendingUp = null;
+			pendingDown = pendingUp = pendingMove = null;
 			held = down = up = false;
 			mousePosition = Vector3.zero;
 		}
