@@ -96,9 +96,8 @@ public class SLOTS : MonoBehaviour {
 
 	void Start () {
 		item_pooling.Clear ();
-		// A new game starts with 5000 coins, a bet of 1 on all 20 lines.
+		// A new game bets 1 on all 20 lines.
 		if (PlayerPrefs.GetInt ("lines") == 0) {
-			PlayerPrefs.SetInt ("money", PlayerPrefs.GetInt ("money") + 5000);
 			PlayerPrefs.SetInt ("bet", 1);
 			set_lines (20);
 		}
@@ -106,6 +105,7 @@ public class SLOTS : MonoBehaviour {
 		refresh_bet ();
 		fast_mode_refresh ();
 		refresh_experience ();
+		ALL.BUTTON_LINK.refresh_options ();
 	}
 
 	/// <summary>
@@ -422,10 +422,6 @@ public class SLOTS : MonoBehaviour {
 	public void ziskaj_vyhru_ukaz_fx () { }
 
 	//-------ads and coin packs (issue 6)
-	void Start () {
-		ALL.BUTTON_LINK.refresh_options ();
-	}
-
 	/// <summary>
 	/// Counts the calm gaps of the offers down a tick at a time, plays the slot's longer vibration
 	/// requests through GameEngine's vibration gate, and offers the in-game "free spins" ad button.

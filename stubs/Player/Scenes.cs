@@ -43,8 +43,8 @@ public static class Scenes
 		Set(Add("level_up", "Untagged", "goTo2", "DateTime_CHECKER"), "goTo2", "list_of_pos", new[] { new Vector3(0, 10, 0), Vector3.zero });
 		GameObject.Find("level_up").transform.position = new Vector3(0, 10, 0);
 		Set(camera, "SLOTS", "item_sprites", Named(310, i => "world " + i / 10 + " symbol " + (i % 10 + 1)));
-		Set(camera, "SLOTS", "start_spin_btn", Named(1, i => "start_spin_btn")[0]);
-		Set(camera, "SLOTS", "stop_spin_btn", Named(1, i => "stop_spin_btn")[0]);
+		Set(camera, "SLOTS", "start_spin_btn", new Sprite { name = "start_spin_btn" });
+		Set(camera, "SLOTS", "stop_spin_btn", new Sprite { name = "stop_spin_btn" });
 		Set(camera, "SLOTS", "reward_boom_prefab", Prefab("reward_boom", "Untagged", null, "TextMesh", "SelfDestroyTimer", "UpAndFade"));
 		Set(camera, "SLOTS", "reward_jackpot_prefab", Prefab("reward_jackpot", "Untagged", null, "SelfDestroyTimer"));
 		Prefab("txt", "Untagged", giga.transform, "TextMesh").GetComponent<TextMesh>().text = "0";
