@@ -264,7 +264,7 @@ public class SLOTS : MonoBehaviour {
 	}
 
 	// The win of the lines played, for the bet: a line pays when its symbol on the left reel is also on the
-	// next two to four reels. The winning lines are listed in vyherne (line number, length), if given.
+	// next two to four reels. The winning lines are listed in vyherne (line, length, win), if given.
 	int vyhra (int[,] g, List<int[]> vyherne) {
 		int spolu = 0;
 		for (int l = 0; l < lines; l++) {
@@ -275,7 +275,7 @@ public class SLOTS : MonoBehaviour {
 			if (dlzka >= 3) {
 				spolu += bet * vyplata[symbol, dlzka - 3];
 				if (vyherne != null) {
-					vyherne.Add (new int[] { l, dlzka });
+					vyherne.Add (new int[] { l, dlzka, bet * vyplata[symbol, dlzka - 3] });
 				}
 			}
 		}
@@ -339,7 +339,7 @@ public class SLOTS : MonoBehaviour {
 		int win = vyhra (vysledok, vyherne) * (dvojita_vyhra ? 2 : 1);
 		string popis = "";
 		foreach (int[] v in vyherne) {
-			popis += ", line " + (v[0] + 1) + ": " + v[1] + " x symbol " + (vysledok[0, linie[v[0], 0]] + 1);
+			popis += ", line " + (v[0] + 1) + ": " + v[1] + " x symbol " + (vysledok[0, linie[v[0], 0]] + 1) + " pays " + v[2];
 			ALL.FX_MANAGER.line1_lightup_fx = ALL.FX_MANAGER.line2_lightup_fx = ALL.FX_MANAGER.line3_lightup_fx = true;
 			ALL.FX_MANAGER.line4_lightup_fx |= v[1] >= 4;
 			ALL.FX_MANAGER.line5_lightup_fx |= v[1] == 5;
@@ -401,7 +401,7 @@ public class SLOTS : MonoBehaviour {
 				symboly += " " + (vysledok[r, k] + 1);
 			}
 		}
-		print ("spin in world " + PlayerPrefs.GetInt ("world") + ", stake " + stavka + ": symbols" + symboly + " (top to bottom row), win " + win + (krat >= 30 ? " (giga win, paid when collected)" : "") + popis + ", money " + PlayerPrefs.GetInt ("money"));
+		print ("spin in world " + PlayerPrefs.GetInt ("world") + ", stake " + stavka + ": symbols" + symboly + " (top to bottom row), win " + win + (dvojita_vyhra ? " (2X WINS)" : "") + (krat >= 30 ? " (giga win, paid when collected)" : "") + popis + ", money " + PlayerPrefs.GetInt ("money"));
 
 		refresh_experience ();
 		if (PlayerPrefs.GetInt ("spin_counter") >= PlayerPrefs.GetInt ("levelup_req_spins_" + PlayerPrefs.GetInt ("level"))) {
