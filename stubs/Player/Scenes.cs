@@ -49,6 +49,7 @@ public static class Scenes
 		Set(camera, "SLOTS", "reward_jackpot_prefab", Prefab("reward_jackpot", "Untagged", null, "SelfDestroyTimer"));
 		Prefab("txt", "Untagged", giga.transform, "TextMesh").GetComponent<TextMesh>().text = "0";
 		Set(camera, "FX_MANAGER", "fx_giga_win_collect_prefab", giga);
+		Set(camera, "FX_MANAGER", "new_world_unlocked_prefab", Prefab("new_world_unlocked", "new_world_unlocked", null));
 		foreach (System.Reflection.FieldInfo f in Host.GameType("FX_MANAGER").GetFields())
 			if (f.Name.StartsWith("PFX_")) Set(camera, "FX_MANAGER", f.Name, Add(f.Name, "Untagged", "ParticleSystem"));
 		Set(Add("STATISTIKA", "Untagged", "STATISTIKA"), "STATISTIKA", "enabled", false);
