@@ -1958,15 +1958,24 @@ public partial class Button : MonoBehaviour {
 									}
 									break;
 
+
+
+
+
+
+							// space: wheel, attack, steal, shields, events, spells
+							case "button_koleso": TOTAL_SHOW_KOLESO_WINDOW (); break;
+							case "button_koleso_BFB": klik_roztoc_koleso (); break;
+							case "button_UP": delayed_open_main (); break;
+							case "Attack_OPTION_1": case "Attack_OPTION_2": case "Attack_OPTION_3": ALL.GAMEENGINE_LINK.PLAYER_HAS_CLOSED_ATTACKING_CHOOSE_GUI_and_show_WORLD (); break;
+							case "button_shield_automaticaly": case "button_attack_automaticaly": case "button_steal_automaticaly": ALL.GAMEENGINE_LINK.vyhra_world_choose_automaticaly (); break;
+							case "button_give_up": ALL.GAMEENGINE_LINK.event_give_up (); break;
+							case "start_orange_spell": ALL.GAMEENGINE_LINK.start_orange_spell (); break;
+							case "start_blue_spell": ALL.GAMEENGINE_LINK.start_blue_spell (); break;
+							case "start_white_blue_spell": ALL.GAMEENGINE_LINK.start_white_blue_spell (); break;
 							// space: start, welcome and tutorial
 							case "button_enter_the_game": ALL.GAMEENGINE_LINK.end_welcome_intro(); break;
 							case "tutorial item close": tutorial_item_close(); break;
-
-
-
-
-
-
 							// space: bazaar, world parts, crafting, moving, upgrades
 							case "button_shop": delayed_open_shop_right (); break;
 							case "buy_bazzar_item": buy_bazzar_item (); break;
@@ -2041,10 +2050,54 @@ public partial class Button : MonoBehaviour {
 	}
 
 	//-------slot machine: world, spin, autospin (issue 4)
-	public void prepare_world (int index) { }
-	public void total_start_spin () { }
-	public void button_start_spin_state_zero () { }
-	public static void stop_autospin_if_active () { }
+	/// <summary>
+	/// Opens slot world index: the game screen takes the buttons from the lobby (the reverse of "return to
+	/// menu"), the tile loses its "new" banner and the reels show the world's symbols.
+	/// </summary>
+	public void prepare_world (int index) {
+		PlayerPrefs.SetInt ("world", index);
+		PlayerPrefs.SetInt ("LOBBY_WORLDS_open_world_" + index, 1);
+
+		setAllButtonsInMainHangarActive (GameObject.Find ("button_home_posuvnik"), false);
+		setAllButtonsInMainHangarActive (GameObject.Find ("tittle_screen"), false);
+		setAllButtonsInMainHangarActive (GameObject.Find ("game_screen"), true);
+
+		GameObject.Find ("POSUV_SVETOV").GetComponent<SLOT_WORLDS_MANAGER> ().enabled = false;
+		GameObject.Find ("wheel_of_fortune_HOURLY").GetComponent<WOF_HOURLY> ().enabled = false;
+		GameObject.Find ("wheel_of_fortune_HOURLY").GetComponent<DateTime_CHECKER> ().enabled = false;
+		GameObject.Find ("txt_wheel_of_fortune_timer").GetComponent<MeshRenderer> ().enabled = false;
+		GameObject.Find ("wheel_of_fortune_HOURLY_SR").GetComponent<SpriteRenderer> ().enabled = false;
+		GameObject.Find ("wheel_of_fortune_HOURLY_SR").GetComponent<FX_CONTINUITY> ().enabled = false;
+
+		ALL.SLOTS_LINK.ukaz_svet ();
+		ALL.SLOTS_LINK.refresh_show_minigames ();
+	}
+
+	/// <summary>
+	/// Starts a spin, unless one runs; without coins for the stake an autospin stops.
+	/// </summary>
+	public void total_start_spin () {
+		if (!SLOTS.spinning_in_progress && !ALL.SLOTS_LINK.roztoc ()) {
+			stop_autospin_if_active ();
+		}
+	}
+
+	public void button_start_spin_state_zero () {
+		GameObject.Find ("button_start_spin").GetComponent<scale_by_state> ().state = 0;
+	}
+
+	/// <summary>
+	/// Ends an autospin: no more spins are queued, and the start button and the autospin buttons are back.
+	/// </summary>
+	public static void stop_autospin_if_active () {
+		if (SLOTS.auto_spin_TODO > 0) {
+			SLOTS.auto_spin_TODO = 0;
+			setAllButtonsInMainHangarActive ("auto_spin_bg2", false);
+			setAllButtonsInMainHangarActive ("auto_spin_bg1", true);
+			GameObject.Find ("button_start_spin").transform.Find ("B1").GetComponent<SpriteRenderer> ().sprite = ALL.SLOTS_LINK.start_spin_btn;
+			ALL.SLOTS_LINK.refresh_show_minigames ();
+		}
+	}
 
 	//-------minigames, bonus screen, daily bonus (issue 5)
 	public void START_MINIGAME_WHEEL () {
@@ -2208,6 +2261,28 @@ public partial class Button : MonoBehaviour {
 		}
 	}
 
+	//-------space game: the wheel (issue 8)
+	/// <summary>
+	/// The wheel's spin button: a spin costs one of BM_MANAGER's spins and counts for the level's quest
+	/// ("Wheel_Rolled_" + level); the button goes down and the wheel turns (GameEngine.roztoc_koleso), and
+	/// GameEngine.ziskaj_vyhru_ukaz_fx frees it again. With no spin left the purchase shop opens.
+	/// </summary>
+	public void klik_roztoc_koleso () {
+		if (koleso_je_pouzivane) {
+			return;
+		}
+		if (ALL.BM_MANAGER_LINK.current_spins <= 0) {
+			ALL.notification_TEXT ("No Spins Left");
+			TOTAL_OPEN_PURCHACE_SHOP ();
+			return;
+		}
+		koleso_je_pouzivane = true;
+		BM_MANAGER.add_spins (-1);
+		PlayerPrefs.SetInt ("Wheel_Rolled_" + PlayerPrefs.GetInt ("PLAYER_LEVEL"), PlayerPrefs.GetInt ("Wheel_Rolled_" + PlayerPrefs.GetInt ("PLAYER_LEVEL")) + 1);
+		Invoke ("delayed_button_koleso_DOWN", 0.1f);
+		Invoke ("delayed_roztoc_koleso", 0.2f);
+	}
+
 	//-------space game: shop markers, tutorial (issue 7); bazaar, crafting (issue 9); missions (issue 10)
 	// The new-item marker of this shop button (B3) pulses while there is something new, as the other shops' do.
 	public void set_blikanie (bool _blikat) {
@@ -2286,7 +2361,7 @@ public partial class Button : MonoBehaviour {
 
 	/// <summary>
 	/// A planet button (1-6 around the planet, 7 its middle): builds the bought good there, or moves the
-	/// selected part there.
+	/// selected part there; else it is the side that a wheel prize waits for (GameEngine.vyhra_world_choose).
 	/// </summary>
 	public void world_choose (int index) {
 		if (world_chosen_pokladanie == "poloz bazzar item") {
@@ -2299,6 +2374,8 @@ public partial class Button : MonoBehaviour {
 			ALL.WORLD_MANAGER_LINK.refresh_current_world_visual ();
 			WPI_MANAGER.nieco_sa_mohlo_udiat_vsade ();
 			off_worlditems_stmavenie ();
+		} else {
+			ALL.GAMEENGINE_LINK.vyhra_world_choose (index);
 		}
 	}
 

@@ -12,7 +12,8 @@ public class SAVE_MANAGER : MonoBehaviour {
 		PlayerPrefs.SetInt ("current_spins_max", 5);
 	}
 
+	// The look of another player's planet: any of WORLD_MANAGER's planets.
 	public static int get_any_randomized_planet_index () {
-		return 0;
+		return Random.Range (0, ALL.WORLD_MANAGER_LINK.grafika_planet.Length);
 	}
 }

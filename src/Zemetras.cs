@@ -1,21 +1,20 @@
 using UnityEngine;
 
 /// <summary>
-/// Earthquake: shakes its object for `time` ticks, less and less, then leaves it where it was.
+/// Earthquake: shakes its object for `time` ticks, then puts it back.
 /// </summary>
 public class Zemetras : MonoBehaviour {
 
 	public int time;
-	Vector3 miesto;
-
-	void Start () {
-		miesto = transform.localPosition;
-	}
+	Vector3 posun;
 
 	void FixedUpdate () {
+		transform.localPosition -= posun;
+		posun = Vector3.zero;
 		if (time > 0) {
 			time--;
-			transform.localPosition = miesto + ALL.newVector3 (Random.Range (-1f, 1f), Random.Range (-1f, 1f), 0) * time * 0.005f;
+			posun = new Vector3 (Random.Range (-0.1f, 0.1f), Random.Range (-0.1f, 0.1f), 0f);
+			transform.localPosition += posun;
 		}
 	}
 }

@@ -2,6 +2,7 @@
 // that the game's code expects to find already there. One line an object: name, tag, component types.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public static class Scenes
@@ -26,6 +27,31 @@ public static class Scenes
 		GameObject lobby = Add("POSUV_SVETOV", "Untagged", "SLOT_WORLDS_MANAGER", "pos_restraint");
 		Set(lobby, "SLOT_WORLDS_MANAGER", "slot_worlds", Blank<Sprite>(31));
 		Set(lobby, "SLOT_WORLDS_MANAGER", "action_code", Blank<Sprite>(5));
+		// The slot machine: the title screen behind the lobby strip (its collider on: in the lobby), the level-up
+		// panel hidden above (shown at y 0), the symbols of the 31 worlds, the particles and the art instantiated.
+		GameObject camera = GameObject.Find("Main Camera"), giga = Prefab("giga_win_collect", "giga win", null);
+		Add("tittle_screen", "Untagged", "BoxCollider").transform.position = new Vector3(0, 0, 1);
+		lobby.transform.parent = GameObject.Find("tittle_screen").transform;
+		foreach (string tile in new[] { "slot_world_prefab", "slot_world_prefab_NO_ANIM" })
+		{
+			// A tile opens its world on a tap, not when a drag of the strip starts on it.
+			GameObject prefab = Prefab("slot_world", "Untagged", null, "BoxCollider", "Button");
+			Set(prefab, "Button", "require_press_and_fast_release", true);
+			Prefab("locked", "Untagged", prefab.transform, "SpriteRenderer").GetComponent<SpriteRenderer>().enabled = false;
+			Set(lobby, "SLOT_WORLDS_MANAGER", tile, prefab);
+		}
+		Set(Add("level_up", "Untagged", "goTo2", "DateTime_CHECKER"), "goTo2", "list_of_pos", new[] { new Vector3(0, 10, 0), Vector3.zero });
+		GameObject.Find("level_up").transform.position = new Vector3(0, 10, 0);
+		Set(camera, "SLOTS", "item_sprites", Named(310, i => "world " + i / 10 + " symbol " + (i % 10 + 1)));
+		Set(camera, "SLOTS", "start_spin_btn", new Sprite { name = "start_spin_btn" });
+		Set(camera, "SLOTS", "stop_spin_btn", new Sprite { name = "stop_spin_btn" });
+		Set(camera, "SLOTS", "reward_boom_prefab", Prefab("reward_boom", "Untagged", null, "TextMesh", "SelfDestroyTimer", "UpAndFade"));
+		Set(camera, "SLOTS", "reward_jackpot_prefab", Prefab("reward_jackpot", "Untagged", null, "SelfDestroyTimer"));
+		Prefab("txt", "Untagged", giga.transform, "TextMesh").GetComponent<TextMesh>().text = "0";
+		Set(camera, "FX_MANAGER", "fx_giga_win_collect_prefab", giga);
+		Set(camera, "FX_MANAGER", "new_world_unlocked_prefab", Prefab("new_world_unlocked", "new_world_unlocked", null));
+		foreach (System.Reflection.FieldInfo f in Host.GameType("FX_MANAGER").GetFields())
+			if (f.Name.StartsWith("PFX_")) Set(camera, "FX_MANAGER", f.Name, Add(f.Name, "Untagged", "ParticleSystem"));
 		Set(Add("STATISTIKA", "Untagged", "STATISTIKA"), "STATISTIKA", "enabled", false);
 		foreach (string offer in new[] { "ACTION_2X_LUCK", "ACTION_2X_WINS", "ACTION_FREE_SPINS", "ACTION_HYPER_SPINS", "ACTION_LEVELUP", "ACTION_UNLOCK_MINIGAME", "ACTION_UNLOCK_NEW_WORLD", "ACTION_XP_BOOST", "ACTION_500", "SALE_200", "SALE_300", "SALE_400", "SALE_1000" })
 			Out(Add(offer, "Untagged", Host.GameType(offer) != null ? offer : offer + "_SCRIPT", "DateTime_CHECKER", "scale_by_state"));
@@ -72,7 +98,9 @@ public static class Scenes
 			}
 		}
 		// The spaceship build screen, off until it is opened (ALL.SPACESHIP_BUILD_MANAGER_LINK).
-		Set(Add("ALL_SPACESHIP_WINDOW_MAIN", "Untagged", "SPACESHIP_BUILD_MANAGER"), "SPACESHIP_BUILD_MANAGER", "enabled", false);
+		GameObject spaceship = Add("ALL_SPACESHIP_WINDOW_MAIN", "Untagged", "SPACESHIP_BUILD_MANAGER", "goTo2", "pos_restraint");
+		Set(spaceship, "SPACESHIP_BUILD_MANAGER", "enabled", false);
+		Stay(spaceship, 2);
 		// The space game: the camera's screens (goTo2 states 0-5), the player's world and its zoom, the managers found
 		// by their link or FindObjectOfType, and the name input of the welcome.
 		Stay(GameObject.Find("Main Camera"), 6);
@@ -92,7 +120,6 @@ public static class Scenes
 		Out(welcome);
 		for (int i = 0; i < 6; i++) Asteroid("Asteroid_" + (i + 1), 8 * Mathf.Cos(i), 8 * Mathf.Sin(i), null);
 		for (int i = 0; i < 3; i++) Asteroid("Trava_" + (i + 1), 10 * Mathf.Cos(i + 0.5f), 10 * Mathf.Sin(i + 0.5f), "TravaFallCollision");
-		GameObject camera = GameObject.Find("Main Camera");
 		string[] counters = { "minca_symbol", "dia_symbol", "spins_current", "spins_maximum" };
 		for (int i = 0; i < counters.Length; i++) Add(counters[i], "Untagged").transform.position = new Vector3(-6 + 4 * i, 9, -80);
 		Set(camera, "GameEngine", "link_SCORE", Add("SCORE_txt", "Untagged", "TextMesh").GetComponent<TextMesh>());
@@ -103,17 +130,50 @@ public static class Scenes
 		{
 			GameObject close = Add("tutorial_item_close", "Untagged", "Button", "BoxCollider");
 			Set(close, "Button", "akciaPoKliknuti", "tutorial item close");
-			hints[i] = Prefab(Add("TUTORIAL_" + i, "Untagged"), new Vector3(500 + 10 * i, 500, 0), close);
+			hints[i] = PrefabOf(Add("TUTORIAL_" + i, "Untagged"), new Vector3(500 + 10 * i, 500, 0), close);
 		}
 		Set(GameObject.Find("TUTORIAL_MANAGER"), "TUTORIAL_MANAGER", "tutorial_prefabs", hints);
 		GameObject gold1 = Asteroid("Gold_1", -2, 2, "gold_and_dia_fall"), gold2 = Asteroid("Gold_2", 2, 2, "gold_and_dia_fall"), dia = Asteroid("Dia_1", 0, 6, "gold_and_dia_fall");
 		Set(gold1, "gold_and_dia_fall", "gold", true);
 		Set(gold2, "gold_and_dia_fall", "gold", true);
 		Set(dia, "gold_and_dia_fall", "dia", true);
-		Set(camera, "GameEngine", "gold_asteroids_prefab", Prefab(Add("gold_asteroids", "Untagged"), Vector3.zero, gold1, gold2));
+		Set(camera, "GameEngine", "gold_asteroids_prefab", PrefabOf(Add("gold_asteroids", "Untagged"), Vector3.zero, gold1, gold2));
 		GameObject dias = Add("dia_asteroids", "Untagged", "scale_by_state");
 		Set(dias, "scale_by_state", "list_of_scales", new[] { Vector3.one });
-		Set(camera, "GameEngine", "dia_asteroids_prefab", Prefab(dias, Vector3.zero, dia));
+		Set(camera, "GameEngine", "dia_asteroids_prefab", PrefabOf(dias, Vector3.zero, dia));
+		// The wheel, the attack's warp and the events and spells: the inspector links of GameEngine and WARP_MANAGER
+		// to their scene objects (particles), the event prefabs (blank), the attack's window background, and the
+		// attack's three places of WORLD_MAIN.
+		GameObject camera8 = GameObject.Find("Main Camera");
+		Set(camera8, "GameEngine", "KOLESO_obj", Add("koleso", "Untagged", "KOLESO_ROTATION_SCRIPT"));
+		Set(camera8, "GameEngine", "FX_lightning_obj_ref", Add("FX_lightning", "Untagged", "ParticleSystem"));
+		foreach (string fx in new[] { "FX_GREEN", "FX_WHITE_BLUE", "FX_WHITE", "FX_BLUE", "FX_ORANGE" })
+			Set(camera8, "GameEngine", fx, Add(fx, "Untagged", "ParticleSystem"));
+		Set(camera8, "GameEngine", "WORLD_eventy", new GameObject[3]);
+		Set(camera8, "GameEngine", "WINDOW_BG", "WINDOW_BG");
+		Set(GameObject.Find("WARP_MANAGER"), "WARP_MANAGER", "fx_prefab5", Add("FX_warp", "Untagged", "ParticleSystem"));
+		Stay(GameObject.Find("WORLD_MAIN").AddComponent<goTo2>().gameObject, 3);
+		GameObject choose = Add("Attack_player_choose", "Untagged", "scale_by_state", "goTo2");
+		Stay(choose, 3);
+		Set(choose, "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
+		choose.transform.localScale = Vector3.zero;
+		// The prize buttons: down (state 0) until their prize slides them up (state 1); each is tapped by its name.
+		string[] prize_buttons = { "button_shield_automaticaly", "button_attack_automaticaly", "button_steal_automaticaly", "button_give_up" };
+		for (int i = 0; i < prize_buttons.Length; i++)
+		{
+			GameObject b = Add(prize_buttons[i], "Untagged", "goTo2", "Button", "BoxCollider");
+			Set(b, "Button", "akciaPoKliknuti", prize_buttons[i]);
+			b.transform.position = new Vector3(-6 + 4 * i, -3, -60);
+			Set(b, "goTo2", "list_of_pos", new[] { b.transform.position, new Vector3(-6 + 4 * i, 1, -60) });
+		}
+		GameObject.Find("WORLD").AddComponent<SpriteRenderer>();
+		Set(GameObject.Find("WORLD"), "WORLD_MANAGER", "grafika_planet", Blank<Sprite>(6));
+		// The places of the buttons around the planet (button_world_choose_N): six inner, six outer and the middle.
+		for (int i = 1; i <= 13; i++)
+		{
+			float r = i <= 6 ? 2.5f : i <= 12 ? 4.5f : 0f;
+			Add("bg_" + i + "_placement", "Untagged").transform.position = new Vector3(Mathf.Sin(i * 1.047f) * r, Mathf.Cos(i * 1.047f) * r, 0);
+		}
 		// The player's world: parts 1-6 around the planet (WORLD's children), 7-12 outside them (children of 1-6), 13 in
 		// the middle, each taking a tap; the art the bazaar and the parts show (blank); the shop's goods off to the side;
 		// the world-part, bazaar and crafting panels, each down in state 0 and up in state 1.
@@ -162,8 +222,9 @@ public static class Scenes
 		return g;
 	}
 
-	// A prefab (its art is blank): built at `at` with its children, then kept out of the scene for Instantiate.
-	static GameObject Prefab(GameObject g, Vector3 at, params GameObject[] children)
+	// A prefab built of scene objects (real ones: a component they don't hold stays missing), at `at` with its
+	// children, then kept out of the scene for Instantiate.
+	static GameObject PrefabOf(GameObject g, Vector3 at, params GameObject[] children)
 	{
 		foreach (GameObject c in children) c.transform.parent = g.transform;
 		g.transform.position = at;
@@ -176,6 +237,22 @@ public static class Scenes
 		T[] a = new T[n];
 		for (int i = 0; i < n; i++) a[i] = new T();
 		return a;
+	}
+
+	// Blank sprites with names, for the player's show.
+	static Sprite[] Named(int n, Func<int, string> name)
+	{
+		Sprite[] a = Blank<Sprite>(n);
+		for (int i = 0; i < n; i++) a[i].name = name(i);
+		return a;
+	}
+
+	// A blank prefab of the missing art holding the components named (EngineHost.Prefab).
+	static GameObject Prefab(string name, string tag, Transform parent, params string[] components)
+	{
+		GameObject g = EngineHost.Prefab(name, parent, components.Select(Host.GameType).Where(t => t != null).ToArray());
+		g.tag = tag;
+		return g;
 	}
 
 	// A goTo2 whose states all keep the object where the scene puts it.

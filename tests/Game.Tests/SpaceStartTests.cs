@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -58,10 +59,11 @@ public class SpaceStartTests
 		Host host = TestHost.Start(new StringWriter());
 		host.Run("tapobj Asteroid_1");
 		host.Run("frames 60");
-		Assert.EndsWith("player_world_0_index_0=\"Asteroid,,in,,0,0\"", host.Run("prefs player_world_0_index_0"));
+		int place = Enumerable.Range(0, 6).Single(i => PlayerPrefs.GetString("player_world_0_index_" + i) != "");
+		Assert.Equal("Asteroid,,in,,0,0", PlayerPrefs.GetString("player_world_0_index_" + place));
 		host.Run("tapobj Trava_1");
 		host.Run("frames 60");
-		Assert.EndsWith("=\"Nature,N,in,ccN,0,1000\"", host.Run("prefs player_world_0_index_0"));
+		Assert.Equal("Nature,N,in,ccN,0,1000", PlayerPrefs.GetString("player_world_0_index_" + place));
 		foreach (string key in new[] { "Faza hry", "TUTORIAL_quests2_unlocked", "TUTORIAL_money_info_lista", "TUTORIAL_diamonds_info_lista" }) PlayerPrefs.SetInt(key, key == "Faza hry" ? 2 : 10);
 		host.Run("wait 6");
 		host.Run("tapobj Gold_1");
