@@ -81,7 +81,7 @@ public class CARD_MANAGER : MonoBehaviour {
         obj.GetComponent<FX_CONTINUITY>().enabled = true;
         // Only card 1 is ever rerolled, and only when it would lose, with a 70 in 100 chance. The
         // new colour is random, so a loss can still stay a loss.
-        if((farby[0]%2 != last_selected_color) && (Random.Range(0,100)<70)){
+        if(state == 0 && (farby[0]%2 != last_selected_color) && (Random.Range(0,100)<70)){
             farby[0] = Random.Range(0,4);
             GameObject.Find("CARD_DECK_" + (1)).transform.Find("undercard").GetComponent<SpriteRenderer>().sprite = cards[farby[0]];
         }

@@ -73,6 +73,7 @@ public static class Scenes
 		Stay(daily, 2);
 		Set(daily, "DateTime_CHECKER", "proc_when_time_is_over_days", 1f);
 		Set(Add("wheel_of_fortune_HOURLY", "Untagged", "WOF_HOURLY", "DateTime_CHECKER"), "DateTime_CHECKER", "proc_when_time_is_over_hours", 1f);
+		Set(GameObject.Find("level_up"), "DateTime_CHECKER", "proc_when_time_is_over_days", 1f);
 		Stay(Add("button_home_posuvnik", "Untagged", "home_posuvnik", "goTo2"), 2);
 		Stay(Add("new_world_unlocked_bonus", "Untagged", "enter_new_world_bonus", "goTo2"), 2);
 		Set(Add("Soundtrack", "Untagged", "AudioSource", "Soundtrack"), "Soundtrack", "audio_list", Blank<AudioClip>(2));
@@ -81,6 +82,16 @@ public static class Scenes
 		// DICE_CAMERA shows: two dice lying on it, each with a child in the middle of each face.
 		foreach (string icon in new[] { "CARDS", "SHELL", "WHEEL", "TREASURE", "DICE" })
 			Set(GameObject.Find("Main Camera"), "SLOTS", "minigame_icon_enter_" + icon, new Sprite { name = "minigame_icon_enter_" + icon });
+		// The cards game: the four card colours, and four cards that their turn (off until a guess) removes.
+		GameObject cards = Prefab("CARDS_GAME", "Untagged", null, "CARD_MANAGER");
+		Set(cards, "CARD_MANAGER", "cards", Named(4, i => "card colour " + i));
+		for (int i = 1; i <= 4; i++)
+		{
+			GameObject card = Prefab("CARD_DECK_" + i, "Untagged", cards.transform, "FX_CONTINUITY");
+			Set(card, "FX_CONTINUITY", "destroy_at_end", true);
+			Set(card, "FX_CONTINUITY", "enabled", false);
+		}
+		Set(GameObject.Find("Main Camera"), "SLOTS", "minigame_cards_prefab", cards);
 		GameObject enter = Add("button_minigame_enter", "Untagged", "SpriteRenderer", "BoxCollider", "Button");
 		enter.transform.position = new Vector3(-500, -500, -9);
 		Set(enter, "Button", "akciaPoKliknuti", "minigame enter");

@@ -165,16 +165,11 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 
-		// On a blank placeholder a missing component is added blank, its empty art arrays (Sprite[]) holding four blank
-		// sprites; elsewhere null, as in Unity.
+		// On a blank placeholder a missing component is added blank; elsewhere null, as in Unity.
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in components) if (type.IsInstanceOfType(c)) return c;
-			if (!placeholder || type.IsAbstract) return null;
-			Component added = AddComponent(type);
-			foreach (System.Reflection.FieldInfo f in type.GetFields())
-				if (f.FieldType == typeof(Sprite[]) && f.GetValue(added) == null) f.SetValue(added, new[] { new Sprite(), new Sprite(), new Sprite(), new Sprite() });
-			return added;
+			return placeholder && !type.IsAbstract ? AddComponent(type) : null;
 		}
 
 		public T[] GetComponentsInChildren<T>() where T : Component

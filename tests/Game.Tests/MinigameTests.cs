@@ -64,12 +64,12 @@ public class MinigameTests
 		Assert.Equal(0, Money());
 	}
 
-	// A game with free entries left, its button showing its icon (as the slot screen refreshes it).
+	// A game with a free entry left, in a world: its slot screen's minigame button shows the game's icon.
 	static Host WithFreeEntry(string game)
 	{
 		Host host = TestHost.Start(new StringWriter());
 		PlayerPrefs.SetInt("FREE_MINIGAME_" + game, 1);
-		ALL.SLOTS_LINK.refresh_show_minigames();
+		host.Run("tap open_world_12");
 		return host;
 	}
 
@@ -98,6 +98,19 @@ public class MinigameTests
 		host.Run("wait 2");
 		Assert.Equal(500, Money());
 		Assert.False(Open(host, "SHELL_GAME"));
+	}
+
+	// S16: red or black, card by card; four right guesses pay the top of the ladder, and the game closes.
+	[Fact]
+	public void CardsGamePaysFourRightGuesses()
+	{
+		Host host = WithFreeEntry("CARDS");
+		host.Run("tap minigame enter");
+		Object.FindObjectOfType<CARD_MANAGER>().farby = new System.Collections.Generic.List<int> { 0, 1, 3, 1 };
+		foreach (string guess in new[] { "red", "black", "black", "black" })
+			host.Run("tap card game " + guess);
+		Assert.Equal(2500, Money());
+		Assert.False(Open(host, "CARDS_GAME"));
 	}
 
 	// S17: odd or even pays the ladder step reached when cashed out; a wrong guess offers a reroll for an ad.
