@@ -441,9 +441,12 @@ public class SLOTS : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Ends the wheel round: its total shows in the reward FX and the wheel game fades out.
+	/// Ends the wheel round, if one is on: its total shows in the reward FX and the wheel game fades out.
 	/// </summary>
 	public void end_wos () {
+		if (koleso == null) {
+			return;
+		}
 		ALL.FX_MANAGER.wheel_of_fortune_game_reward_fx = true;
 		ALL.FX_MANAGER.wheel_of_fortune_game_reward_fx_cislo = "" + FindObjectOfType<WHEEL_OF_FORTUNE_MANAGER> ().total_koleso_vyhra;
 		ALL.FX_MANAGER.mince_spread_zo_stredu = true;
