@@ -38,20 +38,14 @@ public class WORLD_auto_sizer : MonoBehaviour {
 		velkost = 0.8f;
 	}
 
-	// The world-part zoom: the world is a fifth bigger while a part is chosen (its index as in the save keys).
+	// The world-part zoom: the world grows while a part is chosen (its index as in the save keys), see FixedUpdate.
 	public int zoom_na_index = -1;
 
 	public void zoom_na_item (int index) {
-		if (zoom_na_index < 0) {
-			transform.localScale *= 1.2f;
-		}
 		zoom_na_index = index;
 	}
 
 	public void end_zoom () {
-		if (zoom_na_index >= 0) {
-			transform.localScale /= 1.2f;
-		}
 		zoom_na_index = -1;
 	}
 }
