@@ -82,7 +82,7 @@ public class WorldPartTests
 		Assert.Equal(0, GameEngine.SCORE);
 		Assert.Equal(20 - (price - 100 + 499) / 500, GameEngine.SCORE_DIAMONDS);
 		GameEngine.SCORE_DIAMONDS = 0;
-		host.Run("tap posun cas 1 hod");
+		PlayerPrefs.SetString("current_bazzar_itemlist", "Tower,T,in,,4,1500," + ALL.DATETIME_NOW + ",@0");
 		host.Run("tap button_shop");
 		host.Run("tap buy_bazzar_item on button_buy");
 		host.Run("tap world choose 2");
