@@ -26,6 +26,7 @@ public class BM_MANAGER : MonoBehaviour {
 
 	void Awake () {
 		ALL.BM_MANAGER_LINK = this;
+		reload_current_bazzar_itemlist ();
 	}
 
 	//---------------------------------spins
