@@ -2391,13 +2391,14 @@ public partial class Button : MonoBehaviour {
 
 	/// <summary>
 	/// A craft choice (volba_N of the craft panel): pays its coins and starts it on the selected part; its time
-	/// is what worldparts_craft_refresh saved under "volba_N". One craft at a time.
+	/// is what worldparts_craft_refresh saved under "volba_N". One craft at a time; an empty choice does nothing.
 	/// </summary>
 	public void worldpart_craft (int volba) {
-		if (PlayerPrefs.GetString (worldpart_kluc () + "_CRAFT_ENDING_DATETIME") != string.Empty) {
+		ALL.pom_string = GameObject.Find ("player_worldparts_info_craft").transform.Find ("volba_" + volba).transform.Find ("txt_cost").GetComponent<TextMesh> ().text;
+		if (PlayerPrefs.GetString (worldpart_kluc () + "_CRAFT_ENDING_DATETIME") != string.Empty || ALL.pom_string == string.Empty) {
 			return;
 		}
-		ALL.pom_int = int.Parse (GameObject.Find ("player_worldparts_info_craft").transform.Find ("volba_" + volba).transform.Find ("txt_cost").GetComponent<TextMesh> ().text);
+		ALL.pom_int = int.Parse (ALL.pom_string);
 		if (GameEngine.SCORE < ALL.pom_int) {
 			ALL.notification_TEXT ("You Need " + ALL.pom_int + " Coins");
 			return;

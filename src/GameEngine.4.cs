@@ -298,13 +298,12 @@ public partial class GameEngine : MonoBehaviour {
 		if (current_shoplist.Count < Camera.main.GetComponent<BM_MANAGER>().bazzar_max_items) {
 
 			GameObject.Find("bazzar_top").transform.Find("bazzar_timer_counter_text").GetComponent<TextMesh>().text = current_shoplist.Count + " / " + Camera.main.GetComponent<BM_MANAGER>().bazzar_max_items + " Items\n" + "New in";	
-			// With period = one_bazzar_item_every_mins * 60, the value is (period - diff) %
-			// period. C# % keeps the sign of the dividend, so once diff reaches the period the
-			// result is 0 or negative and the "Reopen" text is shown. Trace with period 1800: diff
-			// 500 gives 1300 seconds left; diff 1800 gives 0; diff 2300 gives -500. A period of 0
-			// throws DivideByZeroException. The result goes through the shared scratch
-			// ALL.pom_int3.
-			ALL.pom_int3 = (Camera.main.GetComponent<BM_MANAGER>().one_bazzar_item_every_mins * 60 - diff) % (Camera.main.GetComponent<BM_MANAGER>().one_bazzar_item_every_mins * 60);
+			// With period = one_bazzar_item_every_mins * 60, the value is period - diff: once diff
+			// reaches the period the result is 0 or negative and the "Reopen" text is shown. Trace
+			// with period 1800: diff 0 (a good just came) gives 1800 seconds left; diff 500 gives
+			// 1300; diff 1800 gives 0; diff 2300 gives -500. The result goes through the shared
+			// scratch ALL.pom_int3.
+			ALL.pom_int3 = Camera.main.GetComponent<BM_MANAGER>().one_bazzar_item_every_mins * 60 - diff;
 			if (ALL.pom_int3 > 0) {
 				GameObject.Find("bazzar_top").transform.Find("bazzar_timer_counter").GetComponent<TextMesh>().text = Camera.main.GetComponent<GameEngine>().time_prepocet(ALL.pom_int3);
 			}

@@ -33,6 +33,7 @@ public class WorldPartTests
 		Assert.Equal("in", good.Split(',')[2]);
 		Assert.EndsWith(",@1", good);
 		Assert.EndsWith("Hrs.", Text(good.Replace(",@1", ",@0"), "item_expiration"));
+		Assert.Equal("1 / 3 Items\nNew in 30 Min.", Text("bazzar_top", "bazzar_timer_counter_text") + " " + Text("bazzar_top", "bazzar_timer_counter"));
 		host.Run("tap posun cas 1 hod");
 		host.Run("tap button_shop");
 		Assert.Equal(2, BM_MANAGER.current_bazzar_itemlist.Count);
