@@ -2344,14 +2344,15 @@ public partial class Button : MonoBehaviour {
 
 	/// <summary>
 	/// A bazaar good's buy button (its parent is named after the good's record): the coins it takes, the
-	/// diamonds that make up for missing coins, then the planet buttons where the good may go.
+	/// diamonds that make up for missing coins, then the shop (and a hint that waited for this tap) closes and
+	/// the planet buttons where the good may go come up.
 	/// </summary>
 	public void buy_bazzar_item () {
 		currently_buying_bazzar_item = transform.parent.name;
 		ALL.pom_int = int.Parse (currently_buying_bazzar_item.Split (',') [5]);
 		zvysna_cena = Mathf.Min (ALL.pom_int, GameEngine.SCORE);
 		dia_doplatok = ALL.pom_int > GameEngine.SCORE ? kolko_chyba_diamantov (ALL.pom_int) : 0;
-		open_close_SHOP ();
+		TOTAL_CLOSE_SHOPS ();
 		world_chosen_pokladanie = "poloz bazzar item";
 		GameObject.Find ("currency_conversion_stmavene_okraje").GetComponent<fade_in_out_by_state> ().state = 1;
 		GameObject.Find ("currency_conversion_vnutorne_okno_spodne").GetComponent<goTo2> ().state = 1;
@@ -2360,13 +2361,15 @@ public partial class Button : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// A planet button (1-6 around the planet, 7 its middle): builds the bought good there, or moves the
+	/// A planet button (1-6 around the planet, 7 its middle): builds the bought good there (closing the hint
+	/// that waited for it), or moves the
 	/// selected part there; else it is the side that a wheel prize waits for (GameEngine.vyhra_world_choose).
 	/// </summary>
 	public void world_choose (int index) {
 		if (world_chosen_pokladanie == "poloz bazzar item") {
 			polozenie_itemu_index = index;
 			last_clicked_place = string.Empty + (index + (currently_buying_bazzar_item.Split (',') [2] == "in" ? 0 : 6));
+			tutorial_item_close ();
 			confirm_item_build ();
 		} else if (ALL.GAMEENGINE_LINK.last_used_kriterium.Contains (" move")) {
 			GameEngine.vypni_tlacitka_okolo_planety ();

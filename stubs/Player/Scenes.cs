@@ -206,6 +206,12 @@ public static class Scenes
 		foreach (string art in new[] { "money_collect_sprite", "finish_building_sprite", "finish_upgrade_sprite" })
 			Set(wpi, "WPI_MANAGER", art, new Sprite { name = art });
 		Add("shop_items", "Untagged").transform.position = new Vector3(100, 0, 0);
+		GameObject bazaar = Add("button_shop", "Untagged", "Button", "BoxCollider", "goTo2");
+		bazaar.transform.position = new Vector3(6, -9, -60);
+		Set(bazaar, "Button", "akciaPoKliknuti", "button_shop");
+		Stay(bazaar, 2);
+		Stay(Add("B3", "Untagged", "SpriteRenderer", "Pulzovanie3", "goTo2"), 2);
+		GameObject.Find("B3").transform.parent = bazaar.transform;
 		foreach (string panel in new[] { "SHOP1_TOP_GUI", "currency_conversion_vnutorne_okno_spodne", "currency_conversion_vnutorne_okno_horne", "player_worldparts_info", "player_worldparts_info_craft",
 			"player_worldparts_info_upgrade", "CRAFTED_ELEMENTS", "STORED_UPGRADES", "BUILDING_INFO", "SHOPY_SPODNE", "button_NEBULA" })
 		{

@@ -91,6 +91,27 @@ public class WorldPartTests
 		Assert.Equal(4, Camera.main.GetComponent<goTo2>().state);
 	}
 
+	// In the tutorial (phase 4) the bazaar's hints pause the game until the tap they wait for: the buy, then a
+	// planet button.
+	[Fact]
+	public void TutorialBazaarHintsEndWithTheTapsTheyWaitFor()
+	{
+		Host host = Start();
+		PlayerPrefs.SetInt("Faza hry", 4);
+		PlayerPrefs.SetInt("TUTORIAL_bazzar_otvorenie", 10);
+		host.Run("frames 200");
+		host.Run("tap button_shop");
+		host.Run("frames 100");
+		Assert.Equal("buy_bazzar_item", Button.NEXT_BUTTON_TO_BE_PRESSED);
+		Assert.Equal(0, Time.timeScale);
+		host.Run("tap buy_bazzar_item on button_buy");
+		host.Run("frames 100");
+		Assert.Equal("world choose ", Button.NEXT_BUTTON_TO_BE_PRESSED);
+		host.Run("tap world choose 1");
+		Assert.Equal(1, Time.timeScale);
+		Assert.NotEqual("", PlayerPrefs.GetString("player_world_0_index_0"));
+	}
+
 	// P11: a tap on a part whose build is over finishes it and shows its panel; an hour later a tap pays its coins.
 	[Fact]
 	public void TapOnPartFinishesItsBuildThenCollectsItsCoins()
