@@ -5,7 +5,8 @@ using System;
 /// World-part items: building, upgrading, money collection and the crafting countdown. Each part's marker
 /// "bg_N_money_collect" (N = index + 1) tells a tap what to do: loading_bgs[7] while it builds or upgrades,
 /// finish_building_sprite / finish_upgrade_sprite once that is done, money_collect_sprite once a whole period
-/// of coins waits, loading_bgs[0..6] while they come.
+/// of coins waits, loading_bgs[0..6] while a craft runs (6 once it is done, a tap opens the craft panel), none
+/// when nothing waits (a tap opens the info panel).
 /// </summary>
 public class WPI_MANAGER : MonoBehaviour {
 
@@ -85,8 +86,14 @@ public class WPI_MANAGER : MonoBehaviour {
 		if (PlayerPrefs.GetString (kluc (index) + "_MONEY_COLLECTION_DATE") == string.Empty) {
 			ALL.save_date (kluc (index) + "_MONEY_COLLECTION_DATE", ALL.DATETIME_NOW);
 		}
-		int sekundy = sekundy_od (kluc (index) + "_MONEY_COLLECTION_DATE");
-		marker.sprite = sekundy >= ALL.WPI_MANAGER_LINK.perioda_sekund ? ALL.WPI_MANAGER_LINK.money_collect_sprite : ALL.WPI_MANAGER_LINK.loading_bgs [Mathf.Max (0, sekundy) * 7 / ALL.WPI_MANAGER_LINK.perioda_sekund];
+		if (sekundy_od (kluc (index) + "_MONEY_COLLECTION_DATE") >= ALL.WPI_MANAGER_LINK.perioda_sekund) {
+			marker.sprite = ALL.WPI_MANAGER_LINK.money_collect_sprite;
+		} else if (PlayerPrefs.GetString (kluc (index) + "_CRAFT_ENDING_DATETIME") != string.Empty) {
+			// A frame a minute of the craft's last six.
+			marker.sprite = ALL.WPI_MANAGER_LINK.loading_bgs [Mathf.Clamp (6 + sekundy_od (kluc (index) + "_CRAFT_ENDING_DATETIME") / 60, 0, 6)];
+		} else {
+			marker.enabled = false;
+		}
 	}
 
 	public static void nieco_sa_mohlo_udiat_vsade () {

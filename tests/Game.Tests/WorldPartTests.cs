@@ -127,13 +127,15 @@ public class WorldPartTests
 		Assert.Equal(5060, GameEngine.SCORE);
 	}
 
-	// P12: a craft choice costs coins, diamonds end it at once, and a tap collects its elements.
+	// P12: a craft choice of the part's craft panel costs coins, diamonds end it at once, and a tap on the part
+	// collects its elements.
 	[Fact]
 	public void CraftIsPaidSpedUpAndCollectedAsElements()
 	{
 		Host host = Start();
 		PlayerPrefs.SetString("player_world_0_index_0", "Mine,ND,in,I,3,1200");
 		host.Run("tapobj bg_1");
+		host.Run("tap button_craft");
 		host.Run("tap volba_3");
 		Assert.Equal(4900, GameEngine.SCORE);
 		Assert.Equal(2, PlayerPrefs.GetInt("player_world_0_index_0_CRAFT_INDEX"));
