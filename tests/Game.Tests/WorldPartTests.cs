@@ -140,6 +140,7 @@ public class WorldPartTests
 		Assert.Equal(4900, GameEngine.SCORE);
 		Assert.Equal(2, PlayerPrefs.GetInt("player_world_0_index_0_CRAFT_INDEX"));
 		host.Run("tap tlacitko_elements_speed_up");
+		Assert.Equal(20 - ALL.vypocitaj_dia_cenu_za_urychlenie_missie(60), GameEngine.SCORE_DIAMONDS);
 		Assert.Equal("Collect", GameObject.Find("worldparts_info_txt_odpocet").GetComponent<TextMesh>().text);
 		host.Run("tapobj bg_1");
 		Assert.Equal(1, PlayerPrefs.GetInt("player_ELEMENTS" + GameEngine.premen_element_na_index('I')));
