@@ -43,7 +43,13 @@ public class WORLD_MANAGER : MonoBehaviour {
 		return (kind == "in" ? grafika_in : kind == "out" ? grafika_out : grafika_mid) [index];
 	}
 
+	/// <summary>
+	/// The look of the part at that index (its place "bg_" + (index + 1) under world) from its record s: the
+	/// good's graphic (kind and graphic index, fields 2 and 4), none for an empty place or an asteroid.
+	/// </summary>
 	public void set_world_look (Transform world, int index, string s) {
+		string[] item = s.Split (',');
+		world.Find ("bg_" + (index + 1)).GetComponent<SpriteRenderer> ().sprite = item.Length > 4 && !item [0].Contains ("Asteroid") ? get_graphic_by_index (item [2], int.Parse (item [4])) : null;
 	}
 
 	/// <summary>

@@ -201,6 +201,7 @@ public static class Scenes
 			Set(camera9, "GameEngine", art, Blank<Sprite>(18));
 		Set(GameObject.Find("WORLD"), "WORLD_MANAGER", "grafika_in", Blank<Sprite>(6));
 		Set(GameObject.Find("WORLD"), "WORLD_MANAGER", "grafika_out", Blank<Sprite>(6));
+		Set(GameObject.Find("WORLD"), "WORLD_MANAGER", "grafika_mid", Blank<Sprite>(9));
 		GameObject wpi = GameObject.Find("WPI_MANAGER");
 		Set(wpi, "WPI_MANAGER", "loading_bgs", Blank<Sprite>(8));
 		foreach (string art in new[] { "money_collect_sprite", "finish_building_sprite", "finish_upgrade_sprite" })

@@ -53,7 +53,7 @@ public class WorldPartTests
 		Assert.Equal("Max 3 Items Reached", Text("bazzar_top", "bazzar_timer_counter_text"));
 	}
 
-	// P10: the bought good goes where the player chose, for its price in coins.
+	// P10: the bought good goes where the player chose, for its price in coins, and shows there.
 	[Fact]
 	public void BoughtGoodIsBuiltWhereChosen()
 	{
@@ -67,6 +67,7 @@ public class WorldPartTests
 		Assert.Equal(5000 - int.Parse(good.Split(',')[5]), GameEngine.SCORE);
 		Assert.EndsWith(",@2", BM_MANAGER.current_bazzar_itemlist[0]);
 		Assert.NotEqual("", PlayerPrefs.GetString("player_world_0_index_2_BUILDING_END_DATETIME"));
+		Assert.Same(ALL.WORLD_MANAGER_LINK.grafika_in[int.Parse(good.Split(',')[4])], GameObject.Find("bg_3").GetComponent<SpriteRenderer>().sprite);
 	}
 
 	// Missing coins are made up with diamonds (500 coins each); with too few diamonds nothing is built and the
