@@ -2299,9 +2299,10 @@ public partial class Button : MonoBehaviour {
 	}
 	public void delayed_open_shop_left () { }
 	/// <summary>
-	/// Lays out the bazaar (the right shop) and opens the shop if it is closed.
+	/// Lays out the bazaar (the right shop), whose new goods are then seen, and opens the shop if it is closed.
 	/// </summary>
 	public void delayed_open_shop_right () {
+		BM_MANAGER.NEW_ITEM_IN_RIGHT_SHOP = false;
 		ALL.GAMEENGINE_LINK.SpawnBazzar ();
 		if (!Shop_HideShow.open) {
 			open_close_SHOP ();
