@@ -99,7 +99,10 @@ public static class ALL {
 	public static void spins_max_increase (int count, Vector3 pos, float scale) {
 	}
 
+	/// <summary>
+	/// One diamond for each started five minutes a running mission still needs, at least one.
+	/// </summary>
 	public static int vypocitaj_dia_cenu_za_urychlenie_missie (int remaining_seconds) {
-		return 0;
+		return Mathf.Max (1, Mathf.CeilToInt (remaining_seconds / 300f));
 	}
 }

@@ -1,7 +1,10 @@
 using UnityEngine;
+using System;
 
 /// <summary>
 /// A mission card in the missions shop: its index, its expiry and the countdown of a running mission.
+/// Every obnovovacia_frekvencia_sekund it shows the time left; a running mission whose time is up is
+/// marked done ("3"), and a tap on the card then resolves it.
 /// </summary>
 public class AdventureItemScript : MonoBehaviour {
 
@@ -13,5 +16,28 @@ public class AdventureItemScript : MonoBehaviour {
 	public string odpocet_plnenia_date;
 
 	public void _Start () {
+		if (odpocet_plnenia) {
+			odpocet_plnenia_date = BM_MANAGER.current_missions_list[mission_index].Split (',')[8];
+		}
+		refresh ();
+	}
+
+	void FixedUpdate () {
+		if (obnovovacia_frekvencia_sekund > 0 && ALL.timer % (obnovovacia_frekvencia_sekund * ALL.fps) == 0) {
+			refresh ();
+		}
+	}
+
+	void refresh () {
+		string[] m = BM_MANAGER.current_missions_list[mission_index].Split (',');
+		if (odpocet_plnenia) {
+			int zostava = total_time_needed - (int)(ALL.DATETIME_NOW - DateTime.Parse (odpocet_plnenia_date)).TotalSeconds;
+			if (zostava <= 0 && m[7] == "@2") {
+				BM_MANAGER.change_mission_status (mission_index, "3");
+			}
+			transform.Find ("item_odpocet_plnenia").GetComponent<TextMesh> ().text = zostava > 0 ? ALL.time_prepocet (zostava) : "Completed";
+		} else {
+			transform.Find ("item_expiration_time").GetComponent<TextMesh> ().text = ALL.time_prepocet (Mathf.Max (0, total_time_to_expire - (int)(ALL.DATETIME_NOW - DateTime.Parse (m[4])).TotalSeconds));
+		}
 	}
 }

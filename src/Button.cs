@@ -1961,6 +1961,22 @@ public partial class Button : MonoBehaviour {
 
 
 
+							// space: missions, quests and level-up, purchase shop, spaceship, nebula
+							case "button_shop_lavy": delayed_open_shop_left (); break;
+							case "FLARE_START": start_selected_mission (); break;
+							case "FLARE_CANCEL": TOTAL_CLOSE_DETAIL_OPENED_MISSION (); break;
+							case "button_speed_up": speed_up_mission (); break;
+							case "button_open_quests": open_close_quests (); break;
+							case "Button_level_up1": level_up (); break;
+							case "Button_level_up2": level_up_continue (); break;
+							case "button_purchace_shop": TOTAL_OPEN_PURCHACE_SHOP (); break;
+							case "button_return_from_purchace": TOTAL_CLOSE_PURCHACE_SHOP (); break;
+							case "button_purchace_shop_item_1": case "button_purchace_shop_item_2": case "button_purchace_shop_item_3":
+							case "button_purchace_shop_item_4": case "button_purchace_shop_item_5": case "button_purchace_shop_item_6":
+								buy_purchace_shop_item (int.Parse (akciaPoKliknuti.Split ('_') [4])); break;
+							case "button_spaceship": open_spaceship (); break;
+							case "ship_craft_button": craft_ship_part (); break;
+							case "button_NEBULA": ALL.WARP_MANAGER_LINK.warp_travel (); break;
 							
 						}
 					}
@@ -2051,9 +2067,148 @@ public partial class Button : MonoBehaviour {
 	//-------space game: shop markers, tutorial (issue 7); bazaar, crafting (issue 9); missions (issue 10)
 	public void set_blikanie (bool _blikat) { }
 	public void tutorial_item_close () { }
-	public void delayed_open_shop_left () { }
+	/// <summary>
+	/// Opens the left shop, the missions: the list is checked and laid out, and the shop slides in.
+	/// </summary>
+	public void delayed_open_shop_left () {
+		BM_MANAGER.NEW_ITEM_IN_LEFT_SHOP = false;
+		ALL.WORLD_MANAGER_LINK.refresh_player_elements ();
+		Camera.main.GetComponent<GameEngine> ().SpawnShop ();
+		if (!Shop_HideShow.open) {
+			open_close_SHOP ();
+		}
+	}
 	public void delayed_open_shop_right () { }
 	public void complete_collect_crafted_element (Transform t) { }
-	public static void open_close_SHOP () { }
+	/// <summary>
+	/// The bazaar and missions shop slides in when closed and out when open.
+	/// </summary>
+	public static void open_close_SHOP () {
+		Shop_HideShow.open = !Shop_HideShow.open;
+		GameObject.Find ("SHOP1_TOP_GUI").GetComponent<goTo2> ().state = Shop_HideShow.open ? 1 : 0;
+	}
+
+	//-------space game: missions, quests and level-up, purchase shop, spaceship (issue 10)
+	/// <summary>
+	/// START in the mission window: the elements that the odds counted are taken, and the record gets its start
+	/// date, its odds and the elements used (fields 8 and 9) and runs ("2"). With 0% odds nothing starts.
+	/// </summary>
+	public void start_selected_mission () {
+		if (GameObject.Find ("mission_window_inside").GetComponent<goTo2> ().state != 1) {
+			return;
+		}
+		int sanca = int.Parse (GameObject.Find ("mission_window_inside").transform.Find ("text_pravdepodobnost").GetComponent<TextMesh> ().text.TrimEnd ('%'));
+		if (sanca == 0) {
+			ALL.notification_TEXT ("You Need Elements");
+			return;
+		}
+		int index = last_selected_mission.GetComponent<AdventureItemScript> ().mission_index;
+		odpocitaj_elementy_hraca (last_selected_mission_realy_used_elements);
+		string[] m = BM_MANAGER.current_missions_list[index].Split (',');
+		m[8] = ALL.DATETIME_NOW.ToString ();
+		m[9] = sanca + ":" + last_selected_mission_realy_used_elements;
+		BM_MANAGER.current_missions_list[index] = string.Join (",", m);
+		BM_MANAGER.change_mission_status (index, "2");
+		TOTAL_CLOSE_DETAIL_OPENED_MISSION ();
+	}
+
+	/// <summary>
+	/// The speed-up button that a tap on a running mission's card shows (last_selected_mission): the diamond
+	/// price that open_selected_mission shows finishes the mission at once ("3"); without enough diamonds the
+	/// purchase shop opens.
+	/// </summary>
+	public void speed_up_mission () {
+		AdventureItemScript a = last_selected_mission.GetComponent<AdventureItemScript> ();
+		if (BM_MANAGER.current_missions_list[a.mission_index].Split (',')[7] != "@2") {
+			return;
+		}
+		int cena = ALL.vypocitaj_dia_cenu_za_urychlenie_missie (a.total_time_needed - (int)(ALL.DATETIME_NOW - System.DateTime.Parse (a.odpocet_plnenia_date)).TotalSeconds);
+		if (GameEngine.SCORE_DIAMONDS < cena) {
+			ALL.notification_TEXT ("You Need " + cena + " Diamonds");
+			TOTAL_CLOSE_SHOPS ();
+			TOTAL_OPEN_PURCHACE_SHOP ();
+			return;
+		}
+		GameEngine.SCORE_DIAMONDS -= cena;
+		BM_MANAGER.change_mission_status (a.mission_index, "3");
+		delayed_open_shop_left ();
+	}
+
+	public void open_close_quests () {
+		GameObject.Find ("QUEST_WINDOW").GetComponent<goTo2> ().state = 1 - GameObject.Find ("QUEST_WINDOW").GetComponent<goTo2> ().state;
+		QUEST_MANAGER.refresh_quests ();
+	}
+
+	/// <summary>
+	/// Level-up from the quest window, only when every quest shown is done: "PLAYER_LEVEL" rises and the
+	/// level-up window shows the bazaar items that the new level unlocks.
+	/// </summary>
+	public void level_up () {
+		QUEST_MANAGER.refresh_quests ();
+		if (QUEST_MANAGER.pocet_aktualne_zadanych_questov != QUEST_MANAGER.pocet_aktualne_splnenych_questov) {
+			return;
+		}
+		PlayerPrefs.SetInt ("PLAYER_LEVEL", PlayerPrefs.GetInt ("PLAYER_LEVEL") + 1);
+		GameObject.Find ("QUEST_WINDOW").GetComponent<goTo2> ().state = 0;
+		GameObject.Find ("LEVELUP_WINDOW").GetComponent<goTo2> ().state = 1;
+		FindObjectOfType<QUEST_MANAGER> ().fx_anim_newly_unlocked_items ();
+	}
+
+	public void level_up_continue () {
+		GameObject.Find ("LEVELUP_WINDOW").GetComponent<goTo2> ().state = 0;
+		QUEST_MANAGER.refresh_quests ();
+	}
+
+	/// <summary>
+	/// The purchase shop's items. 1 to 4 (diamonds) are bought for money in the store, as the market pack of
+	/// the same number; PaymentsScript hands a paid purchase made in this shop to GameEngine.buy_purchace.
+	/// 5 (10 spins) and 6 (5000 coins) cost 10 diamonds each.
+	/// </summary>
+	public void buy_purchace_shop_item (int id) {
+		if (id <= 4) {
+			PaymentsScript.Instance.BuyItem ("purchace" + id);
+		} else if (GameEngine.SCORE_DIAMONDS >= 10) {
+			GameEngine.SCORE_DIAMONDS -= 10;
+			ALL.GAMEENGINE_LINK.buy_purchace (id);
+		} else {
+			ALL.notification_TEXT ("You Need 10 Diamonds");
+		}
+	}
+
+	/// <summary>
+	/// Opens the spaceship build screen: camera state 5 with the window's parts on, and the ship coloured
+	/// from its saved parts.
+	/// </summary>
+	public void open_spaceship () {
+		Camera.main.GetComponent<goTo2> ().state = 5;
+		GameObject.Find ("ALL_SPACESHIP_WINDOW_MAIN").GetComponent<goTo2> ().enabled = true;
+		GameObject.Find ("ALL_SPACESHIP_WINDOW_MAIN").GetComponent<pos_restraint> ().enabled = true;
+		GameObject.Find ("ALL_SPACESHIP_WINDOW_MAIN").GetComponent<SPACESHIP_BUILD_MANAGER> ().enabled = true;
+		GameObject.Find ("ALL_SPACESHIP_WINDOW_MAIN").GetComponent<SPACESHIP_BUILD_MANAGER> ().disable_timer_start ();
+		SPACESHIP_BUILD_MANAGER.visualize_ship (GameObject.Find ("spaceship"));
+		TOTAL_CLOSE_MAIN_LEFT_TOP ();
+		TOTAL_CLOSE_MAIN_RIGHT_TOP ();
+	}
+
+	/// <summary>
+	/// A ship part's craft button: each element that the part still needs ("spaceship_<part>", the parent's
+	/// name) and that the player holds is taken and struck off; a part with no element left is built.
+	/// </summary>
+	public void craft_ship_part () {
+		string part = transform.parent.name;
+		string zostava = string.Empty;
+		foreach (char e in PlayerPrefs.GetString (part)) {
+			if (PlayerPrefs.GetInt ("player_ELEMENTS" + GameEngine.premen_element_na_index (e)) > 0) {
+				odpocitaj_elementy_hraca (e.ToString ());
+			} else {
+				zostava += e;
+			}
+		}
+		if (zostava == PlayerPrefs.GetString (part)) {
+			ALL.notification_TEXT ("You Need Elements");
+		}
+		PlayerPrefs.SetString (part, zostava);
+		SPACESHIP_BUILD_MANAGER.visualize_ship (GameObject.Find ("spaceship"));
+	}
 
 }

@@ -1206,13 +1206,62 @@ using UnityEngine.Advertisements;
     public void AI_ATTACK(int n) { }
     public void PLAYER_HAS_ATTACK() { }
     public void explo_bg_particles_affect(Vector3 pos) { }
-    public void mission_rewarding(int mission_index, int a, int b) { }
+    /// <summary>
+    /// A resolved mission: a negative percent is a loss; a win pays the record's reward token (field 3) the
+    /// way the wheel pays its prizes, the attack, steal and defense prizes through ziskaj_vyhru_ukaz_fx.
+    /// </summary>
+    public void mission_rewarding(int mission_index, int a, int b)
+    {
+        if (a < 0)
+        {
+            ALL.notification_TEXT("Mission Failed\n" + b + "% Chance");
+            return;
+        }
+        string odmena = BM_MANAGER.current_missions_list[mission_index].Split(',')[3];
+        ALL.notification_TEXT("Mission Completed");
+        if (odmena.Contains("money") || odmena == "diamonds")
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                obj = (GameObject)Instantiate(odmena == "diamonds" ? dia_fx_prefab : coin_fx_prefab, newVector3(0, 0, -80), new Quaternion());
+                obj.GetComponent<TWEENER>().money_increase = odmena == "diamonds" ? 0 : int.Parse(odmena.Split('y')[1]) / 10;
+                obj.GetComponent<TWEENER>().dia_increase = odmena == "diamonds" ? 1 : 0;
+            }
+        }
+        else if (odmena.Contains("upgrade_"))
+        {
+            ALL.pom_int = Array.IndexOf(new string[] { "upgrade_common", "upgrade_medium", "upgrade_high" }, odmena);
+            PlayerPrefs.SetInt("player_UPGRADES_" + ALL.pom_int, PlayerPrefs.GetInt("player_UPGRADES_" + ALL.pom_int) + 1);
+        }
+        else if (odmena.Contains("spins"))
+        {
+            ALL.spawn_collect_spins(int.Parse(odmena.Split('s')[2]), newVector3(0, 0, -80), 1f);
+        }
+        else if (odmena == "maxspin")
+        {
+            ALL.spins_max_increase(5, newVector3(0, 0, -80), 1f);
+        }
+        else
+        {
+            last_selected_vyhra = odmena;
+            ziskaj_vyhru_ukaz_fx();
+        }
+    }
     public void RELOAD_SCENE(bool b) { }
     public void set_background_automatically_by_situation() { }
     public string pridaj_ciarky(int n) { return string.Empty; }
     public int vypocitaj_cas_expiracie_bazzaru_z_ceny_itemu(int price) { return 0; }
 
-    public static void mission_top_timer_counting() { }
+    /// <summary>
+    /// The missions header: how many missions there are and, below the maximum, the time to the next one.
+    /// </summary>
+    public static void mission_top_timer_counting()
+    {
+        BM_MANAGER bm = Camera.main.GetComponent<BM_MANAGER>();
+        GameObject.Find("mission_top").transform.Find("mission_timer_counter_text").GetComponent<TextMesh>().text = BM_MANAGER.current_missions_list.Count + " / " + bm.missions_max_items + " Missions" + (BM_MANAGER.current_missions_list.Count < bm.missions_max_items ? "\nNew in" : string.Empty);
+        ALL.pom_int3 = bm.one_mission_every_mins * 60 - (int)(ALL.DATETIME_NOW - DateTime.Parse(PlayerPrefs.GetString("last_date_when_mission_was_added"))).TotalSeconds;
+        GameObject.Find("mission_top").transform.Find("mission_timer_counter").GetComponent<TextMesh>().text = BM_MANAGER.current_missions_list.Count < bm.missions_max_items ? ALL.time_prepocet(Mathf.Max(0, ALL.pom_int3)) : string.Empty;
+    }
     public static void player_worldparts_info_show(GameObject _obj, string a, string b) { }
     public static int premen_element_na_index(char element) { return 0; }
     public static char premen_index_na_element(int index) { return default(char); }

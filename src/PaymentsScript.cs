@@ -50,6 +50,12 @@ public class PaymentsScript : MonoBehaviour
 	/// </summary>
 	void OnMarketPurchase (PurchasableVirtualItem arg1, string arg2, Dictionary<string, string> arg3)
 	{
+		// A pack bought in the space game's purchase shop (camera state 4) is that shop's item of the same number.
+		if (Camera.main.GetComponent<goTo2>().state == 4)
+		{
+			Camera.main.GetComponent<GameEngine>().buy_purchace(int.Parse(arg1.ItemId.Replace("purchace", "")));
+			return;
+		}
 		if (arg1.ItemId == PaymentAssets.SoftCurrencyPack1.ItemId)
 		{
 			Camera.main.GetComponent<SLOTS>().purchace_get_resources(1,PaymentAssets.SoftCurrencyPack1.PurchaseType.ToString());

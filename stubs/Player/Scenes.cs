@@ -37,8 +37,12 @@ public static class Scenes
 		Stay(Add("new_world_unlocked_bonus", "Untagged", "enter_new_world_bonus", "goTo2"), 2);
 		Set(Add("Soundtrack", "Untagged", "AudioSource", "Soundtrack"), "Soundtrack", "audio_list", Blank<AudioClip>(2));
 		Add("PaymentsScript", "Untagged", "PaymentsScript");
-		// The spaceship build screen, off until it is opened (ALL.SPACESHIP_BUILD_MANAGER_LINK).
-		Set(Add("ALL_SPACESHIP_WINDOW_MAIN", "Untagged", "SPACESHIP_BUILD_MANAGER"), "SPACESHIP_BUILD_MANAGER", "enabled", false);
+		// The spaceship build screen, off until it is opened (ALL.SPACESHIP_BUILD_MANAGER_LINK), its pan bounds wide.
+		GameObject ship = Add("ALL_SPACESHIP_WINDOW_MAIN", "Untagged", "SPACESHIP_BUILD_MANAGER", "goTo2", "pos_restraint");
+		Stay(ship, 1);
+		Set(ship, "pos_restraint", "minx", -100f);
+		Set(ship, "pos_restraint", "maxx", 100f);
+		foreach (string c in new[] { "SPACESHIP_BUILD_MANAGER", "goTo2", "pos_restraint" }) Set(ship, c, "enabled", false);
 		// The space game: the camera's screens (goTo2 states 0-5), the player's world and its zoom, the managers found
 		// by their link or FindObjectOfType, and the name input of the welcome.
 		Stay(GameObject.Find("Main Camera"), 6);
@@ -47,13 +51,28 @@ public static class Scenes
 		foreach (string manager in new[] { "WPI_MANAGER", "WARP_MANAGER", "TUTORIAL_MANAGER", "MANAZER_KLUDU", "QUEST_MANAGER", "VsetkoStmavovac" })
 			Add(manager, "Untagged", manager);
 		Add("player_name_input", "Untagged", "player_name_zadavanie_check");
+		// The missions shop's art (element, background, reward and upgrade icons) and the warp effect.
+		GameObject cam = GameObject.Find("Main Camera");
+		Set(cam, "GameEngine", "shop_item_elements_list", Blank<Sprite>(12));
+		Set(cam, "GameEngine", "shop_item_bg_list", Blank<Sprite>(6));
+		Set(cam, "GameEngine", "shop_item_reward_icon", Blank<Sprite>(12));
+		Set(cam, "GameEngine", "upgrade_icon_list", Blank<Sprite>(4, "Upgrade"));
+		Set(GameObject.Find("WARP_MANAGER"), "WARP_MANAGER", "fx_prefab5", Add("warp_fx", "Untagged", "ParticleSystem"));
+		// The level-up window's continue button, the spaceship (its parts come blank) away from other objects, the
+		// shop's camera in front of its cards, and the mission card prefab, out of sight.
+		Stay(Add("Button_level_up2", "Untagged", "goTo2"), 2);
+		EngineHost.Placeholder("spaceship").transform.position = new Vector3(0, -300, 0);
+		Add("shop_camera", "Untagged", "Camera").transform.position = new Vector3(0, 0, -10);
+		GameObject card = Add("shop_item", "Untagged", "itemScript", "AdventureItemScript");
+		card.transform.position = new Vector3(5000, 5000, 0);
+		Set(cam, "GameEngine", "shop_item", card);
 	}
 
 	// Blank assets for an inspector array (the art is not in the project).
-	static T[] Blank<T>(int n) where T : UnityEngine.Object, new()
+	static T[] Blank<T>(int n, string name = "") where T : UnityEngine.Object, new()
 	{
 		T[] a = new T[n];
-		for (int i = 0; i < n; i++) a[i] = new T();
+		for (int i = 0; i < n; i++) a[i] = new T { name = name + i };
 		return a;
 	}
 

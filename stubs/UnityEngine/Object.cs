@@ -149,8 +149,16 @@ namespace UnityEngine
 		}
 
 		// A name that no live object has gives a blank object of that name, or null once one of that name was destroyed.
+		// A name with "/" is a path: the first object, then its children.
 		public static GameObject Find(string name)
 		{
+			if (name.Contains('/'))
+			{
+				string[] path = name.Split('/');
+				Transform t = Find(path[0])?.transform;
+				for (int i = 1; i < path.Length && t != null; i++) t = t.Find(path[i]);
+				return t?.gameObject;
+			}
 			foreach (GameObject g in EngineHost.objects) if (g.name == name) return g;
 			return EngineHost.destroyedNames.Contains(name) ? null : EngineHost.Placeholder(name);
 		}

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
@@ -13,17 +14,18 @@ static class TestHost
 
 	public static Host Start(TextWriter output)
 	{
-		if (fresh == null) fresh = Snapshot(typeof(Button).Assembly);
+		if (fresh == null) fresh = Snapshot(typeof(Button).Assembly, typeof(Soomla.Store.StoreEvents).Assembly);
 		foreach ((FieldInfo field, object value) in fresh) field.SetValue(null, Copy(value));
 		Host host = new Host(Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt"), output);
 		host.Start();
 		return host;
 	}
 
-	static List<(FieldInfo, object)> Snapshot(Assembly game)
+	// The game's classes, and the billing stand-in's (its store events keep the handlers of each start).
+	static List<(FieldInfo, object)> Snapshot(Assembly game, Assembly stubs)
 	{
 		List<(FieldInfo, object)> all = new List<(FieldInfo, object)>();
-		foreach (Type type in game.GetTypes())
+		foreach (Type type in game.GetTypes().Concat(stubs.GetTypes().Where(t => t.Namespace == "Soomla.Store")))
 		{
 			if (type.IsGenericTypeDefinition) continue;
 			RuntimeHelpers.RunClassConstructor(type.TypeHandle);

@@ -1,0 +1,84 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class MissionTests
+{
+	static string Mission(string name, string elements, string reward, DateTime added, string status, string started = "")
+	{
+		return name + "," + elements + ",30," + reward + "," + added + ",60,1 Hr.," + status + "," + started + ",0:";
+	}
+
+	static Host Start(params string[] missions)
+	{
+		Host host = TestHost.Start(new StringWriter());
+		PlayerPrefs.SetString("last_date_when_mission_was_added", DateTime.Now.ToString());
+		PlayerPrefs.SetString("current_missions_list", string.Join("|", missions));
+		return host;
+	}
+
+	// P15: the first opening of the missions shop fills it with new missions, marked seen once drawn.
+	[Fact]
+	public void FirstOpeningFillsTheMissionsShop()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		host.Run("tap button_shop_lavy");
+		string[] missions = PlayerPrefs.GetString("current_missions_list").Split('|');
+		Assert.Equal(3, missions.Length);
+		Assert.All(missions, m => Assert.Equal("@1", m.Split(',')[7]));
+		Assert.Contains("text \"3 / 3 Missions\"", host.Run("show mission_timer_counter_text"));
+	}
+
+	// P16: a card opens the mission window with the odds of the elements held; START takes them and runs the
+	// mission, the speed-up costs diamonds and finishes it, and a tap on the finished card pays its reward.
+	[Fact]
+	public void MissionStartsSpeedsUpAndPaysItsReward()
+	{
+		char e = GameEngine.premen_index_na_element(1);
+		Host host = Start(Mission("Comet Hunt", "" + e + e, "money200", DateTime.Now, "@0"));
+		PlayerPrefs.SetInt("player_ELEMENTS1", 2);
+		GameEngine.SCORE_DIAMONDS = 20;
+		host.Run("tap button_shop_lavy");
+		host.Run("tapobj Comet Hunt");
+		Assert.Contains("text \"100%\"", host.Run("show text_pravdepodobnost"));
+		host.Run("tap FLARE_START");
+		Assert.Equal("@2", PlayerPrefs.GetString("current_missions_list").Split(',')[7]);
+		Assert.Equal(0, PlayerPrefs.GetInt("player_ELEMENTS1"));
+		host.Run("wait 1");
+		host.Run("tapobj Comet Hunt");
+		Assert.Contains("text \"6\"", host.Run("show dia_cena"));
+		host.Run("tap button_speed_up");
+		Assert.Equal(14, GameEngine.SCORE_DIAMONDS);
+		Assert.Equal("@3", PlayerPrefs.GetString("current_missions_list").Split(',')[7]);
+		host.Run("tapobj Comet Hunt");
+		Assert.Equal("@4", PlayerPrefs.GetString("current_missions_list").Split(',')[7]);
+		host.Run("wait 40");
+		Assert.Equal(200, GameEngine.SCORE);
+	}
+
+	// The list drops closed missions and those that expired before they started, and a running mission whose
+	// time is up is done; a running one whose time is not up keeps running.
+	[Fact]
+	public void OpeningDropsExpiredAndClosedMissionsAndFinishesDueOnes()
+	{
+		DateTime old = DateTime.Now.AddHours(-2);
+		Host host = Start(Mission("Expired", "A", "diamonds", old, "@1"), Mission("Closed", "A", "diamonds", DateTime.Now, "@4"),
+			Mission("Due", "A", "diamonds", old, "@2", old.ToString()), Mission("Running", "A", "diamonds", old, "@2", DateTime.Now.ToString()));
+		host.Run("tap button_shop_lavy");
+		string[] missions = PlayerPrefs.GetString("current_missions_list").Split('|');
+		Assert.Equal(new[] { "Due@3", "Running@2" }, Array.ConvertAll(missions, m => m.Split(',')[0] + m.Split(',')[7]));
+	}
+
+	// Without any of the elements the odds are 0% and START starts nothing.
+	[Fact]
+	public void MissionWithoutElementsDoesNotStart()
+	{
+		Host host = Start(Mission("Comet Hunt", "" + GameEngine.premen_index_na_element(1), "money200", DateTime.Now, "@1"));
+		host.Run("tap button_shop_lavy");
+		host.Run("tapobj Comet Hunt");
+		host.Run("tap FLARE_START");
+		Assert.Equal("@1", PlayerPrefs.GetString("current_missions_list").Split(',')[7]);
+		Assert.Equal("You Need Elements", GameObject.Find("notification_player_enter").transform.Find("text").GetComponent<TextMesh>().text);
+	}
+}
