@@ -18,7 +18,14 @@ public class WORLD_MANAGER : MonoBehaviour {
 	public void refresh_current_world_visual () {
 	}
 
+	/// <summary>
+	/// The elements the player holds, by element index ("player_ELEMENTS" + index), as the missions count them.
+	/// </summary>
 	public void refresh_player_elements () {
+		elements_unused = new int[6];
+		for (int i = 0; i < 6; i++) {
+			elements_unused[i] = PlayerPrefs.GetInt ("player_ELEMENTS" + i);
+		}
 	}
 
 	public bool add_element_to_player (int element_index) {

@@ -10,6 +10,7 @@ public class LevelUpTests
 	public void LevelUpOnceTheLevelsQuestsAreDone()
 	{
 		Host host = TestHost.Start(new StringWriter());
+		PlayerPrefs.SetInt("Faza hry", 10);
 		host.Run("tap button_open_quests");
 		Assert.Equal(1, GameObject.Find("QUEST_WINDOW").GetComponent<goTo2>().state);
 		host.Run("tap Button_level_up1");

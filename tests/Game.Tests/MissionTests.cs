@@ -10,9 +10,11 @@ public class MissionTests
 		return name + "," + elements + ",30," + reward + "," + added + ",60,1 Hr.," + status + "," + started + ",0:";
 	}
 
+	// A player past the tutorial (phase 10, as the developer presets), with these missions.
 	static Host Start(params string[] missions)
 	{
 		Host host = TestHost.Start(new StringWriter());
+		PlayerPrefs.SetInt("Faza hry", 10);
 		PlayerPrefs.SetString("last_date_when_mission_was_added", DateTime.Now.ToString());
 		PlayerPrefs.SetString("current_missions_list", string.Join("|", missions));
 		return host;
@@ -23,6 +25,7 @@ public class MissionTests
 	public void FirstOpeningFillsTheMissionsShop()
 	{
 		Host host = TestHost.Start(new StringWriter());
+		PlayerPrefs.SetInt("Faza hry", 10);
 		host.Run("tap button_shop_lavy");
 		string[] missions = PlayerPrefs.GetString("current_missions_list").Split('|');
 		Assert.Equal(3, missions.Length);

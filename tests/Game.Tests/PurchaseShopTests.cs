@@ -17,6 +17,7 @@ public class PurchaseShopTests
 	{
 		StringWriter output = new StringWriter();
 		Host host = TestHost.Start(output);
+		PlayerPrefs.SetInt("Faza hry", 10);
 		host.Run("tap button_purchace_shop");
 		Assert.Equal(4, Camera.main.GetComponent<goTo2>().state);
 		host.Run("tap button_purchace_shop_item_2");
@@ -37,6 +38,7 @@ public class PurchaseShopTests
 	public void PaidPackCreditsDiamondsOnlyFromThePurchaseShop()
 	{
 		Host host = TestHost.Start(new StringWriter());
+		PlayerPrefs.SetInt("Faza hry", 10);
 		IMarket unpaid = SoomlaStore.Market;
 		SoomlaStore.Market = new PaidMarket();
 		try

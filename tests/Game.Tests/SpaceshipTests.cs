@@ -12,6 +12,7 @@ public class SpaceshipTests
 	public void CraftingTheShipsPartsUnlocksNebulaTravel()
 	{
 		Host host = TestHost.Start(new StringWriter());
+		PlayerPrefs.SetInt("Faza hry", 10);
 		char a = GameEngine.premen_index_na_element(0), b = GameEngine.premen_index_na_element(1);
 		PlayerPrefs.SetString(Hull, "" + a + b);
 		PlayerPrefs.SetInt("player_ELEMENTS0", 1);
@@ -33,6 +34,7 @@ public class SpaceshipTests
 	public void WarpGoesToTheNextOpenWayAndBackHome()
 	{
 		Host host = TestHost.Start(new StringWriter());
+		PlayerPrefs.SetInt("Faza hry", 10);
 		host.Run("tap button_NEBULA");
 		Assert.Equal(0, PlayerPrefs.GetInt("current_warp"));
 		PlayerPrefs.SetInt("button_nebula_travel_unlocked", 1);
