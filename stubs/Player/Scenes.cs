@@ -2,6 +2,7 @@
 // that the game's code expects to find already there. One line an object: name, tag, component types.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public static class Scenes
@@ -20,12 +21,37 @@ public static class Scenes
 	// Scene 1: the camera with every component the code takes from Camera.main, and the self-starting scripts.
 	static void MainScene()
 	{
-		Add("Main Camera", "MainCamera", "Camera", "AudioSource", "SLOTS", "SOUND_MANAGER", "FX_MANAGER", "GameEngine", "BM_MANAGER", "goTo2").transform.position = new Vector3(0, 0, -10);
+		Add("Main Camera", "MainCamera", "Camera", "AudioSource", "SLOTS", "SOUND_MANAGER", "FX_MANAGER", "GameEngine", "BM_MANAGER", "goTo2").transform.position = new Vector3(0, 0, -200);
 		// The slot game: the lobby strip, the offers with their timers, the sale prices, rating, daily bonus,
 		// hourly wheel, the title slider, music and payments.
 		GameObject lobby = Add("POSUV_SVETOV", "Untagged", "SLOT_WORLDS_MANAGER", "pos_restraint");
 		Set(lobby, "SLOT_WORLDS_MANAGER", "slot_worlds", Blank<Sprite>(31));
 		Set(lobby, "SLOT_WORLDS_MANAGER", "action_code", Blank<Sprite>(5));
+		// The slot machine: the title screen behind the lobby strip (its collider on: in the lobby), the level-up
+		// panel hidden above (shown at y 0), the symbols of the 31 worlds, the particles and the art instantiated.
+		GameObject camera = GameObject.Find("Main Camera"), giga = Prefab("giga_win_collect", "giga win", null);
+		Add("tittle_screen", "Untagged", "BoxCollider").transform.position = new Vector3(0, 0, 1);
+		lobby.transform.parent = GameObject.Find("tittle_screen").transform;
+		foreach (string tile in new[] { "slot_world_prefab", "slot_world_prefab_NO_ANIM" })
+		{
+			// A tile opens its world on a tap, not when a drag of the strip starts on it.
+			GameObject prefab = Prefab("slot_world", "Untagged", null, "BoxCollider", "Button");
+			Set(prefab, "Button", "require_press_and_fast_release", true);
+			Prefab("locked", "Untagged", prefab.transform, "SpriteRenderer").GetComponent<SpriteRenderer>().enabled = false;
+			Set(lobby, "SLOT_WORLDS_MANAGER", tile, prefab);
+		}
+		Set(Add("level_up", "Untagged", "goTo2", "DateTime_CHECKER"), "goTo2", "list_of_pos", new[] { new Vector3(0, 10, 0), Vector3.zero });
+		GameObject.Find("level_up").transform.position = new Vector3(0, 10, 0);
+		Set(camera, "SLOTS", "item_sprites", Named(310, i => "world " + i / 10 + " symbol " + (i % 10 + 1)));
+		Set(camera, "SLOTS", "start_spin_btn", new Sprite { name = "start_spin_btn" });
+		Set(camera, "SLOTS", "stop_spin_btn", new Sprite { name = "stop_spin_btn" });
+		Set(camera, "SLOTS", "reward_boom_prefab", Prefab("reward_boom", "Untagged", null, "TextMesh", "SelfDestroyTimer", "UpAndFade"));
+		Set(camera, "SLOTS", "reward_jackpot_prefab", Prefab("reward_jackpot", "Untagged", null, "SelfDestroyTimer"));
+		Prefab("txt", "Untagged", giga.transform, "TextMesh").GetComponent<TextMesh>().text = "0";
+		Set(camera, "FX_MANAGER", "fx_giga_win_collect_prefab", giga);
+		Set(camera, "FX_MANAGER", "new_world_unlocked_prefab", Prefab("new_world_unlocked", "new_world_unlocked", null));
+		foreach (System.Reflection.FieldInfo f in Host.GameType("FX_MANAGER").GetFields())
+			if (f.Name.StartsWith("PFX_")) Set(camera, "FX_MANAGER", f.Name, Add(f.Name, "Untagged", "ParticleSystem"));
 		Set(Add("STATISTIKA", "Untagged", "STATISTIKA"), "STATISTIKA", "enabled", false);
 		foreach (string offer in new[] { "ACTION_2X_LUCK", "ACTION_2X_WINS", "ACTION_FREE_SPINS", "ACTION_HYPER_SPINS", "ACTION_LEVELUP", "ACTION_UNLOCK_MINIGAME", "ACTION_UNLOCK_NEW_WORLD", "ACTION_XP_BOOST", "ACTION_500", "SALE_200", "SALE_300", "SALE_400", "SALE_1000" })
 			Out(Add(offer, "Untagged", Host.GameType(offer) != null ? offer : offer + "_SCRIPT", "DateTime_CHECKER", "scale_by_state"));
@@ -43,18 +69,40 @@ public static class Scenes
 			Set(GameObject.Find("Main Camera"), "SLOTS", "adv_ingame_start_sprite" + tier, new Sprite { name = "adv_ingame_start_sprite" + tier });
 		Add("SALE_Manager", "Untagged", "SALE_Manager");
 		Stay(Add("rate_game_window", "Untagged", "RATE_GAME_SCRIPT", "goTo2", "DateTime_CHECKER"), 2);
-		Stay(Add("daily_bonus_window", "Untagged", "DAILY_BONUS_SCRIPT", "goTo2"), 2);
-		Add("wheel_of_fortune_HOURLY", "Untagged", "WOF_HOURLY", "DateTime_CHECKER");
+		GameObject daily = Add("daily_bonus_window", "Untagged", "DAILY_BONUS_SCRIPT", "goTo2", "DateTime_CHECKER");
+		Stay(daily, 2);
+		Set(daily, "DateTime_CHECKER", "proc_when_time_is_over_days", 1f);
+		Set(Add("wheel_of_fortune_HOURLY", "Untagged", "WOF_HOURLY", "DateTime_CHECKER"), "DateTime_CHECKER", "proc_when_time_is_over_hours", 1f);
 		Stay(Add("button_home_posuvnik", "Untagged", "home_posuvnik", "goTo2"), 2);
 		Stay(Add("new_world_unlocked_bonus", "Untagged", "enter_new_world_bonus", "goTo2"), 2);
 		Set(Add("Soundtrack", "Untagged", "AudioSource", "Soundtrack"), "Soundtrack", "audio_list", Blank<AudioClip>(2));
 		Add("PaymentsScript", "Untagged", "PaymentsScript");
-		// The spaceship build screen, off until it is opened (ALL.SPACESHIP_BUILD_MANAGER_LINK), its pan bounds wide.
-		GameObject ship = Add("ALL_SPACESHIP_WINDOW_MAIN", "Untagged", "SPACESHIP_BUILD_MANAGER", "goTo2", "pos_restraint");
-		Stay(ship, 1);
-		Set(ship, "pos_restraint", "minx", -100f);
-		Set(ship, "pos_restraint", "maxx", 100f);
-		foreach (string c in new[] { "SPACESHIP_BUILD_MANAGER", "goTo2", "pos_restraint" }) Set(ship, c, "enabled", false);
+		// The slot screen's minigame button (at a spot of its own) and its icons (SLOTS), and the dice table that
+		// DICE_CAMERA shows: two dice lying on it, each with a child in the middle of each face.
+		foreach (string icon in new[] { "CARDS", "SHELL", "WHEEL", "TREASURE", "DICE" })
+			Set(GameObject.Find("Main Camera"), "SLOTS", "minigame_icon_enter_" + icon, new Sprite { name = "minigame_icon_enter_" + icon });
+		GameObject enter = Add("button_minigame_enter", "Untagged", "SpriteRenderer", "BoxCollider", "Button");
+		enter.transform.position = new Vector3(-500, -500, -9);
+		Set(enter, "Button", "akciaPoKliknuti", "minigame enter");
+		Set(Add("DICE_CAMERA", "Untagged", "Camera"), "Camera", "enabled", false);
+		Vector3[] faces = { Vector3.up, Vector3.right, Vector3.forward, -Vector3.forward, -Vector3.right, -Vector3.up };
+		for (int d = 1; d <= 2; d++)
+		{
+			Transform die = Add("dice" + d, "Untagged", "Rigidbody").transform;
+			die.position = new Vector3(2 * d, -29.5f, 0);
+			for (int i = 0; i < 6; i++)
+			{
+				Transform face = Add("dice_" + (i + 1), "Untagged").transform;
+				face.parent = die;
+				face.localPosition = faces[i] * 0.5f;
+			}
+		}
+		// The spaceship build screen, off until it is opened (ALL.SPACESHIP_BUILD_MANAGER_LINK).
+		GameObject spaceship = Add("ALL_SPACESHIP_WINDOW_MAIN", "Untagged", "SPACESHIP_BUILD_MANAGER", "goTo2", "pos_restraint");
+		Set(spaceship, "SPACESHIP_BUILD_MANAGER", "enabled", false);
+		Stay(spaceship, 2);
+		Set(spaceship, "pos_restraint", "minx", -100f);
+		Set(spaceship, "pos_restraint", "maxx", 100f);
 		// The space game: the camera's screens (goTo2 states 0-5), the player's world and its zoom, the managers found
 		// by their link or FindObjectOfType, and the name input of the welcome.
 		Stay(GameObject.Find("Main Camera"), 6);
@@ -63,21 +111,81 @@ public static class Scenes
 		foreach (string manager in new[] { "WPI_MANAGER", "WARP_MANAGER", "TUTORIAL_MANAGER", "MANAZER_KLUDU", "QUEST_MANAGER", "VsetkoStmavovac" })
 			Add(manager, "Untagged", manager);
 		Add("player_name_input", "Untagged", "player_name_zadavanie_check");
-		// The missions shop's art (element, background, reward and upgrade icons) and the warp effect.
-		GameObject cam = GameObject.Find("Main Camera");
-		Set(cam, "GameEngine", "shop_item_elements_list", Blank<Sprite>(12));
-		Set(cam, "GameEngine", "shop_item_bg_list", Blank<Sprite>(6));
-		Set(cam, "GameEngine", "shop_item_reward_icon", Blank<Sprite>(12));
-		Set(cam, "GameEngine", "upgrade_icon_list", Blank<Sprite>(4, "Upgrade"));
-		Set(GameObject.Find("WARP_MANAGER"), "WARP_MANAGER", "fx_prefab5", Add("warp_fx", "Untagged", "ParticleSystem"));
-		// The level-up window's continue button, the spaceship (its parts come blank) away from other objects, the
-		// shop's camera in front of its cards, and the mission card prefab, out of sight.
+		// The wheel, the attack's warp and the events and spells: the inspector links of GameEngine and WARP_MANAGER
+		// to their scene objects (particles), the event prefabs (blank), the attack's window background, and the
+		// attack's three places of WORLD_MAIN.
+		GameObject camera8 = GameObject.Find("Main Camera");
+		Set(camera8, "GameEngine", "KOLESO_obj", Add("koleso", "Untagged", "KOLESO_ROTATION_SCRIPT"));
+		Set(camera8, "GameEngine", "FX_lightning_obj_ref", Add("FX_lightning", "Untagged", "ParticleSystem"));
+		foreach (string fx in new[] { "FX_GREEN", "FX_WHITE_BLUE", "FX_WHITE", "FX_BLUE", "FX_ORANGE" })
+			Set(camera8, "GameEngine", fx, Add(fx, "Untagged", "ParticleSystem"));
+		Set(camera8, "GameEngine", "WORLD_eventy", new GameObject[3]);
+		Set(camera8, "GameEngine", "WINDOW_BG", "WINDOW_BG");
+		Set(GameObject.Find("WARP_MANAGER"), "WARP_MANAGER", "fx_prefab5", Add("FX_warp", "Untagged", "ParticleSystem"));
+		Stay(GameObject.Find("WORLD_MAIN").AddComponent<goTo2>().gameObject, 3);
+		GameObject choose = Add("Attack_player_choose", "Untagged", "scale_by_state", "goTo2");
+		Stay(choose, 3);
+		Set(choose, "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
+		choose.transform.localScale = Vector3.zero;
+		// The prize buttons: down (state 0) until their prize slides them up (state 1); each is tapped by its name.
+		string[] prize_buttons = { "button_shield_automaticaly", "button_attack_automaticaly", "button_steal_automaticaly", "button_give_up" };
+		for (int i = 0; i < prize_buttons.Length; i++)
+		{
+			GameObject b = Add(prize_buttons[i], "Untagged", "goTo2", "Button", "BoxCollider");
+			Set(b, "Button", "akciaPoKliknuti", prize_buttons[i]);
+			b.transform.position = new Vector3(-6 + 4 * i, -3, -60);
+			Set(b, "goTo2", "list_of_pos", new[] { b.transform.position, new Vector3(-6 + 4 * i, 1, -60) });
+		}
+		GameObject.Find("WORLD").AddComponent<SpriteRenderer>();
+		Set(GameObject.Find("WORLD"), "WORLD_MANAGER", "grafika_planet", Blank<Sprite>(6));
+		// The places of the buttons around the planet (button_world_choose_N): six inner, six outer and the middle.
+		for (int i = 1; i <= 13; i++)
+		{
+			float r = i <= 6 ? 2.5f : i <= 12 ? 4.5f : 0f;
+			Add("bg_" + i + "_placement", "Untagged").transform.position = new Vector3(Mathf.Sin(i * 1.047f) * r, Mathf.Cos(i * 1.047f) * r, 0);
+		}
+		// The player's world: parts 1-6 around the planet (WORLD's children), 7-12 outside them (children of 1-6), 13 in
+		// the middle, each taking a tap; the art the bazaar and the parts show (blank); the shop's goods off to the side;
+		// the world-part, bazaar and crafting panels, each down in state 0 and up in state 1.
+		for (int i = 1; i <= 13; i++)
+		{
+			float r = i <= 6 ? 2.5f : i <= 12 ? 4.5f : 0f;
+			GameObject part = Add("bg_" + i, "Untagged", "SpriteRenderer", "Button");
+			part.transform.parent = i <= 6 || i == 13 ? GameObject.Find("WORLD").transform : GameObject.Find("bg_" + (i - 6)).transform;
+			part.transform.position = new Vector3(Mathf.Sin(i * 1.047f) * r, Mathf.Cos(i * 1.047f) * r, 0);
+			Set(part, "Button", "akciaPoKliknuti", "worldpart_klik");
+		}
+		GameObject camera9 = GameObject.Find("Main Camera");
+		foreach (string art in new[] { "WORLD_bazzar_pozadia", "shop_item_elements_list", "upgrade_icon_list" })
+			Set(camera9, "GameEngine", art, Blank<Sprite>(18));
+		Set(GameObject.Find("WORLD"), "WORLD_MANAGER", "grafika_in", Blank<Sprite>(6));
+		Set(GameObject.Find("WORLD"), "WORLD_MANAGER", "grafika_out", Blank<Sprite>(6));
+		GameObject wpi = GameObject.Find("WPI_MANAGER");
+		Set(wpi, "WPI_MANAGER", "loading_bgs", Blank<Sprite>(8));
+		foreach (string art in new[] { "money_collect_sprite", "finish_building_sprite", "finish_upgrade_sprite" })
+			Set(wpi, "WPI_MANAGER", art, new Sprite { name = art });
+		Add("shop_items", "Untagged").transform.position = new Vector3(100, 0, 0);
+		foreach (string panel in new[] { "SHOP1_TOP_GUI", "currency_conversion_vnutorne_okno_spodne", "currency_conversion_vnutorne_okno_horne", "player_worldparts_info", "player_worldparts_info_craft",
+			"player_worldparts_info_upgrade", "CRAFTED_ELEMENTS", "STORED_UPGRADES", "BUILDING_INFO", "SHOPY_SPODNE", "button_NEBULA" })
+		{
+			GameObject down = Add(panel, "Untagged", "goTo2");
+			down.transform.position = new Vector3(0, -20, 0);
+			Set(down, "goTo2", "list_of_pos", new[] { new Vector3(0, -20, 0), new Vector3(0, 10, 0) });
+		}
+		GameObject speed_up = Add("tlacitko_elements_speed_up", "Untagged", "SpriteRenderer", "goTo2", "scale_by_state");
+		Set(speed_up, "goTo2", "list_of_pos", new[] { Vector3.zero, Vector3.zero });
+		Set(speed_up, "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
+		// The missions shop's art (backgrounds and reward icons), the level-up window's continue button, the spaceship
+		// (its parts come blank) away from other objects, the shop's camera in front of its cards, and the mission card
+		// prefab, out of sight.
+		Set(camera9, "GameEngine", "shop_item_bg_list", Blank<Sprite>(6));
+		Set(camera9, "GameEngine", "shop_item_reward_icon", Blank<Sprite>(12));
 		Stay(Add("Button_level_up2", "Untagged", "goTo2"), 2);
 		EngineHost.Placeholder("spaceship").transform.position = new Vector3(0, -300, 0);
 		Add("shop_camera", "Untagged", "Camera").transform.position = new Vector3(0, 0, -10);
 		GameObject card = Add("shop_item", "Untagged", "itemScript", "AdventureItemScript");
 		card.transform.position = new Vector3(5000, 5000, 0);
-		Set(cam, "GameEngine", "shop_item", card);
+		Set(camera9, "GameEngine", "shop_item", card);
 		// The space options menu, closed: TOTAL_OPEN_OPTIONS takes its music button's background as the sign.
 		GameObject optionsClosed = Add("btn_small_bg", "Untagged", "SpriteRenderer");
 		optionsClosed.transform.parent = Add("button_music_mute", "Untagged").transform;
@@ -90,6 +198,22 @@ public static class Scenes
 		T[] a = new T[n];
 		for (int i = 0; i < n; i++) a[i] = new T { name = name + i };
 		return a;
+	}
+
+	// Blank sprites with names, for the player's show.
+	static Sprite[] Named(int n, Func<int, string> name)
+	{
+		Sprite[] a = Blank<Sprite>(n);
+		for (int i = 0; i < n; i++) a[i].name = name(i);
+		return a;
+	}
+
+	// A blank prefab of the missing art holding the components named (EngineHost.Prefab).
+	static GameObject Prefab(string name, string tag, Transform parent, params string[] components)
+	{
+		GameObject g = EngineHost.Prefab(name, parent, components.Select(Host.GameType).Where(t => t != null).ToArray());
+		g.tag = tag;
+		return g;
 	}
 
 	// A goTo2 whose states all keep the object where the scene puts it.

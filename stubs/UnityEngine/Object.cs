@@ -149,9 +149,10 @@ namespace UnityEngine
 		}
 
 		// A name that no live object has gives a blank object of that name, or null once one of that name was destroyed.
-		// A name with "/" is a path: the first object, then its children.
+		// A name with "/" that no object has is a path: the first object, then its children.
 		public static GameObject Find(string name)
 		{
+			foreach (GameObject g in EngineHost.objects) if (g.name == name) return g;
 			if (name.Contains('/'))
 			{
 				string[] path = name.Split('/');
@@ -159,7 +160,6 @@ namespace UnityEngine
 				for (int i = 1; i < path.Length && t != null; i++) t = t.Find(path[i]);
 				return t?.gameObject;
 			}
-			foreach (GameObject g in EngineHost.objects) if (g.name == name) return g;
 			return EngineHost.destroyedNames.Contains(name) ? null : EngineHost.Placeholder(name);
 		}
 
@@ -173,11 +173,16 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 
-		// On a blank placeholder a missing component is added blank; elsewhere null, as in Unity.
+		// On a blank placeholder a missing component is added blank, its empty art arrays (Sprite[]) holding four blank
+		// sprites; elsewhere null, as in Unity.
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in components) if (type.IsInstanceOfType(c)) return c;
-			return placeholder && !type.IsAbstract ? AddComponent(type) : null;
+			if (!placeholder || type.IsAbstract) return null;
+			Component added = AddComponent(type);
+			foreach (System.Reflection.FieldInfo f in type.GetFields())
+				if (f.FieldType == typeof(Sprite[]) && f.GetValue(added) == null) f.SetValue(added, new[] { new Sprite(), new Sprite(), new Sprite(), new Sprite() });
+			return added;
 		}
 
 		public T[] GetComponentsInChildren<T>() where T : Component
