@@ -74,7 +74,8 @@ public class BM_MANAGER : MonoBehaviour {
 	/// <summary>
 	/// Drops the built goods and those past their time (GameEngine.vypocitaj_cas_expiracie_bazzaru_z_ceny_itemu),
 	/// then adds one good when one_bazzar_item_every_mins went by since the last one was due (an "in" good at
-	/// the first opening) and the list is below bazzar_max_items; goods due meanwhile come one an opening.
+	/// the first opening, and before level 1 unlocks the "out" goods) and the list is below bazzar_max_items;
+	/// goods due meanwhile come one an opening.
 	/// </summary>
 	public void CHECK_BAZZAR_SHOP () {
 		for (int i = current_bazzar_itemlist.Count - 1; i >= 0; i--) {
@@ -85,7 +86,7 @@ public class BM_MANAGER : MonoBehaviour {
 		}
 		string last = PlayerPrefs.GetString ("last_date_when_bazzar_item_was_added");
 		if (current_bazzar_itemlist.Count < bazzar_max_items && (last == string.Empty || (ALL.DATETIME_NOW - System.DateTime.Parse (last)).TotalSeconds >= one_bazzar_item_every_mins * 60)) {
-			current_bazzar_itemlist.Add (get_bazzar_item (last == string.Empty ? 1 : 0));
+			current_bazzar_itemlist.Add (get_bazzar_item (last == string.Empty || PlayerPrefs.GetInt ("PLAYER_LEVEL") == 0 ? 1 : 0));
 			ALL.save_date ("last_date_when_bazzar_item_was_added", last == string.Empty ? ALL.DATETIME_NOW : System.DateTime.Parse (last).AddMinutes (one_bazzar_item_every_mins));
 		}
 		save_bazzar_itemlist ();
@@ -113,7 +114,16 @@ public class BM_MANAGER : MonoBehaviour {
 		PlayerPrefs.SetInt ("bazzar_max_items", bazzar_max_items);
 	}
 
+	/// <summary>
+	/// The goods that the level just reached brings to the bazaar: level 1 its "out" goods.
+	/// </summary>
 	public static void new_items_after_levelup () {
+		new_leveluped_bazzar_itemlist = new List<string> ();
+		foreach (string item in ALL.BM_MANAGER_LINK.bazzar_katalog) {
+			if (PlayerPrefs.GetInt ("PLAYER_LEVEL") == 1 && item.Split (',') [2] == "out") {
+				new_leveluped_bazzar_itemlist.Add (item);
+			}
+		}
 	}
 
 	//---------------------------------elementy

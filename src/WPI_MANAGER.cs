@@ -23,6 +23,31 @@ public class WPI_MANAGER : MonoBehaviour {
 		ALL.WPI_MANAGER_LINK = this;
 	}
 
+	void Start () {
+		Invoke ("offline_production_reward", 1f);
+	}
+
+	/// <summary>
+	/// On return: the coins that each built part made since its "_MONEY_COLLECTION_DATE" are paid and its count
+	/// starts again; OFFLINE_PRODUCTION_REWARD shows the sum and fades out. Parts that build or upgrade wait.
+	/// </summary>
+	public void offline_production_reward () {
+		int spolu = 0;
+		for (int i = 0; i < 13; i++) {
+			string[] item = PlayerPrefs.GetString (kluc (i)).Split (',');
+			if (item.Length > 5 && !item [0].Contains ("Asteroid") && PlayerPrefs.GetString (kluc (i) + "_MONEY_COLLECTION_DATE") != string.Empty
+				&& PlayerPrefs.GetString (kluc (i) + "_BUILDING_END_DATETIME") == string.Empty && PlayerPrefs.GetString (kluc (i) + "_UPGRADE_END_DATETIME") == string.Empty) {
+				spolu += vyprodukovane_peniaze (i);
+				ALL.save_date (kluc (i) + "_MONEY_COLLECTION_DATE", ALL.DATETIME_NOW);
+			}
+		}
+		if (spolu > 0) {
+			GameEngine.SCORE += spolu;
+			GameObject.Find ("OFFLINE_PRODUCTION_REWARD").transform.Find ("text_offline_production_reward").GetComponent<TextMesh> ().text = "+" + spolu;
+			GameObject.Find ("OFFLINE_PRODUCTION_REWARD").GetComponent<FadeOut_special_for_offline_production_reward> ().START_FADEOUT ();
+		}
+	}
+
 	void FixedUpdate () {
 		if (ALL.timer % ALL.fps == 0) {
 			CHECK_PROGRESS_AND_SHOW (false);

@@ -186,6 +186,10 @@ public static class Scenes
 		GameObject card = Add("shop_item", "Untagged", "itemScript", "AdventureItemScript");
 		card.transform.position = new Vector3(5000, 5000, 0);
 		Set(camera9, "GameEngine", "shop_item", card);
+		// The offline production reward's window, hidden until it shows.
+		GameObject offline = Add("OFFLINE_PRODUCTION_REWARD", "Untagged", "SpriteRenderer", "FadeOut_special_for_offline_production_reward");
+		offline.GetComponent<SpriteRenderer>().enabled = false;
+		Add("text_offline_production_reward", "Untagged", "TextMesh").transform.parent = offline.transform;
 		// The space options menu, closed: TOTAL_OPEN_OPTIONS takes its music button's background as the sign.
 		GameObject optionsClosed = Add("btn_small_bg", "Untagged", "SpriteRenderer");
 		optionsClosed.transform.parent = Add("button_music_mute", "Untagged").transform;

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -5,7 +6,7 @@ using Xunit;
 public class LevelUpTests
 {
 	// P17: level-up needs every quest of the level done; then "PLAYER_LEVEL" rises and the level-up window
-	// shows, its continue button coming after the new items.
+	// shows the goods that level 1 unlocks (the outer parts), its continue button coming after them.
 	[Fact]
 	public void LevelUpOnceTheLevelsQuestsAreDone()
 	{
@@ -21,8 +22,25 @@ public class LevelUpTests
 		Assert.Equal(1, PlayerPrefs.GetInt("PLAYER_LEVEL"));
 		Assert.Equal(1, GameObject.Find("LEVELUP_WINDOW").GetComponent<goTo2>().state);
 		host.Run("wait 3");
+		Assert.Equal(new[] { "Grander", "Geyser", "Sky Dock" }, BM_MANAGER.new_leveluped_bazzar_itemlist.ConvertAll(i => i.Split(',')[0]));
+		Assert.Equal(3, Array.FindAll(GameObject.Find("LEVELUP_WINDOW/okno").GetComponentsInChildren<TextMesh>(), t => t.name == "name").Length);
 		Assert.Equal(1, GameObject.Find("Button_level_up2").GetComponent<goTo2>().state);
 		host.Run("tap Button_level_up2");
 		Assert.Equal(0, GameObject.Find("LEVELUP_WINDOW").GetComponent<goTo2>().state);
+	}
+
+	// Before level 1 the bazaar brings only inner goods.
+	[Fact]
+	public void BazaarSellsOuterGoodsOnlyFromLevel1()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		PlayerPrefs.SetInt("Faza hry", 10);
+		for (int i = 0; i < 12; i++)
+		{
+			host.Run("tap button_shop");
+			Assert.All(BM_MANAGER.current_bazzar_itemlist, good => Assert.Equal("in", good.Split(',')[2]));
+			host.Run("key Escape");
+			host.Run("tap posun cas 1 hod");
+		}
 	}
 }
