@@ -1973,6 +1973,9 @@ public partial class Button : MonoBehaviour {
 							case "start_orange_spell": ALL.GAMEENGINE_LINK.start_orange_spell (); break;
 							case "start_blue_spell": ALL.GAMEENGINE_LINK.start_blue_spell (); break;
 							case "start_white_blue_spell": ALL.GAMEENGINE_LINK.start_white_blue_spell (); break;
+							// space: start, welcome and tutorial
+							case "button_enter_the_game": ALL.GAMEENGINE_LINK.end_welcome_intro(); break;
+							case "tutorial item close": tutorial_item_close(); break;
 							// space: bazaar, world parts, crafting, moving, upgrades
 							case "button_shop": delayed_open_shop_right (); break;
 							case "buy_bazzar_item": buy_bazzar_item (); break;
@@ -2297,8 +2300,19 @@ public partial class Button : MonoBehaviour {
 	}
 
 	//-------space game: shop markers, tutorial (issue 7); bazaar, crafting (issue 9); missions (issue 10)
-	public void set_blikanie (bool _blikat) { }
-	public void tutorial_item_close () { }
+	// The new-item marker of this shop button (B3) pulses while there is something new, as the other shops' do.
+	public void set_blikanie (bool _blikat) {
+		transform.Find ("B3").GetComponent<SpriteRenderer> ().enabled = _blikat;
+		transform.Find ("B3").GetComponent<Pulzovanie3> ().enabled = _blikat;
+	}
+
+	// Closes the hint on the screen and gives back the time that show_tutorial stopped.
+	public void tutorial_item_close () {
+		if (ALL.TUTORIAL_MANAGER_LINK.last_tutorial != null) {
+			DestroyImmediate (ALL.TUTORIAL_MANAGER_LINK.last_tutorial);
+		}
+		Time.timeScale = 1;
+	}
 	/// <summary>
 	/// Opens the left shop, the missions: the list is checked and laid out, and the shop slides in.
 	/// </summary>

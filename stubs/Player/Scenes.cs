@@ -73,6 +73,7 @@ public static class Scenes
 		Stay(daily, 2);
 		Set(daily, "DateTime_CHECKER", "proc_when_time_is_over_days", 1f);
 		Set(Add("wheel_of_fortune_HOURLY", "Untagged", "WOF_HOURLY", "DateTime_CHECKER"), "DateTime_CHECKER", "proc_when_time_is_over_hours", 1f);
+		Set(GameObject.Find("level_up"), "DateTime_CHECKER", "proc_when_time_is_over_days", 1f);
 		Stay(Add("button_home_posuvnik", "Untagged", "home_posuvnik", "goTo2"), 2);
 		Stay(Add("new_world_unlocked_bonus", "Untagged", "enter_new_world_bonus", "goTo2"), 2);
 		Set(Add("Soundtrack", "Untagged", "AudioSource", "Soundtrack"), "Soundtrack", "audio_list", Blank<AudioClip>(2));
@@ -81,6 +82,16 @@ public static class Scenes
 		// DICE_CAMERA shows: two dice lying on it, each with a child in the middle of each face.
 		foreach (string icon in new[] { "CARDS", "SHELL", "WHEEL", "TREASURE", "DICE" })
 			Set(GameObject.Find("Main Camera"), "SLOTS", "minigame_icon_enter_" + icon, new Sprite { name = "minigame_icon_enter_" + icon });
+		// The cards game: the four card colours, and four cards that their turn (off until a guess) removes.
+		GameObject cards = Prefab("CARDS_GAME", "Untagged", null, "CARD_MANAGER");
+		Set(cards, "CARD_MANAGER", "cards", Named(4, i => "card colour " + i));
+		for (int i = 1; i <= 4; i++)
+		{
+			GameObject card = Prefab("CARD_DECK_" + i, "Untagged", cards.transform, "FX_CONTINUITY");
+			Set(card, "FX_CONTINUITY", "destroy_at_end", true);
+			Set(card, "FX_CONTINUITY", "enabled", false);
+		}
+		Set(GameObject.Find("Main Camera"), "SLOTS", "minigame_cards_prefab", cards);
 		GameObject enter = Add("button_minigame_enter", "Untagged", "SpriteRenderer", "BoxCollider", "Button");
 		enter.transform.position = new Vector3(-500, -500, -9);
 		Set(enter, "Button", "akciaPoKliknuti", "minigame enter");
@@ -111,6 +122,38 @@ public static class Scenes
 		foreach (string manager in new[] { "WPI_MANAGER", "WARP_MANAGER", "TUTORIAL_MANAGER", "MANAZER_KLUDU", "QUEST_MANAGER", "VsetkoStmavovac" })
 			Add(manager, "Untagged", manager);
 		Add("player_name_input", "Untagged", "player_name_zadavanie_check");
+		// The space game's start: the intro and the options' background that the tutorial waits for, the welcome's
+		// enter button, the asteroids of a new world (phase 0) and the grass ones (phase 1) around it, the counters
+		// that rewards fly to, the score texts, the hints (each with the close button that its tap waits for) and
+		// the gold and diamond asteroids of phase 2 (prefabs).
+		Add("BIG_BANG_INTRO", "Untagged", "BIG_BANG_INTRO", "SelfDestroyTimer");
+		Set(Add("OPTIONS_OPENED_BG", "Untagged", "BoxCollider"), "BoxCollider", "enabled", false);
+		GameObject welcome = Add("button_enter_the_game", "Untagged", "BoxCollider", "scale_by_state", "Pulzovanie3");
+		welcome.transform.position = new Vector3(0, -6, 0);
+		Out(welcome);
+		for (int i = 0; i < 6; i++) Asteroid("Asteroid_" + (i + 1), 8 * Mathf.Cos(i), 8 * Mathf.Sin(i), null);
+		for (int i = 0; i < 3; i++) Asteroid("Trava_" + (i + 1), 10 * Mathf.Cos(i + 0.5f), 10 * Mathf.Sin(i + 0.5f), "TravaFallCollision");
+		string[] counters = { "minca_symbol", "dia_symbol", "spins_current", "spins_maximum" };
+		for (int i = 0; i < counters.Length; i++) Add(counters[i], "Untagged").transform.position = new Vector3(-6 + 4 * i, 9, -80);
+		Set(camera, "GameEngine", "link_SCORE", Add("SCORE_txt", "Untagged", "TextMesh").GetComponent<TextMesh>());
+		Set(camera, "GameEngine", "link_SCORE_DIAMONDS", Add("SCORE_DIAMONDS_txt", "Untagged", "TextMesh").GetComponent<TextMesh>());
+		Set(camera, "GameEngine", "disconnected_list", Blank<Sprite>(5));
+		GameObject[] hints = new GameObject[45];
+		for (int i = 0; i < hints.Length; i++)
+		{
+			GameObject close = Add("tutorial_item_close", "Untagged", "Button", "BoxCollider");
+			Set(close, "Button", "akciaPoKliknuti", "tutorial item close");
+			hints[i] = PrefabOf(Add("TUTORIAL_" + i, "Untagged"), new Vector3(500 + 10 * i, 500, 0), close);
+		}
+		Set(GameObject.Find("TUTORIAL_MANAGER"), "TUTORIAL_MANAGER", "tutorial_prefabs", hints);
+		GameObject gold1 = Asteroid("Gold_1", -2, 2, "gold_and_dia_fall"), gold2 = Asteroid("Gold_2", 2, 2, "gold_and_dia_fall"), dia = Asteroid("Dia_1", 0, 6, "gold_and_dia_fall");
+		Set(gold1, "gold_and_dia_fall", "gold", true);
+		Set(gold2, "gold_and_dia_fall", "gold", true);
+		Set(dia, "gold_and_dia_fall", "dia", true);
+		Set(camera, "GameEngine", "gold_asteroids_prefab", PrefabOf(Add("gold_asteroids", "Untagged"), Vector3.zero, gold1, gold2));
+		GameObject dias = Add("dia_asteroids", "Untagged", "scale_by_state");
+		Set(dias, "scale_by_state", "list_of_scales", new[] { Vector3.one });
+		Set(camera, "GameEngine", "dia_asteroids_prefab", PrefabOf(dias, Vector3.zero, dia));
 		// The wheel, the attack's warp and the events and spells: the inspector links of GameEngine and WARP_MANAGER
 		// to their scene objects (particles), the event prefabs (blank), the attack's window background, and the
 		// attack's three places of WORLD_MAIN.
@@ -176,16 +219,16 @@ public static class Scenes
 		Set(speed_up, "goTo2", "list_of_pos", new[] { Vector3.zero, Vector3.zero });
 		Set(speed_up, "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
 		// The missions shop's art (backgrounds and reward icons), the level-up window's continue button, the spaceship
-		// (its parts come blank) away from other objects, the shop's camera in front of its cards, and the mission card
-		// prefab, out of sight.
+		// (its parts blank, side by side) away from other objects, the shop's camera in front of its cards, and the mission card
+		// (a prefab).
 		Set(camera9, "GameEngine", "shop_item_bg_list", Blank<Sprite>(6));
 		Set(camera9, "GameEngine", "shop_item_reward_icon", Blank<Sprite>(12));
 		Stay(Add("Button_level_up2", "Untagged", "goTo2"), 2);
-		EngineHost.Placeholder("spaceship").transform.position = new Vector3(0, -300, 0);
+		Transform ship = EngineHost.Placeholder("spaceship").transform;
+		ship.position = new Vector3(0, -300, 0);
+		for (int i = 0; i < SPACESHIP_BUILD_MANAGER.nazvy_ship_parts.Length; i++) ship.Find(SPACESHIP_BUILD_MANAGER.nazvy_ship_parts[i]).localPosition = new Vector3(3 * i, 0, 0);
 		Add("shop_camera", "Untagged", "Camera").transform.position = new Vector3(0, 0, -10);
-		GameObject card = Add("shop_item", "Untagged", "itemScript", "AdventureItemScript");
-		card.transform.position = new Vector3(5000, 5000, 0);
-		Set(camera9, "GameEngine", "shop_item", card);
+		Set(camera9, "GameEngine", "shop_item", Prefab("shop_item", "Untagged", null, "itemScript", "AdventureItemScript"));
 		// The offline production reward's window, hidden until it shows.
 		GameObject offline = Add("OFFLINE_PRODUCTION_REWARD", "Untagged", "SpriteRenderer", "FadeOut_special_for_offline_production_reward");
 		offline.GetComponent<SpriteRenderer>().enabled = false;
@@ -194,6 +237,26 @@ public static class Scenes
 		GameObject optionsClosed = Add("btn_small_bg", "Untagged", "SpriteRenderer");
 		optionsClosed.transform.parent = Add("button_music_mute", "Untagged").transform;
 		optionsClosed.GetComponent<SpriteRenderer>().enabled = false;
+	}
+
+	// A tappable asteroid at x, y: its fall (AsteroidFallCollision) and the landing script of its kind are off until
+	// the tap.
+	static GameObject Asteroid(string name, float x, float y, string landing)
+	{
+		GameObject g = landing == null ? Add(name, "Untagged", "BoxCollider", "AsteroidFallCollision") : Add(name, "Untagged", "BoxCollider", "AsteroidFallCollision", landing);
+		g.transform.position = new Vector3(x, y, 0);
+		Set(g, "AsteroidFallCollision", "enabled", false);
+		if (landing != null) Set(g, landing, "enabled", false);
+		return g;
+	}
+
+	// A prefab built of scene objects (real ones: a component they don't hold stays missing), at `at` with its
+	// children, then kept out of the scene for Instantiate.
+	static GameObject PrefabOf(GameObject g, Vector3 at, params GameObject[] children)
+	{
+		foreach (GameObject c in children) c.transform.parent = g.transform;
+		g.transform.position = at;
+		return EngineHost.Prefab(g);
 	}
 
 	// Blank assets for an inspector array (the art is not in the project).

@@ -57,6 +57,7 @@ namespace UnityEngine
 			}
 			c.gameObject.components.Remove(c);
 			c.destroyed = true;
+			EngineHost.destroyedTypes.Add(c.GetType());
 		}
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
@@ -105,11 +106,11 @@ namespace UnityEngine
 			return copy;
 		}
 
-		// With none there, a blank object holding a T.
+		// With none there, a blank object holding a T (null once a T was destroyed).
 		public static T FindObjectOfType<T>() where T : Object
 		{
 			Object[] all = FindObjectsOfType(typeof(T));
-			if (all.Length > 0 || typeof(T).IsAbstract || !typeof(Component).IsAssignableFrom(typeof(T))) return all.Length > 0 ? (T)all[0] : null;
+			if (all.Length > 0 || typeof(T).IsAbstract || !typeof(Component).IsAssignableFrom(typeof(T)) || EngineHost.destroyedTypes.Contains(typeof(T))) return all.Length > 0 ? (T)all[0] : null;
 			return (T)(Object)EngineHost.Placeholder(typeof(T).Name).GetComponent(typeof(T));
 		}
 
@@ -173,16 +174,11 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 
-		// On a blank placeholder a missing component is added blank, its empty art arrays (Sprite[]) holding four blank
-		// sprites; elsewhere null, as in Unity.
+		// On a blank placeholder a missing component is added blank; elsewhere null, as in Unity.
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in components) if (type.IsInstanceOfType(c)) return c;
-			if (!placeholder || type.IsAbstract) return null;
-			Component added = AddComponent(type);
-			foreach (System.Reflection.FieldInfo f in type.GetFields())
-				if (f.FieldType == typeof(Sprite[]) && f.GetValue(added) == null) f.SetValue(added, new[] { new Sprite(), new Sprite(), new Sprite(), new Sprite() });
-			return added;
+			return placeholder && !type.IsAbstract ? AddComponent(type) : null;
 		}
 
 		public T[] GetComponentsInChildren<T>() where T : Component

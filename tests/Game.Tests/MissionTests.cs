@@ -56,7 +56,7 @@ public class MissionTests
 		Assert.Equal("@3", PlayerPrefs.GetString("current_missions_list").Split(',')[7]);
 		host.Run("tapobj Comet Hunt");
 		Assert.Equal("@4", PlayerPrefs.GetString("current_missions_list").Split(',')[7]);
-		host.Run("wait 40");
+		host.Run("wait 5");
 		Assert.Equal(200, GameEngine.SCORE);
 	}
 

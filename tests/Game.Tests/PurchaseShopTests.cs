@@ -26,7 +26,7 @@ public class PurchaseShopTests
 		Assert.Equal("You Need 10 Diamonds", GameObject.Find("notification_player_enter").transform.Find("text").GetComponent<TextMesh>().text);
 		GameEngine.SCORE_DIAMONDS = 25;
 		host.Run("tap button_purchace_shop_item_6");
-		host.Run("wait 40");
+		host.Run("wait 5");
 		Assert.Equal(15, GameEngine.SCORE_DIAMONDS);
 		Assert.Equal(5000, GameEngine.SCORE);
 		host.Run("tap button_return_from_purchace");
@@ -51,7 +51,7 @@ public class PurchaseShopTests
 		{
 			SoomlaStore.Market = unpaid;
 		}
-		host.Run("wait 40");
+		host.Run("wait 5");
 		Assert.Equal(50, GameEngine.SCORE_DIAMONDS);
 	}
 }

@@ -131,7 +131,7 @@ public class SlotTests
 		host.Run("tap lines");
 		host.Run("tap bet");
 		host.Run("tap start spin");
-		host.Run("wait 2");
+		host.Run("wait 4");
 		Assert.Equal("4", Spins(output).Single().Groups[2].Value);
 		host.Run("tap max lines");
 		Assert.EndsWith("lines=20", host.Run("prefs lines"));
@@ -230,7 +230,7 @@ public class SlotTests
 		host.Run("tap start spin");
 		host.Run("tap return to menu");
 		Assert.False(GameObject.Find("tittle_screen").GetComponent<BoxCollider>().enabled);
-		host.Run("wait 2");
+		host.Run("wait 4");
 		host.Run("tap return to menu");
 		Assert.True(GameObject.Find("tittle_screen").GetComponent<BoxCollider>().enabled);
 		Assert.True(GameObject.Find("POSUV_SVETOV").GetComponent<SLOT_WORLDS_MANAGER>().enabled);

@@ -4,27 +4,30 @@ using Xunit;
 
 public class SpaceshipTests
 {
-	const string Hull = "spaceship_Hull Framework";
-
-	// P21: the build screen opens on the camera's state 5; a part's craft button takes the elements the
-	// player holds off what the part needs; with no part waiting, nebula travel unlocks.
+	// P21: the build screen opens on the camera's state 5; a new game's parts wait for elements, and a part's craft
+	// button takes those the player holds off what it needs; the hull comes first, then the others, and with no
+	// part waiting nebula travel unlocks.
 	[Fact]
 	public void CraftingTheShipsPartsUnlocksNebulaTravel()
 	{
 		Host host = TestHost.Start(new StringWriter());
 		PlayerPrefs.SetInt("Faza hry", 10);
-		char a = GameEngine.premen_index_na_element(0), b = GameEngine.premen_index_na_element(1);
-		PlayerPrefs.SetString(Hull, "" + a + b);
-		PlayerPrefs.SetInt("player_ELEMENTS0", 1);
+		PlayerPrefs.SetInt("player_ELEMENTS0", 2);
 		host.Run("tap button_spaceship");
 		Assert.Equal(5, Camera.main.GetComponent<goTo2>().state);
 		Assert.True(GameObject.Find("ALL_SPACESHIP_WINDOW_MAIN").GetComponent<SPACESHIP_BUILD_MANAGER>().enabled);
-		host.Run("tap ship_craft_button on spaceship/" + Hull + "/ship_craft_button");
-		Assert.Equal("" + b, PlayerPrefs.GetString(Hull));
 		Assert.Equal(0, PlayerPrefs.GetInt("button_nebula_travel_unlocked"));
-		PlayerPrefs.SetInt("player_ELEMENTS1", 1);
-		host.Run("tap ship_craft_button on spaceship/" + Hull + "/ship_craft_button");
-		Assert.Equal("", PlayerPrefs.GetString(Hull));
+		string[] parts = SPACESHIP_BUILD_MANAGER.nazvy_ship_parts;
+		host.Run("tap ship_craft_button on spaceship/" + parts[2] + "/ship_craft_button");
+		Assert.Equal(3, PlayerPrefs.GetString(parts[2]).Length);
+		host.Run("tap ship_craft_button on spaceship/" + parts[1] + "/ship_craft_button");
+		Assert.Equal("" + GameEngine.premen_index_na_element(0), PlayerPrefs.GetString(parts[1]));
+		for (int i = 1; i < parts.Length; i++)
+		{
+			PlayerPrefs.SetInt("player_ELEMENTS" + (i - 1), 3);
+			host.Run("tap ship_craft_button on spaceship/" + parts[i] + "/ship_craft_button");
+			Assert.Equal("", PlayerPrefs.GetString(parts[i]));
+		}
 		Assert.Equal(1, PlayerPrefs.GetInt("button_nebula_travel_unlocked"));
 	}
 
