@@ -1465,7 +1465,47 @@ using UnityEngine.Advertisements;
 
     // The blast blows the background particles as a finger does (prst_vs_particles parks the wind again).
     public void explo_bg_particles_affect(Vector3 pos) { GameObject.Find("WindZone_1").transform.position = pos; }
-    public void mission_rewarding(int mission_index, int a, int b) { }
+    /// <summary>
+    /// A resolved mission: a negative percent is a loss; a win pays the record's reward token (field 3) the
+    /// way the wheel pays its prizes, the attack, steal and defense prizes through ziskaj_vyhru_ukaz_fx.
+    /// </summary>
+    public void mission_rewarding(int mission_index, int a, int b)
+    {
+        if (a < 0)
+        {
+            ALL.notification_TEXT("Mission Failed\n" + b + "% Chance");
+            return;
+        }
+        string odmena = BM_MANAGER.current_missions_list[mission_index].Split(',')[3];
+        ALL.notification_TEXT("Mission Completed");
+        if (odmena.Contains("money") || odmena == "diamonds")
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                obj = (GameObject)Instantiate(odmena == "diamonds" ? dia_fx_prefab : coin_fx_prefab, newVector3(0, 0, -80), new Quaternion());
+                obj.GetComponent<TWEENER>().money_increase = odmena == "diamonds" ? 0 : int.Parse(odmena.Split('y')[1]) / 10;
+                obj.GetComponent<TWEENER>().dia_increase = odmena == "diamonds" ? 1 : 0;
+            }
+        }
+        else if (odmena.Contains("upgrade_"))
+        {
+            ALL.pom_int = Array.IndexOf(new string[] { "upgrade_common", "upgrade_medium", "upgrade_high" }, odmena);
+            PlayerPrefs.SetInt("player_UPGRADES_" + ALL.pom_int, PlayerPrefs.GetInt("player_UPGRADES_" + ALL.pom_int) + 1);
+        }
+        else if (odmena.Contains("spins"))
+        {
+            ALL.spawn_collect_spins(int.Parse(odmena.Split('s')[2]), newVector3(0, 0, -80), 1f);
+        }
+        else if (odmena == "maxspin")
+        {
+            ALL.spins_max_increase(5, newVector3(0, 0, -80), 1f);
+        }
+        else
+        {
+            last_selected_vyhra = odmena;
+            ziskaj_vyhru_ukaz_fx();
+        }
+    }
     // Loads the game again from the save (true: through the loading screen).
     public void RELOAD_SCENE(bool b) { UnityEngine.SceneManagement.SceneManager.LoadScene(b ? 0 : 1); }
     public void set_background_automatically_by_situation() { }
@@ -1483,7 +1523,16 @@ using UnityEngine.Advertisements;
     /// </summary>
     public int vypocitaj_cas_expiracie_bazzaru_z_ceny_itemu(int price) { return 3600 + 2 * price; }
 
-    public static void mission_top_timer_counting() { }
+    /// <summary>
+    /// The missions header: how many missions there are and, below the maximum, the time to the next one.
+    /// </summary>
+    public static void mission_top_timer_counting()
+    {
+        BM_MANAGER bm = Camera.main.GetComponent<BM_MANAGER>();
+        GameObject.Find("mission_top").transform.Find("mission_timer_counter_text").GetComponent<TextMesh>().text = BM_MANAGER.current_missions_list.Count + " / " + bm.missions_max_items + " Missions" + (BM_MANAGER.current_missions_list.Count < bm.missions_max_items ? "\nNew in" : string.Empty);
+        ALL.pom_int3 = bm.one_mission_every_mins * 60 - (int)(ALL.DATETIME_NOW - DateTime.Parse(PlayerPrefs.GetString("last_date_when_mission_was_added"))).TotalSeconds;
+        GameObject.Find("mission_top").transform.Find("mission_timer_counter").GetComponent<TextMesh>().text = BM_MANAGER.current_missions_list.Count < bm.missions_max_items ? ALL.time_prepocet(Mathf.Max(0, ALL.pom_int3)) : string.Empty;
+    }
     /// <summary>
     /// Fills the world-part panels: the part's elements with their counts, its bought upgrades included (a: its
     /// own element characters, b: those of its upgrades), its coins an hour, and the build or upgrade in progress.

@@ -26,7 +26,14 @@ public class WORLD_MANAGER : MonoBehaviour {
 		}
 	}
 
+	/// <summary>
+	/// The elements the player holds, by element index ("player_ELEMENTS" + index), as the missions count them.
+	/// </summary>
 	public void refresh_player_elements () {
+		elements_unused = new int[6];
+		for (int i = 0; i < 6; i++) {
+			elements_unused[i] = PlayerPrefs.GetInt ("player_ELEMENTS" + i);
+		}
 	}
 
 	// One more element of that index for the player, up to 99 of a kind.

@@ -112,6 +112,8 @@ public static class Scenes
 		GameObject spaceship = Add("ALL_SPACESHIP_WINDOW_MAIN", "Untagged", "SPACESHIP_BUILD_MANAGER", "goTo2", "pos_restraint");
 		Set(spaceship, "SPACESHIP_BUILD_MANAGER", "enabled", false);
 		Stay(spaceship, 2);
+		Set(spaceship, "pos_restraint", "minx", -100f);
+		Set(spaceship, "pos_restraint", "maxx", 100f);
 		// The space game: the camera's screens (goTo2 states 0-5), the player's world and its zoom, the managers found
 		// by their link or FindObjectOfType, and the name input of the welcome.
 		Stay(GameObject.Find("Main Camera"), 6);
@@ -223,6 +225,21 @@ public static class Scenes
 		GameObject speed_up = Add("tlacitko_elements_speed_up", "Untagged", "SpriteRenderer", "goTo2", "scale_by_state");
 		Set(speed_up, "goTo2", "list_of_pos", new[] { Vector3.zero, Vector3.zero });
 		Set(speed_up, "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
+		// The missions shop's art (backgrounds and reward icons), the level-up window's continue button, the spaceship
+		// (its parts blank, side by side) away from other objects, the shop's camera in front of its cards, and the mission card
+		// (a prefab).
+		Set(camera9, "GameEngine", "shop_item_bg_list", Blank<Sprite>(6));
+		Set(camera9, "GameEngine", "shop_item_reward_icon", Blank<Sprite>(12));
+		Stay(Add("Button_level_up2", "Untagged", "goTo2"), 2);
+		Transform ship = EngineHost.Placeholder("spaceship").transform;
+		ship.position = new Vector3(0, -300, 0);
+		for (int i = 0; i < SPACESHIP_BUILD_MANAGER.nazvy_ship_parts.Length; i++) ship.Find(SPACESHIP_BUILD_MANAGER.nazvy_ship_parts[i]).localPosition = new Vector3(3 * i, 0, 0);
+		Add("shop_camera", "Untagged", "Camera").transform.position = new Vector3(0, 0, -10);
+		Set(camera9, "GameEngine", "shop_item", Prefab("shop_item", "Untagged", null, "itemScript", "AdventureItemScript"));
+		// The offline production reward's window, hidden until it shows.
+		GameObject offline = Add("OFFLINE_PRODUCTION_REWARD", "Untagged", "SpriteRenderer", "FadeOut_special_for_offline_production_reward");
+		offline.GetComponent<SpriteRenderer>().enabled = false;
+		Add("text_offline_production_reward", "Untagged", "TextMesh").transform.parent = offline.transform;
 		// The space options menu, closed: TOTAL_OPEN_OPTIONS takes its music button's background as the sign.
 		GameObject optionsClosed = Add("btn_small_bg", "Untagged", "SpriteRenderer");
 		optionsClosed.transform.parent = Add("button_music_mute", "Untagged").transform;
@@ -250,10 +267,10 @@ public static class Scenes
 	}
 
 	// Blank assets for an inspector array (the art is not in the project).
-	static T[] Blank<T>(int n) where T : UnityEngine.Object, new()
+	static T[] Blank<T>(int n, string name = "") where T : UnityEngine.Object, new()
 	{
 		T[] a = new T[n];
-		for (int i = 0; i < n; i++) a[i] = new T();
+		for (int i = 0; i < n; i++) a[i] = new T { name = name + i };
 		return a;
 	}
 
