@@ -160,14 +160,14 @@ public partial class GameEngine : MonoBehaviour {
 					obj.transform.Find("item").transform.Find("item_inside").localEulerAngles = newVector3(0, 0, 0);
 				}
 				
-				// The price chooses which block of six backgrounds is used, e.g. a price of 1800
-				// gives offset 1 and a price of 900 gives offset 0.
+				// The price chooses which block of six backgrounds is used, e.g. a price of 2600
+				// gives offset 2, a price of 1800 offset 1 and a price of 900 offset 0.
 				int world_offset = 0;
-				if (int.Parse(pom_stringlist[5]) >= 1750) {
-					world_offset = 1;
-				}
-				else if (int.Parse(pom_stringlist[5]) >= 2500) {
+				if (int.Parse(pom_stringlist[5]) >= 2500) {
 					world_offset = 2;
+				}
+				else if (int.Parse(pom_stringlist[5]) >= 1750) {
+					world_offset = 1;
 				}
 
 				// The index is the element index of the first character of field 1 plus six per

@@ -148,13 +148,12 @@ using UnityEngine.Advertisements;
             PlayerPrefs.SetInt("player_ELEMENTS" + 3, 1 + PlayerPrefs.GetInt("player_ELEMENTS" + 3));
             ALL.WORLD_MANAGER_LINK.visual_update_CRAFTED_ELEMENTS_INFO("CRAFTED_ELEMENTS", 1.12f);
         }
-        // Keypad8 is tested twice, so one press raises both element 4 and element 5.
         if (Input.GetKeyDown(KeyCode.Keypad8))
         {
             PlayerPrefs.SetInt("player_ELEMENTS" + 4, 1 + PlayerPrefs.GetInt("player_ELEMENTS" + 4));
             ALL.WORLD_MANAGER_LINK.visual_update_CRAFTED_ELEMENTS_INFO("CRAFTED_ELEMENTS", 1.12f);
         }
-        if (Input.GetKeyDown(KeyCode.Keypad8))
+        if (Input.GetKeyDown(KeyCode.Keypad9))
         {
             PlayerPrefs.SetInt("player_ELEMENTS" + 5, 1 + PlayerPrefs.GetInt("player_ELEMENTS" + 5));
             ALL.WORLD_MANAGER_LINK.visual_update_CRAFTED_ELEMENTS_INFO("CRAFTED_ELEMENTS", 1.12f);
@@ -1466,12 +1465,12 @@ using UnityEngine.Advertisements;
     // The blast blows the background particles as a finger does (prst_vs_particles parks the wind again).
     public void explo_bg_particles_affect(Vector3 pos) { GameObject.Find("WindZone_1").transform.position = pos; }
     /// <summary>
-    /// A resolved mission: a negative percent is a loss; a win pays the record's reward token (field 3) the
+    /// A resolved mission: a percent below the chance b is a loss; a win pays the record's reward token (field 3) the
     /// way the wheel pays its prizes, the attack, steal and defense prizes through ziskaj_vyhru_ukaz_fx.
     /// </summary>
     public void mission_rewarding(int mission_index, int a, int b)
     {
-        if (a < 0)
+        if (a < b)
         {
             ALL.notification_TEXT("Mission Failed\n" + b + "% Chance");
             return;

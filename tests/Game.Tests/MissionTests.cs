@@ -60,6 +60,19 @@ public class MissionTests
 		Assert.Equal(200, GameEngine.SCORE);
 	}
 
+	// A roll at or above the odds loses the mission, at odds over 50 % as well, and pays nothing.
+	[Fact]
+	public void LostMissionPaysNothing()
+	{
+		Host host = Start(Mission("Comet Hunt", "A", "money200", DateTime.Now, "@3", DateTime.Now.ToString()).Replace(",0:", ",60:"));
+		host.Run("tap button_shop_lavy");
+		UnityEngine.Random.InitState(2);
+		host.Run("tapobj Comet Hunt");
+		host.Run("wait 5");
+		Assert.Equal("Mission Failed\n60% Chance", GameObject.Find("notification_player_enter").transform.Find("text").GetComponent<TextMesh>().text);
+		Assert.Equal(0, GameEngine.SCORE);
+	}
+
 	// The list drops closed missions and those that expired before they started, and a running mission whose
 	// time is up is done; a running one whose time is not up keeps running.
 	[Fact]

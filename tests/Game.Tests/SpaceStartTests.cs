@@ -112,9 +112,9 @@ public class SpaceStartTests
 	{
 		Host host = TestHost.Start(new StringWriter());
 		host.Run("key Keypad1");
-		host.Run("key Keypad8");
+		host.Run("key Keypad9");
 		host.Run("key K");
-		Assert.Equal("player_UPGRADES_0=1\nplayer_ELEMENTS4=1\nplayer_ELEMENTS5=1\nWheel_Rolled_0=10", host.Run("prefs player_UPGRADES_0 player_ELEMENTS4 player_ELEMENTS5 Wheel_Rolled_0").Split(": ", 2)[1]);
+		Assert.Equal("player_UPGRADES_0=1\nplayer_ELEMENTS4=(none)\nplayer_ELEMENTS5=1\nWheel_Rolled_0=10", host.Run("prefs player_UPGRADES_0 player_ELEMENTS4 player_ELEMENTS5 Wheel_Rolled_0").Split(": ", 2)[1]);
 		host.Run("key F2");
 		host.Run("frames 30");
 		Assert.Equal("Faza hry=2", host.Run("prefs Faza hry").Split(": ")[1]);

@@ -40,6 +40,20 @@ public class WorldPartTests
 		Assert.Equal("2 / 3 Items\nReopen For 1 More", Text("bazzar_top", "bazzar_timer_counter_text"));
 	}
 
+	// The price picks the block of six backgrounds: 2600 the third, 1500 the second, under 1750 the first.
+	[Fact]
+	public void BazaarBackgroundFollowsThePrice()
+	{
+		Host host = Start();
+		string now = "," + ALL.DATETIME_NOW + ",@1";
+		PlayerPrefs.SetString("current_bazzar_itemlist", "Sky Dock,TS,out,,3,2600" + now + "|Shrine,S,in,,5,1800" + now + "|Hut,N,in,,0,400" + now);
+		ALL.save_date("last_date_when_bazzar_item_was_added", ALL.DATETIME_NOW);
+		host.Run("tap button_shop");
+		string[] goods = BM_MANAGER.current_bazzar_itemlist.ToArray();
+		Assert.Equal(new[] { 12, 6, 0 }, goods.Select(g => System.Array.IndexOf(ALL.GAMEENGINE_LINK.WORLD_bazzar_pozadia, GameObject.Find(g).transform.Find("bg").GetComponent<SpriteRenderer>().sprite)
+			- GameEngine.premen_element_na_index(g[g.IndexOf(',') + 1])));
+	}
+
 	[Fact]
 	public void BazaarDropsBuiltAndExpiredGoodsAndKeepsItsMaximum()
 	{
