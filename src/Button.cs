@@ -434,6 +434,10 @@ public partial class Button : MonoBehaviour {
 								break;
 
 							case "close options":
+								// The space options menu's close button takes this action too.
+								if (GameEngine.OPTIONS_OPENED) {
+									close_options ();
+								}
 								GameObject.Find ("options_screen").GetComponent<scale_by_state> ().state = 0;
 								// Closing puts move_away_when_too_small back, so the screen leaves
 								// once it has shrunk.
@@ -638,9 +642,9 @@ public partial class Button : MonoBehaviour {
 								// screen turned off.
 								if (!SLOTS.spinning_in_progress) {
 									
-									setAllButtonsInMainHangarActive (GameObject.Find ("button_home_posuvnik"), true);                                
-									setAllButtonsInMainHangarActive (GameObject.Find ("game_screen"), false);                                
-										setAllButtonsInMainHangarActive (GameObject.Find ("tittle_screen"), true);
+									setAllTapsActive (GameObject.Find ("button_home_posuvnik"), true);                                
+									setAllTapsActive (GameObject.Find ("game_screen"), false);                                
+										setAllTapsActive (GameObject.Find ("tittle_screen"), true);
 									
 									GameObject.Find ("POSUV_SVETOV").GetComponent<SLOT_WORLDS_MANAGER>().enabled = true;
 									GameObject.Find ("POSUV_SVETOV").GetComponent<pos_restraint>().tick();
@@ -701,7 +705,7 @@ public partial class Button : MonoBehaviour {
 								// The purchase screen's buttons are activated before prices are
 								// requested for the five paid products. Each paid product fills
 								// the price text of the button one number higher.
-								setAllButtonsInMainHangarActive ("purchase_screen", true);
+								setAllTapsActive (GameObject.Find ("purchase_screen"), true);
 
 								GameObject.Find ("purchase_screen").transform.position = new Vector3 (0, 0, -60f);
 								GameObject.Find ("purchase_screen").GetComponent<scale_by_state> ().state = 1;
@@ -873,13 +877,23 @@ public partial class Button : MonoBehaviour {
 
 									Camera.main.GetComponent<SLOTS> ().refresh_experience ();
 
+									// Each level-up grants one free entry of cards, shell or wheel, drawn as
+									// boost 4 draws them, with its claim effect; the minigame button shows it.
+									int chance = Random.Range (0, 100);
+									string hra = chance < 25 ? "WHEEL" : chance < 55 ? "SHELL" : "CARDS";
+									PlayerPrefs.SetInt ("FREE_MINIGAME_" + hra, PlayerPrefs.GetInt ("FREE_MINIGAME_" + hra) + 1);
+									ALL.FX_MANAGER.claim_wheel |= hra == "WHEEL";
+									ALL.FX_MANAGER.claim_shells |= hra == "SHELL";
+									ALL.FX_MANAGER.claim_cards |= hra == "CARDS";
+									ALL.SLOTS_LINK.refresh_show_minigames ();
+
 									ALL.SLOT_WORLDS_MANAGER_LINK.refresh_slot_worlds_visual ();
 					
 									// If the title screen's collider is off, its buttons are put
 									// back to inactive after refresh_slot_worlds_visual, so they
 									// stay unusable behind the game screen.
 									if (!GameObject.Find ("tittle_screen").GetComponent<BoxCollider> ().enabled) {
-										setAllButtonsInMainHangarActive (GameObject.Find ("tittle_screen"), false);
+										setAllTapsActive (GameObject.Find ("tittle_screen"), false);
 									}
 
 									// A world unlocked by this level-up queues its reward effect
@@ -2033,14 +2047,25 @@ public partial class Button : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Turns on or off every button of the named object and of its children: their colliders and
-	/// their Button scripts.
+	/// Shows or hides the named button with its children: their renderers (sprites, texts), colliders
+	/// and Button scripts.
 	/// </summary>
 	public static void setAllButtonsInMainHangarActive (string name, bool active) {
 		setAllButtonsInMainHangarActive (GameObject.Find (name), active);
 	}
 
 	public static void setAllButtonsInMainHangarActive (GameObject obj, bool active) {
+		setAllTapsActive (obj, active);
+		foreach (Renderer r in obj.GetComponentsInChildren<Renderer> ()) {
+			r.enabled = active;
+		}
+	}
+
+	/// <summary>
+	/// Turns on or off the taps of every button of a screen and of its children (their colliders and
+	/// Button scripts), leaving what the screen shows as it is.
+	/// </summary>
+	public static void setAllTapsActive (GameObject obj, bool active) {
 		setAllCollidersActive (obj, active);
 		setAllButtonScriptsActive (obj, active);
 	}
@@ -2074,9 +2099,9 @@ public partial class Button : MonoBehaviour {
 		PlayerPrefs.SetInt ("world", index);
 		PlayerPrefs.SetInt ("LOBBY_WORLDS_open_world_" + index, 1);
 
-		setAllButtonsInMainHangarActive (GameObject.Find ("button_home_posuvnik"), false);
-		setAllButtonsInMainHangarActive (GameObject.Find ("tittle_screen"), false);
-		setAllButtonsInMainHangarActive (GameObject.Find ("game_screen"), true);
+		setAllTapsActive (GameObject.Find ("button_home_posuvnik"), false);
+		setAllTapsActive (GameObject.Find ("tittle_screen"), false);
+		setAllTapsActive (GameObject.Find ("game_screen"), true);
 
 		GameObject.Find ("POSUV_SVETOV").GetComponent<SLOT_WORLDS_MANAGER> ().enabled = false;
 		GameObject.Find ("wheel_of_fortune_HOURLY").GetComponent<WOF_HOURLY> ().enabled = false;
@@ -2173,7 +2198,7 @@ public partial class Button : MonoBehaviour {
 	public void refresh_boost () {
 		for (int i = 1; i <= 7; i++) {
 			GameObject.Find ("bst_" + i + "_done").GetComponent<SpriteRenderer> ().enabled = PlayerPrefs.GetInt ("boost " + i) == 1;
-			setAllButtonsInMainHangarActive ("bst_" + i, i == PlayerPrefs.GetInt ("current boost") + 1);
+			setAllTapsActive (GameObject.Find ("bst_" + i), i == PlayerPrefs.GetInt ("current boost") + 1);
 		}
 	}
 
@@ -2212,7 +2237,7 @@ public partial class Button : MonoBehaviour {
 	/// Closes the purchase screen at once: its buttons off, the screen scaled out and moved away.
 	/// </summary>
 	public void BRUTAL_CLOSE_PURCHASE () {
-		setAllButtonsInMainHangarActive ("purchase_screen", false);
+		setAllTapsActive (GameObject.Find ("purchase_screen"), false);
 		GameObject.Find ("purchase_screen").GetComponent<scale_by_state> ().state = 0;
 		GameObject.Find ("purchase_screen").GetComponent<scale_by_state> ().move_away_when_too_small = true;
 	}

@@ -151,12 +151,11 @@ public class CARD_MANAGER : MonoBehaviour {
                 GameObject.Find("button_stop_dark").GetComponent<SpriteRenderer>().enabled = false;
                 GameObject.Find("button_stop_dark").GetComponent<BoxCollider>().enabled = false;
                 vyhra_showed();
-                // A fourth step that reaches here pays the top prize even before the colour is
-                // checked.
-                if(state==4){ // dopresadil do 4. vyhry nastal ZISK, vyhrava max
-                    FindObjectOfType<CARD_MANAGER>().end_game(true);
-                }else if((farby[(state)-1]%2) != last_selected_color){ // prohra
+                // The colour is checked first; a right fourth guess pays the top prize.
+                if((farby[(state)-1]%2) != last_selected_color){ // prohra
                     FindObjectOfType<CARD_MANAGER>().end_game();
+                }else if(state==4){ // dopresadil do 4. vyhry nastal ZISK, vyhrava max
+                    FindObjectOfType<CARD_MANAGER>().end_game(true);
                 }else
                     GameObject.Find("cards_selected").GetComponent<goTo2>().state = state;
             }

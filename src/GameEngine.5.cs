@@ -53,7 +53,7 @@ public partial class GameEngine : MonoBehaviour
         GameObject.Find("Attack_OPTION_1").transform.Find("txt_level").GetComponent<TextMesh>().text = "Level " + UnityEngine.Random.Range(6, 11);
         GameObject.Find("Attack_OPTION_2").transform.Find("txt_level").GetComponent<TextMesh>().text = "Level " + UnityEngine.Random.Range(6, 11);
         GameObject.Find("Attack_OPTION_3").transform.Find("txt_level").GetComponent<TextMesh>().text = "Level " + UnityEngine.Random.Range(6, 11);
-        // With no recorded attacker the middle option stays visible but its buttons are disabled.
+        // With no recorded attacker the middle option is hidden, its buttons off.
         // Otherwise the name is cleared after display, so a revenge target is offered only once.
         if (PlayerPrefs.GetString("LAST_AI_THAT_ATTACKED_PLAYER") == "")
         {

@@ -199,10 +199,11 @@ using UnityEngine.Advertisements;
 
         if (Input.GetKeyDown(KeyCode.Menu) || Input.GetKeyDown(KeyCode.A)) {
 
-            // Camera states 0 and 3 open options after stepping back without exit. In any other
-            // state the key behaves like Escape and may start the exit confirmation.
+            // Camera states 0 and 3 open options after stepping back without exit, or close them
+            // when open. In any other state the key behaves like Escape and may start the exit
+            // confirmation.
             if (Camera.main.GetComponent<goTo2>().state == 0 || Camera.main.GetComponent<goTo2>().state == 3) {
-                STEP_BACK(false);
+                if (!OPTIONS_OPENED) STEP_BACK(false);
 
                 FindObjectOfType<Button>().TOTAL_OPEN_OPTIONS();
             }

@@ -240,12 +240,15 @@ public class SLOTS : MonoBehaviour {
 		}
 	}
 
-	// Uses one of a power-up counter, if any is left.
+	// Uses one of a power-up counter, if any is left; the last one puts its badge (action_visual_...) back to state 0.
 	static bool pouzi (string counter) {
 		if (PlayerPrefs.GetInt (counter) <= 0) {
 			return false;
 		}
 		PlayerPrefs.SetInt (counter, PlayerPrefs.GetInt (counter) - 1);
+		if (PlayerPrefs.GetInt (counter) == 0) {
+			GameObject.Find ("action_visual_" + counter.Replace (" COUNTER", "").Replace (' ', '_')).GetComponent<goTo2> ().state = 0;
+		}
 		return true;
 	}
 

@@ -50,11 +50,16 @@ public static class Scenes
 		Prefab("txt", "Untagged", giga.transform, "TextMesh").GetComponent<TextMesh>().text = "0";
 		Set(camera, "FX_MANAGER", "fx_giga_win_collect_prefab", giga);
 		Set(camera, "FX_MANAGER", "new_world_unlocked_prefab", Prefab("new_world_unlocked", "new_world_unlocked", null));
+		foreach (string claim in new[] { "cards", "shells", "wheel" })
+			Set(camera, "FX_MANAGER", "fx_a_claim_" + claim, Prefab("claim_" + claim, "Untagged", null));
 		foreach (System.Reflection.FieldInfo f in Host.GameType("FX_MANAGER").GetFields())
 			if (f.Name.StartsWith("PFX_")) Set(camera, "FX_MANAGER", f.Name, Add(f.Name, "Untagged", "ParticleSystem"));
 		Set(Add("STATISTIKA", "Untagged", "STATISTIKA"), "STATISTIKA", "enabled", false);
 		foreach (string offer in new[] { "ACTION_2X_LUCK", "ACTION_2X_WINS", "ACTION_FREE_SPINS", "ACTION_HYPER_SPINS", "ACTION_LEVELUP", "ACTION_UNLOCK_MINIGAME", "ACTION_UNLOCK_NEW_WORLD", "ACTION_XP_BOOST", "ACTION_500", "SALE_200", "SALE_300", "SALE_400", "SALE_1000" })
 			Out(Add(offer, "Untagged", Host.GameType(offer) != null ? offer : offer + "_SCRIPT", "DateTime_CHECKER", "scale_by_state"));
+		// The power-up badges, up (state 1) from an offer taken until SLOTS uses its counter up.
+		foreach (string badge in new[] { "XP_BOOST", "HYPER_SPINS", "2X_LUCK", "2X_WINS", "FREE_SPINS" })
+			Stay(Add("action_visual_" + badge, "Untagged", "goTo2"), 2);
 		// The slot's screens that the offers wait for, closed.
 		foreach (string screen in new[] { "options_screen", "paytable_screen", "purchase_screen" })
 			Out(Add(screen, "Untagged", "scale_by_state"));
@@ -244,6 +249,12 @@ public static class Scenes
 		GameObject optionsClosed = Add("btn_small_bg", "Untagged", "SpriteRenderer");
 		optionsClosed.transform.parent = Add("button_music_mute", "Untagged").transform;
 		optionsClosed.GetComponent<SpriteRenderer>().enabled = false;
+		// Its close button, off until the menu opens, in front of the menu's background.
+		GameObject closeOptions = Add("button_close_options", "Untagged", "BoxCollider", "Button");
+		closeOptions.transform.position = new Vector3(0, 0, -1);
+		Set(closeOptions, "Button", "akciaPoKliknuti", "close options");
+		Set(closeOptions, "Button", "enabled", false);
+		closeOptions.GetComponent<BoxCollider>().enabled = false;
 	}
 
 	// A tappable asteroid at x, y: its fall (AsteroidFallCollision) and the landing script of its kind are off until

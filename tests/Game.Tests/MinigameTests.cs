@@ -85,6 +85,25 @@ public class MinigameTests
 		Assert.Contains("SpriteRenderer (off)", host.Run("show button_minigame_enter"));
 	}
 
+	// S19 in play: a level-up grants one free entry of cards, shell or wheel with its claim effect; the minigame
+	// button shows it and opens that game once.
+	[Fact]
+	public void LevelUpGrantsOneFreeMinigame()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		host.Run("tap purchace 1");
+		host.Run("tap open_world_12");
+		PlayerPrefs.SetInt("spin_counter", 9);
+		host.Run("tap start spin");
+		host.Run("wait 2");
+		host.Run("tap levelup");
+		Assert.Single(Object.FindObjectsOfType<GameObject>(), g => g.name.StartsWith("claim_"));
+		host.Run("wait 1"); // past the welcome hint's tap pause
+		host.Run("tap minigame enter on button_minigame_enter");
+		Assert.Single(GameObject.FindGameObjectsWithTag("minigame"));
+		Assert.Contains("SpriteRenderer (off)", host.Run("show button_minigame_enter"));
+	}
+
 	// S15: the shell game shuffles, then the shell hiding the ball pays 500; the game closes.
 	[Fact]
 	public void ShellGamePaysTheShellWithTheBall()
@@ -100,17 +119,31 @@ public class MinigameTests
 		Assert.False(Open(host, "SHELL_GAME"));
 	}
 
+	// The cards game on these card colours, guessed red, black, black, black; whether the game closed.
+	static bool PlayCards(params int[] farby)
+	{
+		Host host = WithFreeEntry("CARDS");
+		host.Run("tap minigame enter");
+		Object.FindObjectOfType<CARD_MANAGER>().farby = new System.Collections.Generic.List<int>(farby);
+		foreach (string guess in new[] { "red", "black", "black", "black" })
+			host.Run("tap card game " + guess);
+		return !Open(host, "CARDS_GAME");
+	}
+
 	// S16: red or black, card by card; four right guesses pay the top of the ladder, and the game closes.
 	[Fact]
 	public void CardsGamePaysFourRightGuesses()
 	{
-		Host host = WithFreeEntry("CARDS");
-		host.Run("tap minigame enter");
-		Object.FindObjectOfType<CARD_MANAGER>().farby = new System.Collections.Generic.List<int> { 0, 1, 3, 1 };
-		foreach (string guess in new[] { "red", "black", "black", "black" })
-			host.Run("tap card game " + guess);
+		Assert.True(PlayCards(0, 1, 3, 1));
 		Assert.Equal(2500, Money());
-		Assert.False(Open(host, "CARDS_GAME"));
+	}
+
+	// A wrong fourth guess pays nothing: the colour is checked before the top prize.
+	[Fact]
+	public void CardsGameWrongFourthGuessPaysNothing()
+	{
+		Assert.True(PlayCards(0, 1, 3, 0));
+		Assert.Equal(0, Money());
 	}
 
 	// S17: odd or even pays the ladder step reached when cashed out; a wrong guess offers a reroll for an ad.

@@ -34,6 +34,26 @@ public class SettingsTests
 		Assert.False(ALL.GAMEENGINE_LINK.vibration);
 	}
 
+	// C1: a second key A closes the space options menu, as its close button does, and the game runs on; each opening
+	// shows every mark as its setting stands (sounds off: its cross).
+	[Fact]
+	public void SpaceOptionsCloseByKeyAndButtonAndShowTheirMarks()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		host.Run("key A");
+		host.Run("tap sounds");
+		host.Run("key A");
+		host.Run("frames 20");
+		Assert.False(GameEngine.OPTIONS_OPENED);
+		Assert.Equal(1f, Time.timeScale);
+		host.Run("key A");
+		host.Run("frames 20");
+		Assert.True(Cross("button_sounds_mute"));
+		host.Run("tap close options on button_close_options");
+		Assert.False(GameEngine.OPTIONS_OPENED);
+		Assert.Equal(1f, Time.timeScale);
+	}
+
 	// C2: Escape opens the exit confirmation; "no" closes it on the next tick; "yes" ends the player.
 	[Fact]
 	public void ExitConfirmation()

@@ -208,6 +208,18 @@ public class SlotTests
 		Assert.Equal(new[] { 9, 0, 0, 2 }, new[] { "2X LUCK COUNTER", "FREE SPINS COUNTER", "XP BOOST COUNTER", "spin_counter" }.Select(k => PlayerPrefs.GetInt(k)));
 	}
 
+	// A power-up's badge, up since its offer was taken, goes when a spin uses the counter up.
+	[Fact]
+	public void PowerUpBadgeGoesWithItsLastUse()
+	{
+		Host host = InWorld(new StringWriter());
+		host.Run("tap ACTION FREE SPINS YES");
+		PlayerPrefs.SetInt("FREE SPINS COUNTER", 1);
+		host.Run("tap start spin");
+		host.Run("wait 2");
+		Assert.Equal(0, GameObject.Find("action_visual_FREE_SPINS").GetComponent<goTo2>().state);
+	}
+
 	// A spin needs the stake: without coins nothing spins and the autospin ends.
 	[Fact]
 	public void NoSpinWithoutTheStake()
