@@ -87,7 +87,7 @@ public static class Scenes
 		// DICE_CAMERA shows: two dice lying on it, each with a child in the middle of each face.
 		foreach (string icon in new[] { "CARDS", "SHELL", "WHEEL", "TREASURE", "DICE" })
 			Set(GameObject.Find("Main Camera"), "SLOTS", "minigame_icon_enter_" + icon, new Sprite { name = "minigame_icon_enter_" + icon });
-		// The cards game: the four card colours, and four cards that their turn (off until a guess) removes.
+		// The cards game: the four card colours, four cards that their turn (off until a guess) removes, the step marker.
 		GameObject cards = Prefab("CARDS_GAME", "Untagged", null, "CARD_MANAGER");
 		Set(cards, "CARD_MANAGER", "cards", Named(4, i => "card colour " + i));
 		for (int i = 1; i <= 4; i++)
@@ -96,6 +96,7 @@ public static class Scenes
 			Set(card, "FX_CONTINUITY", "destroy_at_end", true);
 			Set(card, "FX_CONTINUITY", "enabled", false);
 		}
+		Stay(Prefab("cards_selected", "Untagged", cards.transform, "goTo2"), 5);
 		Set(GameObject.Find("Main Camera"), "SLOTS", "minigame_cards_prefab", cards);
 		GameObject enter = Add("button_minigame_enter", "Untagged", "SpriteRenderer", "BoxCollider", "Button");
 		enter.transform.position = new Vector3(-500, -500, -9);
