@@ -1430,13 +1430,13 @@ using UnityEngine.Advertisements;
     }
 
     /// <summary>
-    /// The steal: the build pattern of the AI planet's part at index (6-11, the outer ring) comes to the player's
-    /// bazaar as a new item.
+    /// The steal: the build pattern of the AI planet's part at index (6-11, the outer ring), the good that it shows,
+    /// comes to the player's bazaar as a new item.
     /// </summary>
     public void STEAL_BUILD_PATTERN(int index)
     {
         Instantiate(reward_FX2_blue, GameObject.Find("bg_" + (index + 1)).transform.position + newVector3(0, 0, -10), new Quaternion());
-        BM_MANAGER.current_bazzar_itemlist.Add(ALL.BM_MANAGER_LINK.get_bazzar_item(2));
+        BM_MANAGER.current_bazzar_itemlist.Add(ALL.WORLD_MANAGER_LINK.AI_planet_parts[index]);
         BM_MANAGER.save_bazzar_itemlist();
         BM_MANAGER.NEW_ITEM_IN_RIGHT_SHOP = true;
         ALL.notification_TEXT("Build Pattern Copied");

@@ -13,6 +13,8 @@ public class WORLD_MANAGER : MonoBehaviour {
 	public Sprite[] grafika_planet;
 	// The parts' graphics by kind ("in", "out", "mid"), indexed by field 4 of a part's record.
 	public Sprite[] grafika_in, grafika_out, grafika_mid;
+	// The parts (0-11) that another player's planet shows while it is shown (set_world_visual), for the steal.
+	public string[] AI_planet_parts = new string[12];
 
 	void Awake () {
 		ALL.WORLD_MANAGER_LINK = this;
@@ -61,7 +63,8 @@ public class WORLD_MANAGER : MonoBehaviour {
 
 	/// <summary>
 	/// Gives world the look of planet planet_index in that colour, with the parts of the current world
-	/// (players_parts) or, on another player's planet, goods of the bazaar: "in" ones inside, "out" ones outside.
+	/// (players_parts) or, on another player's planet, goods of the bazaar: "in" ones inside, "out" ones outside,
+	/// kept in AI_planet_parts.
 	/// </summary>
 	public void set_world_visual (GameObject world, int planet_index, Color color, bool players_parts) {
 		world.GetComponent<SpriteRenderer> ().sprite = grafika_planet [planet_index];
@@ -71,7 +74,8 @@ public class WORLD_MANAGER : MonoBehaviour {
 			return;
 		}
 		for (int i = 0; i < 12; i++) {
-			set_world_look (i < 6 ? world.transform : world.transform.Find ("bg_" + (i + 1 - 6)), i, ALL.BM_MANAGER_LINK.get_bazzar_item (i < 6 ? 1 : 2));
+			AI_planet_parts [i] = ALL.BM_MANAGER_LINK.get_bazzar_item (i < 6 ? 1 : 2);
+			set_world_look (i < 6 ? world.transform : world.transform.Find ("bg_" + (i + 1 - 6)), i, AI_planet_parts [i]);
 		}
 	}
 

@@ -44,6 +44,22 @@ public class AttackTests
 		Assert.True(BM_MANAGER.NEW_ITEM_IN_RIGHT_SHOP);
 	}
 
+	// The steal takes the part tapped on the AI planet, the good it shows (here one the catalogue no longer offers).
+	[Fact]
+	public void StealTakesTheTappedPartOfTheAiPlanet()
+	{
+		Host host = WheelTests.Start(new StringWriter());
+		host.Run("key T");
+		host.Run("wait 3");
+		host.Run("tap Attack_OPTION_1 on Attack_OPTION_1");
+		host.Run("wait 2");
+		Sprite shown = GameObject.Find("bg_7").GetComponent<SpriteRenderer>().sprite;
+		string part = ALL.BM_MANAGER_LINK.bazzar_katalog.Single(g => g.Contains(",out,") && ALL.WORLD_MANAGER_LINK.grafika_out[int.Parse(g.Split(',')[4])] == shown);
+		ALL.BM_MANAGER_LINK.bazzar_katalog = ALL.BM_MANAGER_LINK.bazzar_katalog.Where(g => g != part).ToArray();
+		host.Run("tap world choose 1 on button_world_choose_1");
+		Assert.StartsWith(part + ",", Assert.Single(BM_MANAGER.current_bazzar_itemlist));
+	}
+
 	// P8: key W gives the AI players their turn (the two planets offered); key E is an AI attack of three shots, each
 	// taking a shield layer on a side that has one.
 	[Fact]
