@@ -190,7 +190,6 @@ public partial class GameEngine : MonoBehaviour
 
 			
 			
-			prebiehajuci_event_started = false;
 
 			FX_lightning_obj_ref.GetComponent<ParticleSystem>().enableEmission = false;
 
@@ -259,6 +258,7 @@ public partial class GameEngine : MonoBehaviour
 		GameObject.Find("antiworld_collision").GetComponent<BoxCollider>().enabled = false;
 
 		end_event = false;
+		prebiehajuci_event_started = false;
 		
 		prebiehajuci_event = "";
 

@@ -58,6 +58,18 @@ public class EventTests
 		Assert.EndsWith("PLAYER_events_completed=1", host.Run("prefs PLAYER_events_completed"));
 	}
 
+	// A honey event given up is over: the next event starts afresh.
+	[Fact]
+	public void GivingUpTheHoneyEventEndsIt()
+	{
+		Host host = WheelTests.Start(new StringWriter());
+		ALL.GAMEENGINE_LINK.prebiehajuci_event_started = true;
+		GameEngine.prebiehajuci_event = "event1";
+		host.Run("key F");
+		host.Run("tap button_give_up");
+		Assert.False(ALL.GAMEENGINE_LINK.prebiehajuci_event_started);
+	}
+
 	// P19: a spell casts only once its pointer (charged by each object tapped away) reaches 48: the rain spell drops
 	// balls while its timer runs, the diamond spell a ball that pays a diamond.
 	[Fact]
