@@ -389,9 +389,10 @@ using UnityEngine.Advertisements;
     public void start_orange_spell()
     {
 
-        // Each spell fires only once its pointer reaches 48. The pointer is not reset here.
+        // Each spell fires only once its pointer reaches 48; casting it spends the charge (the pointer back to 0).
         if (ORANGE_spell_pointer >= 48)
         {
+            ORANGE_spell_pointer = 0;
             ballrain_timer = ballrain_timer_max;
 
             // A rain spell gives ball_rain about 66% of the time and food_rain otherwise.
@@ -419,6 +420,7 @@ using UnityEngine.Advertisements;
     {
         if (BLUE_spell_pointer >= 48)
         {
+            BLUE_spell_pointer = 0;
             // Blue spell sets a fixed 1.0 rather than a max value like the other spells.
             goldball_timer = 1.0f;
 
@@ -437,6 +439,7 @@ using UnityEngine.Advertisements;
     {
         if (WHITE_BLUE_spell_pointer >= 48)
         {
+            WHITE_BLUE_spell_pointer = 0;
             white_blue_spell_timer = white_blue_spell_timer_max;
 
             create_microEVENT("big_kick");

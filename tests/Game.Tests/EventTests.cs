@@ -91,4 +91,14 @@ public class EventTests
 		WheelTests.WaitForDiamond(host);
 		Assert.Equal(1, GameEngine.SCORE_DIAMONDS);
 	}
+
+	// Casting a spell spends its charge (its pointer back to 0; the big auto click's taps charge it again a little).
+	[Fact]
+	public void CastingASpellSpendsItsCharge()
+	{
+		Host host = WheelTests.Start(new StringWriter());
+		ALL.GAMEENGINE_LINK.ORANGE_spell_pointer = ALL.GAMEENGINE_LINK.BLUE_spell_pointer = ALL.GAMEENGINE_LINK.WHITE_BLUE_spell_pointer = 48;
+		foreach (string spell in new[] { "start_orange_spell", "start_blue_spell", "start_white_blue_spell" }) host.Run("tap " + spell);
+		Assert.All(new[] { ALL.GAMEENGINE_LINK.ORANGE_spell_pointer, ALL.GAMEENGINE_LINK.BLUE_spell_pointer, ALL.GAMEENGINE_LINK.WHITE_BLUE_spell_pointer }, p => Assert.True(p < 48));
+	}
 }
