@@ -79,7 +79,17 @@ public class WORLD_MANAGER : MonoBehaviour {
 		}
 	}
 
+	/// <summary>
+	/// The held elements panel objName: the half full sprite of each element the player holds ("elementy_1" to
+	/// "elementy_6", by element index) and its count.
+	/// </summary>
 	public void visual_update_CRAFTED_ELEMENTS_INFO (string objName, float scale) {
+		refresh_player_elements ();
+		for (int i = 1; i <= 6; i++) {
+			GameObject.Find (objName).transform.Find ("elementy_" + i).GetComponent<SpriteRenderer> ().sprite = ALL.GAMEENGINE_LINK.shop_item_elements_list [6 + i - 1];
+			GameObject.Find (objName).transform.Find ("elementy_" + i).GetComponent<SpriteRenderer> ().enabled = elements_unused [i - 1] > 0;
+			GameObject.Find (objName).transform.Find ("elementy_" + i + "_txt").GetComponent<TextMesh> ().text = string.Empty + elements_unused [i - 1];
+		}
 	}
 
 	/// <summary>

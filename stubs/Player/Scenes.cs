@@ -222,6 +222,15 @@ public static class Scenes
 			down.transform.position = new Vector3(0, -20, 0);
 			Set(down, "goTo2", "list_of_pos", new[] { new Vector3(0, -20, 0), new Vector3(0, 10, 0) });
 		}
+		// The held elements panel: a slot and a count for each element, side by side, the slots off until one is held.
+		for (int i = 1; i <= 6; i++)
+			foreach (string slot in new[] { "elementy_" + i, "elementy_" + i + "_txt" })
+			{
+				GameObject g = Add(slot, "Untagged", slot.EndsWith("_txt") ? "TextMesh" : "SpriteRenderer");
+				g.transform.parent = GameObject.Find("CRAFTED_ELEMENTS").transform;
+				g.transform.localPosition = new Vector3(2 * i - 7, 0, -1);
+				if (g.GetComponent<SpriteRenderer>() != null) g.GetComponent<SpriteRenderer>().enabled = false;
+			}
 		GameObject speed_up = Add("tlacitko_elements_speed_up", "Untagged", "SpriteRenderer", "goTo2", "scale_by_state");
 		Set(speed_up, "goTo2", "list_of_pos", new[] { Vector3.zero, Vector3.zero });
 		Set(speed_up, "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });

@@ -148,6 +148,18 @@ public class WorldPartTests
 		Assert.Equal("", PlayerPrefs.GetString("player_world_0_index_0_CRAFT_ENDING_DATETIME"));
 	}
 
+	// The held elements panel shows each element that the player holds, with its count (key Keypad5: one of element 1).
+	[Fact]
+	public void HeldElementsPanelShowsTheElementsHeld()
+	{
+		Host host = Start();
+		host.Run("key Keypad5");
+		Transform panel = GameObject.Find("CRAFTED_ELEMENTS").transform;
+		Assert.Same(ALL.GAMEENGINE_LINK.shop_item_elements_list[7], panel.Find("elementy_2").GetComponent<SpriteRenderer>().sprite);
+		Assert.Equal(new[] { false, true }, new[] { panel.Find("elementy_1").GetComponent<SpriteRenderer>().enabled, panel.Find("elementy_2").GetComponent<SpriteRenderer>().enabled });
+		Assert.Equal("1", Text("CRAFTED_ELEMENTS", "elementy_2_txt"));
+	}
+
 	// P13: a moved part swaps places, with its keys, with the part on the chosen place.
 	[Fact]
 	public void MovedPartSwapsPlacesWithItsKeys()
