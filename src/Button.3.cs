@@ -74,6 +74,9 @@ public partial class Button : MonoBehaviour
             // The empty end time and a craft index of -1 reset the craft keys of this slot, so no
             // craft is recorded for the newly placed item.
             PlayerPrefs.SetInt("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + ((polozenie_itemu_index - 1) + (USERDATAPOSUN)) + "_CRAFT_INDEX", -1);//ukonci craft
+            // The upgrade under way on the place ends with the old part, as its craft does.
+            PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + ((polozenie_itemu_index - 1) + (USERDATAPOSUN)) + "_UPGRADE_END_DATETIME", string.Empty);
+            PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + ((polozenie_itemu_index - 1) + (USERDATAPOSUN)) + "_UPGRADE_ELEMENTS", string.Empty);
 
             //SAVE 3
             ALL.save_date("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + ((polozenie_itemu_index - 1) + (USERDATAPOSUN)) + "_MONEY_COLLECTION_DATE", ALL.DATETIME_NOW);

@@ -70,6 +70,21 @@ public class WorldPartTests
 		Assert.Same(ALL.WORLD_MANAGER_LINK.grafika_in[int.Parse(good.Split(',')[4])], GameObject.Find("bg_3").GetComponent<SpriteRenderer>().sprite);
 	}
 
+	// A good built over a part that is being upgraded ends that upgrade: the new part takes none of it.
+	[Fact]
+	public void BuildingOverAPartEndsItsUpgrade()
+	{
+		Host host = Start();
+		PlayerPrefs.SetString("player_world_0_index_0", "Forge,F,in,,2,900");
+		PlayerPrefs.SetString("player_world_0_index_0_UPGRADE_ELEMENTS", "FFF");
+		ALL.save_date("player_world_0_index_0_UPGRADE_END_DATETIME", ALL.DATETIME_NOW.AddMinutes(30));
+		host.Run("tap button_shop");
+		host.Run("tap buy_bazzar_item on button_buy");
+		host.Run("tap world choose 1");
+		Assert.Equal("player_world_0_index_0_UPGRADE_ELEMENTS=\"\"\nplayer_world_0_index_0_UPGRADE_END_DATETIME=\"\"",
+			host.Run("prefs player_world_0_index_0_UPGRADE_ELEMENTS player_world_0_index_0_UPGRADE_END_DATETIME").Split(": ", 2)[1]);
+	}
+
 	// Missing coins are made up with diamonds (500 coins each); with too few diamonds nothing is built and the
 	// purchase shop opens.
 	[Fact]
