@@ -4,7 +4,7 @@ using System;
 /// <summary>
 /// A mission card in the missions shop: its index, its expiry and the countdown of a running mission.
 /// Every obnovovacia_frekvencia_sekund it shows the time left; a running mission whose time is up is
-/// marked done ("3"), and a tap on the card then resolves it.
+/// marked done ("3"), and a done one (sped up too) shows "Completed"; a tap on the card then resolves it.
 /// </summary>
 public class AdventureItemScript : MonoBehaviour {
 
@@ -35,7 +35,7 @@ public class AdventureItemScript : MonoBehaviour {
 			if (zostava <= 0 && m[7] == "@2") {
 				BM_MANAGER.change_mission_status (mission_index, "3");
 			}
-			transform.Find ("item_odpocet_plnenia").GetComponent<TextMesh> ().text = zostava > 0 ? ALL.time_prepocet (zostava) : "Completed";
+			transform.Find ("item_odpocet_plnenia").GetComponent<TextMesh> ().text = zostava > 0 && m[7] == "@2" ? ALL.time_prepocet (zostava) : "Completed";
 		} else {
 			transform.Find ("item_expiration_time").GetComponent<TextMesh> ().text = ALL.time_prepocet (Mathf.Max (0, total_time_to_expire - (int)(ALL.DATETIME_NOW - DateTime.Parse (m[4])).TotalSeconds));
 		}

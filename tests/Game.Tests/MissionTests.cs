@@ -60,6 +60,18 @@ public class MissionTests
 		Assert.Equal(200, GameEngine.SCORE);
 	}
 
+	// A sped-up mission's card shows it is done.
+	[Fact]
+	public void SpedUpMissionCardShowsCompleted()
+	{
+		Host host = Start(Mission("Comet Hunt", "A", "money200", DateTime.Now, "@2", DateTime.Now.ToString()));
+		GameEngine.SCORE_DIAMONDS = 20;
+		host.Run("tap button_shop_lavy");
+		host.Run("tapobj Comet Hunt");
+		host.Run("tap button_speed_up");
+		Assert.Equal("Completed", GameObject.Find("Comet Hunt").transform.Find("item_odpocet_plnenia").GetComponent<TextMesh>().text);
+	}
+
 	// The list drops closed missions and those that expired before they started, and a running mission whose
 	// time is up is done; a running one whose time is not up keeps running.
 	[Fact]
