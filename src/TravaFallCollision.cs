@@ -20,8 +20,6 @@ public class TravaFallCollision : MonoBehaviour
 		// counts as landed.
 		if (Vector2.Distance(transform.localPosition, center) < 6)
 		{            
-            Instantiate(Camera.main.GetComponent<GameEngine>().reward_FX_optimized, transform.position, transform.rotation);
-
             index = -1; dist = 1000000;
 
             // Only tiles whose saved string contains "Asteroid" are candidates; distance goes to
@@ -39,9 +37,11 @@ public class TravaFallCollision : MonoBehaviour
                 }
             }           
 
+            // With no asteroid tile yet (index -1) the piece waits over the world until an asteroid lands.
+            if (index == -1) return;
+            Instantiate(Camera.main.GetComponent<GameEngine>().reward_FX_optimized, transform.position, transform.rotation);
             GameObject.Find("WORLD").GetComponent<Zemetras>().time = 20;
 
-            // With no asteroid tile left index stays -1, and that key is written anyway.
             PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + index, "Nature,N,in,ccN,0,1000");
 
             int NATURE_COUNT=0;

@@ -72,6 +72,19 @@ public class SpaceStartTests
 		Assert.Equal("SCORE=2500\nSCORE_DIAMONDS=25", host.Run("prefs SCORE SCORE_DIAMONDS").Substring("prefs SCORE SCORE_DIAMONDS: ".Length));
 	}
 
+	// A grass asteroid tapped before any asteroid has landed waits over the world and greens the first one that lands.
+	[Fact]
+	public void GrassAsteroidWaitsForAnAsteroidToLand()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		host.Run("tapobj Trava_1");
+		host.Run("frames 60");
+		Assert.EndsWith("(none)", host.Run("prefs player_world_0_index_-1"));
+		host.Run("tapobj Asteroid_1");
+		host.Run("frames 60");
+		Assert.Contains("Nature,N,in,ccN,0,1000", Enumerable.Range(0, 6).Select(i => PlayerPrefs.GetString("player_world_0_index_" + i)));
+	}
+
 	// P24: the saved score is shown with commas, the spins counter shows the new game's spins, a shop's new-item
 	// marker turns on, and the rounding coins of key J end on the next hundred.
 	[Fact]
