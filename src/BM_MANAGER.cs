@@ -109,23 +109,32 @@ public class BM_MANAGER : MonoBehaviour {
 
 	/// <summary>
 	/// Drops the built goods and those past their time (GameEngine.vypocitaj_cas_expiracie_bazzaru_z_ceny_itemu),
-	/// then adds one good when one_bazzar_item_every_mins went by since the last one was due (an "in" good at
-	/// the first opening, and before level 1 unlocks the "out" goods) and the list is below bazzar_max_items;
-	/// goods due meanwhile come one an opening.
+	/// then adds the good that has come in (novy_bazzar_item_prisiel; an "in" good at the first opening, and
+	/// before level 1 unlocks the "out" goods); goods due meanwhile come one an opening.
 	/// </summary>
 	public void CHECK_BAZZAR_SHOP () {
-		for (int i = current_bazzar_itemlist.Count - 1; i >= 0; i--) {
-			string[] item = current_bazzar_itemlist [i].Split (',');
-			if (item [7] == "@2" || (ALL.DATETIME_NOW - System.DateTime.Parse (item [6])).TotalSeconds >= ALL.GAMEENGINE_LINK.vypocitaj_cas_expiracie_bazzaru_z_ceny_itemu (int.Parse (item [5]))) {
-				current_bazzar_itemlist.RemoveAt (i);
-			}
-		}
+		current_bazzar_itemlist.RemoveAll (bazzar_item_odchadza);
 		string last = PlayerPrefs.GetString ("last_date_when_bazzar_item_was_added");
-		if (current_bazzar_itemlist.Count < bazzar_max_items && (last == string.Empty || (ALL.DATETIME_NOW - System.DateTime.Parse (last)).TotalSeconds >= one_bazzar_item_every_mins * 60)) {
+		if (novy_bazzar_item_prisiel ()) {
 			current_bazzar_itemlist.Add (get_bazzar_item (last == string.Empty || PlayerPrefs.GetInt ("PLAYER_LEVEL") == 0 ? 1 : 0));
 			ALL.save_date ("last_date_when_bazzar_item_was_added", last == string.Empty ? ALL.DATETIME_NOW : System.DateTime.Parse (last).AddMinutes (one_bazzar_item_every_mins));
 		}
 		save_bazzar_itemlist ();
+	}
+
+	// A good leaves the list once built ("@2") or past its time.
+	bool bazzar_item_odchadza (string good) {
+		string[] item = good.Split (',');
+		return item [7] == "@2" || (ALL.DATETIME_NOW - System.DateTime.Parse (item [6])).TotalSeconds >= ALL.GAMEENGINE_LINK.vypocitaj_cas_expiracie_bazzaru_z_ceny_itemu (int.Parse (item [5]));
+	}
+
+	/// <summary>
+	/// Whether a good has come in for the next opening: one_bazzar_item_every_mins went by since the last one was
+	/// due (or none came yet), and the goods that stay leave room below bazzar_max_items.
+	/// </summary>
+	public bool novy_bazzar_item_prisiel () {
+		string last = PlayerPrefs.GetString ("last_date_when_bazzar_item_was_added");
+		return current_bazzar_itemlist.FindAll (g => !bazzar_item_odchadza (g)).Count < bazzar_max_items && (last == string.Empty || (ALL.DATETIME_NOW - System.DateTime.Parse (last)).TotalSeconds >= one_bazzar_item_every_mins * 60);
 	}
 
 	/// <summary>
@@ -216,16 +225,32 @@ public class BM_MANAGER : MonoBehaviour {
 			string[] m = current_missions_list[i].Split (',');
 			if (m[7] == "@2" && (ALL.DATETIME_NOW - System.DateTime.Parse (m[8])).TotalSeconds >= int.Parse (m[2]) * 60) {
 				change_mission_status (i, "3");
-			} else if (m[7] == "@4" || (m[7] == "@0" || m[7] == "@1") && (ALL.DATETIME_NOW - System.DateTime.Parse (m[4])).TotalSeconds >= int.Parse (m[5]) * 60) {
+			} else if (misia_odchadza (current_missions_list[i])) {
 				current_missions_list.RemoveAt (i);
 			}
 		}
 		bool prvy_krat = PlayerPrefs.GetString ("last_date_when_mission_was_added") == string.Empty;
-		while (current_missions_list.Count < missions_max_items && (prvy_krat || (ALL.DATETIME_NOW - System.DateTime.Parse (PlayerPrefs.GetString ("last_date_when_mission_was_added"))).TotalMinutes >= one_mission_every_mins)) {
+		while (current_missions_list.Count < missions_max_items && (prvy_krat || nova_misia_prisla ())) {
 			current_missions_list.Add (new_mission ());
 			ALL.save_date ("last_date_when_mission_was_added", ALL.DATETIME_NOW);
 		}
 		save_missions ();
+	}
+
+	// A mission leaves the list once closed ("@4"), or when it expired before it was started.
+	static bool misia_odchadza (string mission) {
+		string[] m = mission.Split (',');
+		return m[7] == "@4" || (m[7] == "@0" || m[7] == "@1") && (ALL.DATETIME_NOW - System.DateTime.Parse (m[4])).TotalSeconds >= int.Parse (m[5]) * 60;
+	}
+
+	/// <summary>
+	/// Whether a mission has come in for the next opening: one_mission_every_mins went by since the last one came
+	/// (or none came yet), and the saved missions that stay leave room below missions_max_items.
+	/// </summary>
+	public bool nova_misia_prisla () {
+		string last = PlayerPrefs.GetString ("last_date_when_mission_was_added");
+		return new List<string> (PlayerPrefs.GetString ("current_missions_list").Split (new char[]{'|'}, System.StringSplitOptions.RemoveEmptyEntries)).FindAll (m => !misia_odchadza (m)).Count < missions_max_items
+			&& (last == string.Empty || (ALL.DATETIME_NOW - System.DateTime.Parse (last)).TotalMinutes >= one_mission_every_mins);
 	}
 
 	/// <summary>

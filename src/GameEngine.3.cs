@@ -293,6 +293,9 @@ public partial class GameEngine : MonoBehaviour
 	/// </summary>
 	public void skontroluj_ci_je_nieco_nove_v_shopoch()
 	{
+		// A mission or a bazaar good that has come in (for the next opening of its shop) lights the shop's marker.
+		BM_MANAGER.NEW_ITEM_IN_LEFT_SHOP |= ALL.BM_MANAGER_LINK.nova_misia_prisla();
+		BM_MANAGER.NEW_ITEM_IN_RIGHT_SHOP |= ALL.BM_MANAGER_LINK.novy_bazzar_item_prisiel();
 		if (BM_MANAGER.NEW_ITEM_IN_MIDDLE_SHOP)
 		{
 			GameObject.Find("button_koleso").GetComponent<Button>().set_blikanie(_blikat: true);

@@ -215,6 +215,13 @@ public static class Scenes
 		Stay(bazaar, 2);
 		Stay(Add("B3", "Untagged", "SpriteRenderer", "Pulzovanie3", "goTo2"), 2);
 		GameObject.Find("B3").transform.parent = bazaar.transform;
+		// The missions shop's open button beside it, with its new-item marker.
+		GameObject missions = Add("button_shop_lavy", "Untagged", "Button", "BoxCollider");
+		missions.transform.position = new Vector3(-6, -9, -60);
+		Set(missions, "Button", "akciaPoKliknuti", "button_shop_lavy");
+		GameObject marker = Add("B3", "Untagged", "SpriteRenderer", "Pulzovanie3", "goTo2");
+		marker.transform.parent = missions.transform;
+		Stay(marker, 2);
 		foreach (string panel in new[] { "SHOP1_TOP_GUI", "currency_conversion_vnutorne_okno_spodne", "currency_conversion_vnutorne_okno_horne", "player_worldparts_info", "player_worldparts_info_craft",
 			"player_worldparts_info_upgrade", "CRAFTED_ELEMENTS", "STORED_UPGRADES", "BUILDING_INFO", "SHOPY_SPODNE", "button_NEBULA" })
 		{

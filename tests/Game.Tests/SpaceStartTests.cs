@@ -103,6 +103,26 @@ public class SpaceStartTests
 		Assert.EndsWith("SCORE=1234600", host.Run("prefs SCORE"));
 	}
 
+	// Missions and bazaar goods that come in light their shops' markers; opening a shop takes its marker off until
+	// the next comes in.
+	[Fact]
+	public void NewMissionsAndGoodsLightTheirShopMarkers()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		PlayerPrefs.SetInt("Faza hry", 10);
+		host.Run("wait 1");
+		Assert.Equal(new[] { true, true }, Markers());
+		host.Run("tap button_shop_lavy");
+		host.Run("tap button_shop");
+		host.Run("wait 1");
+		Assert.Equal(new[] { false, false }, Markers());
+		host.Run("tap posun cas 1 hod");
+		host.Run("wait 1");
+		Assert.True(Markers()[1]);
+	}
+
+	static bool[] Markers() { return new[] { "button_shop_lavy", "button_shop" }.Select(b => GameObject.Find(b).transform.Find("B3").GetComponent<SpriteRenderer>().enabled).ToArray(); }
+
 	// P25: offline the indicator flickers; back online the scene loads again (through the loading screen).
 	[Fact]
 	public void InternetBackReloadsTheScene()
