@@ -389,9 +389,10 @@ using UnityEngine.Advertisements;
     public void start_orange_spell()
     {
 
-        // Each spell fires only once its pointer reaches 48. The pointer is not reset here.
+        // Each spell fires only once its pointer reaches 48; casting it spends the charge (the pointer back to 0).
         if (ORANGE_spell_pointer >= 48)
         {
+            ORANGE_spell_pointer = 0;
             ballrain_timer = ballrain_timer_max;
 
             // A rain spell gives ball_rain about 66% of the time and food_rain otherwise.
@@ -419,6 +420,7 @@ using UnityEngine.Advertisements;
     {
         if (BLUE_spell_pointer >= 48)
         {
+            BLUE_spell_pointer = 0;
             // Blue spell sets a fixed 1.0 rather than a max value like the other spells.
             goldball_timer = 1.0f;
 
@@ -437,6 +439,7 @@ using UnityEngine.Advertisements;
     {
         if (WHITE_BLUE_spell_pointer >= 48)
         {
+            WHITE_BLUE_spell_pointer = 0;
             white_blue_spell_timer = white_blue_spell_timer_max;
 
             create_microEVENT("big_kick");
@@ -1430,13 +1433,13 @@ using UnityEngine.Advertisements;
     }
 
     /// <summary>
-    /// The steal: the build pattern of the AI planet's part at index (6-11, the outer ring) comes to the player's
-    /// bazaar as a new item.
+    /// The steal: the build pattern of the AI planet's part at index (6-11, the outer ring), the good that it shows,
+    /// comes to the player's bazaar as a new item.
     /// </summary>
     public void STEAL_BUILD_PATTERN(int index)
     {
         Instantiate(reward_FX2_blue, GameObject.Find("bg_" + (index + 1)).transform.position + newVector3(0, 0, -10), new Quaternion());
-        BM_MANAGER.current_bazzar_itemlist.Add(ALL.BM_MANAGER_LINK.get_bazzar_item(2));
+        BM_MANAGER.current_bazzar_itemlist.Add(ALL.WORLD_MANAGER_LINK.AI_planet_parts[index]);
         BM_MANAGER.save_bazzar_itemlist();
         BM_MANAGER.NEW_ITEM_IN_RIGHT_SHOP = true;
         ALL.notification_TEXT("Build Pattern Copied");

@@ -13,6 +13,8 @@ public class WORLD_MANAGER : MonoBehaviour {
 	public Sprite[] grafika_planet;
 	// The parts' graphics by kind ("in", "out", "mid"), indexed by field 4 of a part's record.
 	public Sprite[] grafika_in, grafika_out, grafika_mid;
+	// The parts (0-11) that another player's planet shows while it is shown (set_world_visual), for the steal.
+	public string[] AI_planet_parts = new string[12];
 
 	void Awake () {
 		ALL.WORLD_MANAGER_LINK = this;
@@ -61,7 +63,8 @@ public class WORLD_MANAGER : MonoBehaviour {
 
 	/// <summary>
 	/// Gives world the look of planet planet_index in that colour, with the parts of the current world
-	/// (players_parts) or, on another player's planet, goods of the bazaar: "in" ones inside, "out" ones outside.
+	/// (players_parts) or, on another player's planet, goods of the bazaar: "in" ones inside, "out" ones outside,
+	/// kept in AI_planet_parts.
 	/// </summary>
 	public void set_world_visual (GameObject world, int planet_index, Color color, bool players_parts) {
 		world.GetComponent<SpriteRenderer> ().sprite = grafika_planet [planet_index];
@@ -71,11 +74,22 @@ public class WORLD_MANAGER : MonoBehaviour {
 			return;
 		}
 		for (int i = 0; i < 12; i++) {
-			set_world_look (i < 6 ? world.transform : world.transform.Find ("bg_" + (i + 1 - 6)), i, ALL.BM_MANAGER_LINK.get_bazzar_item (i < 6 ? 1 : 2));
+			AI_planet_parts [i] = ALL.BM_MANAGER_LINK.get_bazzar_item (i < 6 ? 1 : 2);
+			set_world_look (i < 6 ? world.transform : world.transform.Find ("bg_" + (i + 1 - 6)), i, AI_planet_parts [i]);
 		}
 	}
 
+	/// <summary>
+	/// The held elements panel objName: the half full sprite of each element the player holds ("elementy_1" to
+	/// "elementy_6", by element index) and its count.
+	/// </summary>
 	public void visual_update_CRAFTED_ELEMENTS_INFO (string objName, float scale) {
+		refresh_player_elements ();
+		for (int i = 1; i <= 6; i++) {
+			GameObject.Find (objName).transform.Find ("elementy_" + i).GetComponent<SpriteRenderer> ().sprite = ALL.GAMEENGINE_LINK.shop_item_elements_list [6 + i - 1];
+			GameObject.Find (objName).transform.Find ("elementy_" + i).GetComponent<SpriteRenderer> ().enabled = elements_unused [i - 1] > 0;
+			GameObject.Find (objName).transform.Find ("elementy_" + i + "_txt").GetComponent<TextMesh> ().text = string.Empty + elements_unused [i - 1];
+		}
 	}
 
 	/// <summary>

@@ -221,6 +221,13 @@ public static class Scenes
 		Stay(bazaar, 2);
 		Stay(Add("B3", "Untagged", "SpriteRenderer", "Pulzovanie3", "goTo2"), 2);
 		GameObject.Find("B3").transform.parent = bazaar.transform;
+		// The missions shop's open button beside it, with its new-item marker.
+		GameObject missions = Add("button_shop_lavy", "Untagged", "Button", "BoxCollider");
+		missions.transform.position = new Vector3(-6, -9, -60);
+		Set(missions, "Button", "akciaPoKliknuti", "button_shop_lavy");
+		GameObject marker = Add("B3", "Untagged", "SpriteRenderer", "Pulzovanie3", "goTo2");
+		marker.transform.parent = missions.transform;
+		Stay(marker, 2);
 		foreach (string panel in new[] { "SHOP1_TOP_GUI", "currency_conversion_vnutorne_okno_spodne", "currency_conversion_vnutorne_okno_horne", "player_worldparts_info", "player_worldparts_info_craft",
 			"player_worldparts_info_upgrade", "CRAFTED_ELEMENTS", "STORED_UPGRADES", "BUILDING_INFO", "SHOPY_SPODNE", "button_NEBULA" })
 		{
@@ -228,6 +235,15 @@ public static class Scenes
 			down.transform.position = new Vector3(0, -20, 0);
 			Set(down, "goTo2", "list_of_pos", new[] { new Vector3(0, -20, 0), new Vector3(0, 10, 0) });
 		}
+		// The held elements panel: a slot and a count for each element, side by side, the slots off until one is held.
+		for (int i = 1; i <= 6; i++)
+			foreach (string slot in new[] { "elementy_" + i, "elementy_" + i + "_txt" })
+			{
+				GameObject g = Add(slot, "Untagged", slot.EndsWith("_txt") ? "TextMesh" : "SpriteRenderer");
+				g.transform.parent = GameObject.Find("CRAFTED_ELEMENTS").transform;
+				g.transform.localPosition = new Vector3(2 * i - 7, 0, -1);
+				if (g.GetComponent<SpriteRenderer>() != null) g.GetComponent<SpriteRenderer>().enabled = false;
+			}
 		GameObject speed_up = Add("tlacitko_elements_speed_up", "Untagged", "SpriteRenderer", "goTo2", "scale_by_state");
 		Set(speed_up, "goTo2", "list_of_pos", new[] { Vector3.zero, Vector3.zero });
 		Set(speed_up, "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });

@@ -58,6 +58,18 @@ public class EventTests
 		Assert.EndsWith("PLAYER_events_completed=1", host.Run("prefs PLAYER_events_completed"));
 	}
 
+	// A honey event given up is over: the next event starts afresh.
+	[Fact]
+	public void GivingUpTheHoneyEventEndsIt()
+	{
+		Host host = WheelTests.Start(new StringWriter());
+		ALL.GAMEENGINE_LINK.prebiehajuci_event_started = true;
+		GameEngine.prebiehajuci_event = "event1";
+		host.Run("key F");
+		host.Run("tap button_give_up");
+		Assert.False(ALL.GAMEENGINE_LINK.prebiehajuci_event_started);
+	}
+
 	// P19: a spell casts only once its pointer (charged by each object tapped away) reaches 48: the rain spell drops
 	// balls while its timer runs, the diamond spell a ball that pays a diamond.
 	[Fact]
@@ -78,5 +90,15 @@ public class EventTests
 		TapAway(host, "gold_ball", 1);
 		WheelTests.WaitForDiamond(host);
 		Assert.Equal(1, GameEngine.SCORE_DIAMONDS);
+	}
+
+	// Casting a spell spends its charge (its pointer back to 0; the big auto click's taps charge it again a little).
+	[Fact]
+	public void CastingASpellSpendsItsCharge()
+	{
+		Host host = WheelTests.Start(new StringWriter());
+		ALL.GAMEENGINE_LINK.ORANGE_spell_pointer = ALL.GAMEENGINE_LINK.BLUE_spell_pointer = ALL.GAMEENGINE_LINK.WHITE_BLUE_spell_pointer = 48;
+		foreach (string spell in new[] { "start_orange_spell", "start_blue_spell", "start_white_blue_spell" }) host.Run("tap " + spell);
+		Assert.All(new[] { ALL.GAMEENGINE_LINK.ORANGE_spell_pointer, ALL.GAMEENGINE_LINK.BLUE_spell_pointer, ALL.GAMEENGINE_LINK.WHITE_BLUE_spell_pointer }, p => Assert.True(p < 48));
 	}
 }

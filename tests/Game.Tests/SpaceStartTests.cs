@@ -72,6 +72,19 @@ public class SpaceStartTests
 		Assert.Equal("SCORE=2500\nSCORE_DIAMONDS=25", host.Run("prefs SCORE SCORE_DIAMONDS").Substring("prefs SCORE SCORE_DIAMONDS: ".Length));
 	}
 
+	// A grass asteroid tapped before any asteroid has landed waits over the world and greens the first one that lands.
+	[Fact]
+	public void GrassAsteroidWaitsForAnAsteroidToLand()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		host.Run("tapobj Trava_1");
+		host.Run("frames 60");
+		Assert.EndsWith("(none)", host.Run("prefs player_world_0_index_-1"));
+		host.Run("tapobj Asteroid_1");
+		host.Run("frames 60");
+		Assert.Contains("Nature,N,in,ccN,0,1000", Enumerable.Range(0, 6).Select(i => PlayerPrefs.GetString("player_world_0_index_" + i)));
+	}
+
 	// P24: the saved score is shown with commas, the spins counter shows the new game's spins, a shop's new-item
 	// marker turns on, and the rounding coins of key J end on the next hundred.
 	[Fact]
@@ -89,6 +102,26 @@ public class SpaceStartTests
 		host.Run("wait 8");
 		Assert.EndsWith("SCORE=1234600", host.Run("prefs SCORE"));
 	}
+
+	// Missions and bazaar goods that come in light their shops' markers; opening a shop takes its marker off until
+	// the next comes in.
+	[Fact]
+	public void NewMissionsAndGoodsLightTheirShopMarkers()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		PlayerPrefs.SetInt("Faza hry", 10);
+		host.Run("wait 1");
+		Assert.Equal(new[] { true, true }, Markers());
+		host.Run("tap button_shop_lavy");
+		host.Run("tap button_shop");
+		host.Run("wait 1");
+		Assert.Equal(new[] { false, false }, Markers());
+		host.Run("tap posun cas 1 hod");
+		host.Run("wait 1");
+		Assert.True(Markers()[1]);
+	}
+
+	static bool[] Markers() { return new[] { "button_shop_lavy", "button_shop" }.Select(b => GameObject.Find(b).transform.Find("B3").GetComponent<SpriteRenderer>().enabled).ToArray(); }
 
 	// P25: offline the indicator flickers; back online the scene loads again (through the loading screen).
 	[Fact]

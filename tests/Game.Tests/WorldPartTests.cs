@@ -84,6 +84,21 @@ public class WorldPartTests
 		Assert.Same(ALL.WORLD_MANAGER_LINK.grafika_in[int.Parse(good.Split(',')[4])], GameObject.Find("bg_3").GetComponent<SpriteRenderer>().sprite);
 	}
 
+	// A good built over a part that is being upgraded ends that upgrade: the new part takes none of it.
+	[Fact]
+	public void BuildingOverAPartEndsItsUpgrade()
+	{
+		Host host = Start();
+		PlayerPrefs.SetString("player_world_0_index_0", "Forge,F,in,,2,900");
+		PlayerPrefs.SetString("player_world_0_index_0_UPGRADE_ELEMENTS", "FFF");
+		ALL.save_date("player_world_0_index_0_UPGRADE_END_DATETIME", ALL.DATETIME_NOW.AddMinutes(30));
+		host.Run("tap button_shop");
+		host.Run("tap buy_bazzar_item on button_buy");
+		host.Run("tap world choose 1");
+		Assert.Equal("player_world_0_index_0_UPGRADE_ELEMENTS=\"\"\nplayer_world_0_index_0_UPGRADE_END_DATETIME=\"\"",
+			host.Run("prefs player_world_0_index_0_UPGRADE_ELEMENTS player_world_0_index_0_UPGRADE_END_DATETIME").Split(": ", 2)[1]);
+	}
+
 	// Missing coins are made up with diamonds (500 coins each); with too few diamonds nothing is built and the
 	// purchase shop opens.
 	[Fact]
@@ -160,6 +175,18 @@ public class WorldPartTests
 		host.Run("tapobj bg_1");
 		Assert.Equal(1, PlayerPrefs.GetInt("player_ELEMENTS" + GameEngine.premen_element_na_index('I')));
 		Assert.Equal("", PlayerPrefs.GetString("player_world_0_index_0_CRAFT_ENDING_DATETIME"));
+	}
+
+	// The held elements panel shows each element that the player holds, with its count (key Keypad5: one of element 1).
+	[Fact]
+	public void HeldElementsPanelShowsTheElementsHeld()
+	{
+		Host host = Start();
+		host.Run("key Keypad5");
+		Transform panel = GameObject.Find("CRAFTED_ELEMENTS").transform;
+		Assert.Same(ALL.GAMEENGINE_LINK.shop_item_elements_list[7], panel.Find("elementy_2").GetComponent<SpriteRenderer>().sprite);
+		Assert.Equal(new[] { false, true }, new[] { panel.Find("elementy_1").GetComponent<SpriteRenderer>().enabled, panel.Find("elementy_2").GetComponent<SpriteRenderer>().enabled });
+		Assert.Equal("1", Text("CRAFTED_ELEMENTS", "elementy_2_txt"));
 	}
 
 	// P13: a moved part swaps places, with its keys, with the part on the chosen place.
