@@ -55,8 +55,8 @@ public static class Scenes
 		Set(Add("STATISTIKA", "Untagged", "STATISTIKA"), "STATISTIKA", "enabled", false);
 		foreach (string offer in new[] { "ACTION_2X_LUCK", "ACTION_2X_WINS", "ACTION_FREE_SPINS", "ACTION_HYPER_SPINS", "ACTION_LEVELUP", "ACTION_UNLOCK_MINIGAME", "ACTION_UNLOCK_NEW_WORLD", "ACTION_XP_BOOST", "ACTION_500", "SALE_200", "SALE_300", "SALE_400", "SALE_1000" })
 			Out(Add(offer, "Untagged", Host.GameType(offer) != null ? offer : offer + "_SCRIPT", "DateTime_CHECKER", "scale_by_state"));
-		// The slot's screens that the offers wait for, closed.
-		foreach (string screen in new[] { "options_screen", "paytable_screen", "purchase_screen" })
+		// The slot's screens that the offers wait for and the minigames' extra-try offers, closed.
+		foreach (string screen in new[] { "options_screen", "paytable_screen", "purchase_screen", "bonus_screen", "ACTION_EXTRA_WOF_SPIN", "ACTION_EXTRA_CHEST", "ACTION_EXTRA_DICE" })
 			Out(Add(screen, "Untagged", "scale_by_state"));
 		// The in-game "free spins" ad button, off until SLOTS offers it.
 		GameObject freeSpins = Add("button_free_spins", "Untagged", "SpriteRenderer", "BoxCollider", "Button");
@@ -189,7 +189,8 @@ public static class Scenes
 		}
 		// The player's world: parts 1-6 around the planet (WORLD's children), 7-12 outside them (children of 1-6), 13 in
 		// the middle, each taking a tap; the art the bazaar and the parts show (blank); the shop's goods off to the side;
-		// the world-part, bazaar and crafting panels, each down in state 0 and up in state 1.
+		// the world-part, bazaar and crafting panels and the other windows, bars, badges and buttons that slide, each down in
+		// state 0 and up in state 1 (the notification bar goes back by itself).
 		for (int i = 1; i <= 13; i++)
 		{
 			float r = i <= 6 ? 2.5f : i <= 12 ? 4.5f : 0f;
@@ -216,12 +217,12 @@ public static class Scenes
 		Stay(Add("B3", "Untagged", "SpriteRenderer", "Pulzovanie3", "goTo2"), 2);
 		GameObject.Find("B3").transform.parent = bazaar.transform;
 		foreach (string panel in new[] { "SHOP1_TOP_GUI", "currency_conversion_vnutorne_okno_spodne", "currency_conversion_vnutorne_okno_horne", "player_worldparts_info", "player_worldparts_info_craft",
-			"player_worldparts_info_upgrade", "CRAFTED_ELEMENTS", "STORED_UPGRADES", "BUILDING_INFO", "SHOPY_SPODNE", "button_NEBULA" })
-		{
-			GameObject down = Add(panel, "Untagged", "goTo2");
-			down.transform.position = new Vector3(0, -20, 0);
-			Set(down, "goTo2", "list_of_pos", new[] { new Vector3(0, -20, 0), new Vector3(0, 10, 0) });
-		}
+			"player_worldparts_info_upgrade", "CRAFTED_ELEMENTS", "STORED_UPGRADES", "BUILDING_INFO", "SHOPY_SPODNE", "button_NEBULA",
+			"exit_dolne_okno", "boost_screen", "mission_window_inside", "notification_player_enter", "KOLESO", "button_UP", "button_koleso_BFB", "QUEST_WINDOW",
+			"Button_level_up1", "LEVELUP_WINDOW", "PURCHACE_SHOP_INSIDE", "button_return_from_purchace", "purchase_info_lista", "OWNED_SPINS", "button_solar_system",
+			"button_purchace_shop", "action_visual_XP_BOOST", "action_visual_HYPER_SPINS", "action_visual_2X_LUCK", "action_visual_2X_WINS", "action_visual_FREE_SPINS" })
+			Slide(Add(panel, "Untagged", "goTo2"), new Vector3(0, -20, 0), new Vector3(0, 10, 0));
+		GameObject.Find("notification_player_enter").AddComponent<goTo2_return_timer>();
 		GameObject speed_up = Add("tlacitko_elements_speed_up", "Untagged", "SpriteRenderer", "goTo2", "scale_by_state");
 		Set(speed_up, "goTo2", "list_of_pos", new[] { Vector3.zero, Vector3.zero });
 		Set(speed_up, "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
@@ -235,7 +236,9 @@ public static class Scenes
 		ship.position = new Vector3(0, -300, 0);
 		for (int i = 0; i < SPACESHIP_BUILD_MANAGER.nazvy_ship_parts.Length; i++) ship.Find(SPACESHIP_BUILD_MANAGER.nazvy_ship_parts[i]).localPosition = new Vector3(3 * i, 0, 0);
 		Add("shop_camera", "Untagged", "Camera").transform.position = new Vector3(0, 0, -10);
-		Set(camera9, "GameEngine", "shop_item", Prefab("shop_item", "Untagged", null, "itemScript", "AdventureItemScript"));
+		GameObject mission = Prefab("shop_item", "Untagged", null, "itemScript", "AdventureItemScript");
+		Set(Prefab("button_speed_up", "Untagged", mission.transform, "scale_by_state"), "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
+		Set(camera9, "GameEngine", "shop_item", mission);
 		// The offline production reward's window, hidden until it shows.
 		GameObject offline = Add("OFFLINE_PRODUCTION_REWARD", "Untagged", "SpriteRenderer", "FadeOut_special_for_offline_production_reward");
 		offline.GetComponent<SpriteRenderer>().enabled = false;
@@ -244,6 +247,35 @@ public static class Scenes
 		GameObject optionsClosed = Add("btn_small_bg", "Untagged", "SpriteRenderer");
 		optionsClosed.transform.parent = Add("button_music_mute", "Untagged").transform;
 		optionsClosed.GetComponent<SpriteRenderer>().enabled = false;
+		// The top-left buttons, out to the left in states 1 and 3; the dice and cards ladders, a step a state.
+		Slide(Add("button_options", "Untagged", "goTo2", "Button"), new Vector3(0, 9, 0), new Vector3(-3, 9, 0));
+		Slide(Add("button_open_quests", "Untagged", "goTo2"), new Vector3(1, 9, 0), new Vector3(-3, 9, 0), new Vector3(1, 9, 0), new Vector3(-3, 9, 0));
+		foreach (string ladder in new[] { "cards_selected", "dicewin_selected" })
+			Slide(Add(ladder, "Untagged", "goTo2"), Enumerable.Range(0, 5).Select(i => new Vector3(0, i, 0)).ToArray());
+		// What the code scales in (state 1) and out (state 0): the attack's three targets, the mission window's START and
+		// CANCEL, the shell game's ball effect, the buttons around the planet (aside until the code places them, taking
+		// taps while their colliders are on), and the welcome's parts that go once the game is entered.
+		foreach (string target in new[] { "Attack_OPTION_1", "Attack_OPTION_2", "Attack_OPTION_3" }) Out(Add(target, "Untagged", "scale_by_state"));
+		foreach (string flare in new[] { "FLARE_START", "FLARE_CANCEL" }) Out(Add(flare, "Untagged", "scale_by_state")).transform.parent = GameObject.Find("mission_window_inside").transform;
+		Out(Add("fx", "Untagged", "scale_by_state")).transform.parent = Add("shell_ball", "Untagged", "SpriteRenderer").transform;
+		GameObject.Find("shell_ball").GetComponent<SpriteRenderer>().enabled = false;
+		for (int i = 1; i <= 7; i++)
+		{
+			GameObject place = Out(Add("button_world_choose_" + i, "Untagged", "scale_by_state", "Pulzovanie3", "SphereCollider", "Button"));
+			place.GetComponent<SphereCollider>().enabled = false;
+			place.transform.position = new Vector3(500 + 10 * i, -500, -70);
+			Set(place, "Button", "akciaPoKliknuti", "world choose " + i);
+		}
+		Set(Add("to_be_moved", "Untagged", "scale_by_state"), "scale_by_state", "list_of_scales", new[] { Vector3.one, Vector3.zero });
+		// The award of ten 2X LUCK uses, shown until its button is tapped; the particles of the attack's background.
+		GameObject award = Add("AWARD_10_2X_LUCK", "Untagged", "scale_by_state");
+		award.transform.position = new Vector3(-500, 500, 0);
+		Set(award, "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
+		GameObject claim = Add("button", "Untagged", "BoxCollider", "Button");
+		claim.transform.parent = award.transform;
+		claim.transform.localPosition = Vector3.zero;
+		Set(claim, "Button", "akciaPoKliknuti", "AWARD 10 2X LUCK");
+		Set(Add("LOCATION_BACKGROUND_FX", "Untagged", "ParticleSystem", "ParticleSystemRenderer", "particles_size_by_state"), "particles_size_by_state", "list_of_pos", new[] { 0.05f, 1f });
 	}
 
 	// A tappable asteroid at x, y: its fall (AsteroidFallCollision) and the landing script of its kind are off until
@@ -298,11 +330,19 @@ public static class Scenes
 		Set(g, "goTo2", "list_of_pos", at);
 	}
 
+	// A goTo2 at its state 0 with a position for each state.
+	static void Slide(GameObject g, params Vector3[] at)
+	{
+		g.transform.localPosition = at[0];
+		Set(g, "goTo2", "list_of_pos", at);
+	}
+
 	// A scale_by_state that is out (state 0, scaled to nothing) until the game brings it in (state 1).
-	static void Out(GameObject g)
+	static GameObject Out(GameObject g)
 	{
 		Set(g, "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
 		Set(g, "scale_by_state", "state", 0);
+		return g;
 	}
 
 	// An inspector value of the scene: a field or property of the object's component of that class.

@@ -1,4 +1,5 @@
 using System.IO;
+using UnityEngine;
 using Xunit;
 
 public class CoreTests
@@ -15,16 +16,29 @@ public class CoreTests
 		Assert.EndsWith("music=0", host.Run("prefs music"));
 	}
 
-	// Scene 1 runs 3,000 frames with all its parts. The one exception left is the visual scale_by_state that
-	// the welcome's name check drives on the blank placeholder "button_enter_the_game" (its list_of_scales is
-	// art of the scene).
+	// Scene 1 runs 3,000 frames with all its parts.
 	[Fact]
 	public void Scene1Runs3000FramesWithoutAMissingPart()
 	{
 		StringWriter output = new StringWriter();
 		Host host = TestHost.Start(output);
 		Assert.EndsWith("frame 3011", host.Run("frames 3000"));
-		Assert.DoesNotContain(output.ToString().Split('\n'), line => line.Contains("Exception")
-			&& line.Trim() != "NullReferenceException: Object reference not set to an instance of an object. (at scale_by_state.FixedUpdate)");
+		Assert.DoesNotContain("Exception", output.ToString());
+	}
+
+	// Scene 1 holds what Escape slides in (the exit confirmation, the mission window), the badge of an offer's reward
+	// and the award of ten 2X LUCK uses, tapped on its own button: none is a blank that throws.
+	[Fact]
+	public void EscapeAndRewardsRunWithoutAnException()
+	{
+		StringWriter output = new StringWriter();
+		Host host = TestHost.Start(output);
+		host.Run("key Escape");
+		host.Run("tap ACTION 2X LUCK YES");
+		host.Run("tap AWARD 10 2X LUCK");
+		host.Run("frames 50");
+		Assert.DoesNotContain("Exception", output.ToString());
+		Assert.Equal(1, GameObject.Find("action_visual_2X_LUCK").GetComponent<goTo2>().state);
+		Assert.EndsWith("2X LUCK COUNTER=30", host.Run("prefs 2X LUCK COUNTER"));
 	}
 }
