@@ -5,7 +5,8 @@ using System;
 
 namespace UnityEngine
 {
-	// Screen and world map one to one: world = screen + the camera's (x, y); rays go straight along +z.
+	// Screen and world map one to one, the screen's (0, 0) at its bottom-left corner as in Unity: world = screen - half
+	// the screen + the camera's (x, y); rays go straight along +z.
 	public class Camera : Behaviour
 	{
 		static Camera cached;
@@ -26,7 +27,7 @@ namespace UnityEngine
 		public Ray ScreenPointToRay(Vector3 position)
 		{
 			Vector3 c = transform.position;
-			return new Ray(new Vector3(position.x + c.x, position.y + c.y, c.z), Vector3.forward);
+			return new Ray(new Vector3(position.x - Screen.width / 2 + c.x, position.y - Screen.height / 2 + c.y, c.z), Vector3.forward);
 		}
 	}
 

@@ -229,12 +229,12 @@ namespace UnityEngine
 		public static void MouseUp(Vector3 screenPos) { Input.pendingUp = screenPos; }
 		public static void MouseMove(Vector3 screenPos) { Input.pendingMove = screenPos; } // while the button is held
 
-		// Screen and world map one to one through the main camera's position.
+		// Screen and world map one to one through the main camera's position, the screen's (0, 0) at its bottom-left corner.
 		public static Vector3 WorldToScreen(Vector3 world)
 		{
 			Camera cam = Camera.main;
 			Vector3 c = cam == null ? Vector3.zero : cam.transform.position;
-			return new Vector3(world.x - c.x, world.y - c.y, 0f);
+			return new Vector3(world.x - c.x + Screen.width / 2, world.y - c.y + Screen.height / 2, 0f);
 		}
 	}
 }

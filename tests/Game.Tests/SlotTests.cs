@@ -54,6 +54,18 @@ public class SlotTests
 		Assert.False(GameObject.Find("tittle_screen").GetComponent<BoxCollider>().enabled);
 	}
 
+	// S2: with no sale tile due, world 12 leads the strip, in the middle of the view (the screen's middle, as the
+	// screen's origin is its bottom-left corner); a tap there opens it.
+	[Fact]
+	public void TapOnTheMiddleTileOpensItsWorld()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		for (int i = 1; i <= 3; i++) PlayerPrefs.SetString("LOBBY_SVETY_SALE_REWARD_" + i + "_DATE", ALL.DATETIME_NOW.AddDays(1).ToString());
+		host.Start();
+		Assert.Contains("at (540.0, 960.0, 0.0)", host.Run("tap open_world_12"));
+		Assert.EndsWith("world=12", host.Run("prefs world"));
+	}
+
 	// S3: a spin takes the stake (bet 1 x 20 lines), lands the world's symbols and pays the sum of its lines;
 	// "money" changes by both, and the landed items show the printed symbols.
 	[Fact]
