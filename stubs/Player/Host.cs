@@ -15,6 +15,7 @@ public class Host
 	readonly string prefsPath;
 	readonly TextWriter output;
 	int placed;
+	readonly HashSet<GameObject> blanks = new HashSet<GameObject>();
 	bool quit;
 
 	public Host(string prefsPath, TextWriter output)
@@ -133,9 +134,9 @@ public class Host
 		return "time " + Time.time.ToString("0.00", CultureInfo.InvariantCulture) + ", frame " + EngineHost.FrameCount;
 	}
 
-	// The live enabled Button with that action (on OBJECT when named); where none is there, a blank Button
-	// with that action and a BoxCollider is put in place: on OBJECT, or on a new object at a spot of its own
-	// in front of the camera.
+	// The live enabled Button with that action (on OBJECT when named), the game's before a blank one that a tap put in
+	// place; where none is there, a blank Button with that action and a BoxCollider is put in place: on OBJECT, or on a
+	// new object at a spot of its own in front of the camera.
 	string TapAction(string action, string onObject)
 	{
 		System.Type buttonType = GameType("Button");
@@ -144,12 +145,13 @@ public class Host
 		FieldInfo actionField = buttonType.GetField("akciaPoKliknuti");
 		GameObject target = onObject == null ? null : GameObject.Find(onObject);
 		if (onObject != null && target == null) return "no object " + onObject;
-		foreach (Behaviour b in Object.FindObjectsOfType(buttonType))
+		foreach (Behaviour b in Object.FindObjectsOfType(buttonType).Cast<Behaviour>().OrderBy(b => blanks.Contains(b.gameObject)))
 			if (b.enabled && (string)actionField.GetValue(b) == action && (target == null || b.gameObject == target)) return Tap(b.gameObject);
 		if (target == null)
 		{
 			Vector3 cam = Camera.main.transform.position;
 			target = EngineHost.Placeholder(action);
+			blanks.Add(target);
 			target.transform.position = new Vector3(cam.x + 1000 + 10 * placed++, cam.y + 1000, cam.z + 1);
 		}
 		Component button = target.GetComponent(buttonType) ?? target.AddComponent(buttonType);

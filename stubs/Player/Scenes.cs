@@ -114,9 +114,11 @@ public static class Scenes
 		Stay(spaceship, 2);
 		Set(spaceship, "pos_restraint", "minx", -100f);
 		Set(spaceship, "pos_restraint", "maxx", 100f);
-		// The space game: the camera's screens (goTo2 states 0-5), the player's world and its zoom, the managers found
-		// by their link or FindObjectOfType, and the name input of the welcome.
-		Stay(GameObject.Find("Main Camera"), 6);
+		// The space game: the camera's screens (goTo2 states: 0 the planet, 3 the wheel below it, 4 the purchase shop
+		// above it, 5 the spaceship), the player's world and its zoom, the managers found by their link or
+		// FindObjectOfType, and the name input of the welcome.
+		Vector3 home = new Vector3(0, 0, -200);
+		Slide(camera, home, home, home, new Vector3(0, -12, -200), new Vector3(0, 15, -200), new Vector3(0, -300, -200));
 		Add("WORLD", "Untagged", "WORLD_MANAGER", "ShieldManager", "Zemetras");
 		Add("WORLD_MAIN", "Untagged", "WORLD_auto_sizer");
 		foreach (string manager in new[] { "WPI_MANAGER", "WARP_MANAGER", "TUTORIAL_MANAGER", "MANAZER_KLUDU", "QUEST_MANAGER", "VsetkoStmavovac" })
@@ -125,7 +127,11 @@ public static class Scenes
 		// The space game's start: the intro and the options' background that the tutorial waits for, the welcome's
 		// enter button, the asteroids of a new world (phase 0) and the grass ones (phase 1) around it, the counters
 		// that rewards fly to, the score texts, the hints (each with the close button that its tap waits for) and
-		// the gold and diamond asteroids of phase 2 (prefabs).
+		// the gold and diamond asteroids of phase 2 (prefabs). A hint that blocks the other buttons holds, beside its close
+		// button, the one that it waits for: phase 3's the purchase shop's, then its item that buys spins for diamonds;
+		// phase 5's a world part's craft button, then its first craft and the craft's speed-up.
+		Dictionary<int, string> awaited = new Dictionary<int, string> { [13] = "button_purchace_shop", [14] = "button_purchace_shop_item_5",
+			[38] = "button_craft", [39] = "volba_1", [40] = "tlacitko_elements_speed_up" };
 		Add("BIG_BANG_INTRO", "Untagged", "BIG_BANG_INTRO", "SelfDestroyTimer");
 		Set(Add("OPTIONS_OPENED_BG", "Untagged", "BoxCollider"), "BoxCollider", "enabled", false);
 		GameObject welcome = Add("button_enter_the_game", "Untagged", "BoxCollider", "scale_by_state", "Pulzovanie3");
@@ -141,9 +147,15 @@ public static class Scenes
 		GameObject[] hints = new GameObject[45];
 		for (int i = 0; i < hints.Length; i++)
 		{
-			GameObject close = Add("tutorial_item_close", "Untagged", "Button", "BoxCollider");
-			Set(close, "Button", "akciaPoKliknuti", "tutorial item close");
-			hints[i] = PrefabOf(Add("TUTORIAL_" + i, "Untagged"), new Vector3(500 + 10 * i, 500, 0), close);
+			List<GameObject> held = new List<GameObject> { Add("tutorial_item_close", "Untagged", "Button", "BoxCollider") };
+			Set(held[0], "Button", "akciaPoKliknuti", "tutorial item close");
+			if (awaited.ContainsKey(i))
+			{
+				held.Add(Add("tutorial_button", "Untagged", "Button", "BoxCollider"));
+				Set(held[1], "Button", "akciaPoKliknuti", awaited[i]);
+				held[1].transform.position = new Vector3(2, 0, 0);
+			}
+			hints[i] = PrefabOf(Add("TUTORIAL_" + i, "Untagged"), new Vector3(500 + 10 * i, 500, 0), held.ToArray());
 		}
 		Set(GameObject.Find("TUTORIAL_MANAGER"), "TUTORIAL_MANAGER", "tutorial_prefabs", hints);
 		GameObject gold1 = Asteroid("Gold_1", -2, 2, "gold_and_dia_fall"), gold2 = Asteroid("Gold_2", 2, 2, "gold_and_dia_fall"), dia = Asteroid("Dia_1", 0, 6, "gold_and_dia_fall");

@@ -52,6 +52,31 @@ public class SpaceStartTests
 		Assert.EndsWith("Faza hry=2", host.Run("prefs Faza hry"));
 	}
 
+	// P2: phase 3 blocks every button but its hints': the purchase shop's, which takes the camera up where the hints
+	// of buying spins come, the first holding the item that buys them for diamonds; the last gives phase 4. A close
+	// tapped before any hint is up leaves a blank close button that later taps pass by for the hint's own.
+	[Fact]
+	public void PurchaseShopHintsLeadToPhase4ByTaps()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		PlayerPrefs.SetInt("Faza hry", 3);
+		PlayerPrefs.SetInt("TUTORIAL_diamonds_info_lista", 10);
+		GameEngine.SCORE_DIAMONDS = 25;
+		host.Run("tap tutorial item close");
+		host.Run("frames 200");
+		host.Run("tap button_purchace_shop");
+		host.Run("tap tutorial item close");
+		host.Run("frames 150");
+		host.Run("tap button_purchace_shop_item_5");
+		for (int i = 0; i < 6; i++)
+		{
+			host.Run("tap tutorial item close");
+			host.Run("frames 100");
+		}
+		Assert.EndsWith("Faza hry=4", host.Run("prefs Faza hry"));
+		Assert.Equal(15, GameEngine.SCORE_DIAMONDS);
+	}
+
 	// P3: an asteroid lands as an asteroid part, a grass one makes it Nature; gold and diamond ones pay.
 	[Fact]
 	public void AsteroidsFallAndPay()
