@@ -50,18 +50,15 @@ public static class Scenes
 		Prefab("txt", "Untagged", giga.transform, "TextMesh").GetComponent<TextMesh>().text = "0";
 		Set(camera, "FX_MANAGER", "fx_giga_win_collect_prefab", giga);
 		Set(camera, "FX_MANAGER", "new_world_unlocked_prefab", Prefab("new_world_unlocked", "new_world_unlocked", null));
-		foreach (string claim in new[] { "cards", "shells", "wheel" })
-			Set(camera, "FX_MANAGER", "fx_a_claim_" + claim, Prefab("claim_" + claim, "Untagged", null));
+		foreach (string minigame in new[] { "cards", "shells", "wheel" })
+			Set(camera, "FX_MANAGER", "fx_a_claim_" + minigame, Prefab("claim_" + minigame, "Untagged", null));
 		foreach (System.Reflection.FieldInfo f in Host.GameType("FX_MANAGER").GetFields())
 			if (f.Name.StartsWith("PFX_")) Set(camera, "FX_MANAGER", f.Name, Add(f.Name, "Untagged", "ParticleSystem"));
 		Set(Add("STATISTIKA", "Untagged", "STATISTIKA"), "STATISTIKA", "enabled", false);
 		foreach (string offer in new[] { "ACTION_2X_LUCK", "ACTION_2X_WINS", "ACTION_FREE_SPINS", "ACTION_HYPER_SPINS", "ACTION_LEVELUP", "ACTION_UNLOCK_MINIGAME", "ACTION_UNLOCK_NEW_WORLD", "ACTION_XP_BOOST", "ACTION_500", "SALE_200", "SALE_300", "SALE_400", "SALE_1000" })
 			Out(Add(offer, "Untagged", Host.GameType(offer) != null ? offer : offer + "_SCRIPT", "DateTime_CHECKER", "scale_by_state"));
-		// The power-up badges, up (state 1) from an offer taken until SLOTS uses its counter up.
-		foreach (string badge in new[] { "XP_BOOST", "HYPER_SPINS", "2X_LUCK", "2X_WINS", "FREE_SPINS" })
-			Stay(Add("action_visual_" + badge, "Untagged", "goTo2"), 2);
-		// The slot's screens that the offers wait for, closed.
-		foreach (string screen in new[] { "options_screen", "paytable_screen", "purchase_screen" })
+		// The slot's screens that the offers wait for and the minigames' extra-try offers, closed.
+		foreach (string screen in new[] { "options_screen", "paytable_screen", "purchase_screen", "bonus_screen", "ACTION_EXTRA_WOF_SPIN", "ACTION_EXTRA_CHEST", "ACTION_EXTRA_DICE" })
 			Out(Add(screen, "Untagged", "scale_by_state"));
 		// The in-game "free spins" ad button, off until SLOTS offers it.
 		GameObject freeSpins = Add("button_free_spins", "Untagged", "SpriteRenderer", "BoxCollider", "Button");
@@ -120,9 +117,11 @@ public static class Scenes
 		Stay(spaceship, 2);
 		Set(spaceship, "pos_restraint", "minx", -100f);
 		Set(spaceship, "pos_restraint", "maxx", 100f);
-		// The space game: the camera's screens (goTo2 states 0-5), the player's world and its zoom, the managers found
-		// by their link or FindObjectOfType, and the name input of the welcome.
-		Stay(GameObject.Find("Main Camera"), 6);
+		// The space game: the camera's screens (goTo2 states: 0 the planet, 3 the wheel below it, 4 the purchase shop
+		// above it, 5 the spaceship), the player's world and its zoom, the managers found by their link or
+		// FindObjectOfType, and the name input of the welcome.
+		Vector3 home = new Vector3(0, 0, -200);
+		Slide(camera, home, home, home, new Vector3(0, -12, -200), new Vector3(0, 15, -200), new Vector3(0, -300, -200));
 		Add("WORLD", "Untagged", "WORLD_MANAGER", "ShieldManager", "Zemetras");
 		Add("WORLD_MAIN", "Untagged", "WORLD_auto_sizer");
 		foreach (string manager in new[] { "WPI_MANAGER", "WARP_MANAGER", "TUTORIAL_MANAGER", "MANAZER_KLUDU", "QUEST_MANAGER", "VsetkoStmavovac" })
@@ -131,7 +130,11 @@ public static class Scenes
 		// The space game's start: the intro and the options' background that the tutorial waits for, the welcome's
 		// enter button, the asteroids of a new world (phase 0) and the grass ones (phase 1) around it, the counters
 		// that rewards fly to, the score texts, the hints (each with the close button that its tap waits for) and
-		// the gold and diamond asteroids of phase 2 (prefabs).
+		// the gold and diamond asteroids of phase 2 (prefabs). A hint that blocks the other buttons holds, beside its close
+		// button, the one that it waits for: phase 3's the purchase shop's, then its item that buys spins for diamonds;
+		// phase 5's a world part's craft button, then its first craft and the craft's speed-up.
+		Dictionary<int, string> awaited = new Dictionary<int, string> { [13] = "button_purchace_shop", [14] = "button_purchace_shop_item_5",
+			[38] = "button_craft", [39] = "volba_1", [40] = "tlacitko_elements_speed_up" };
 		Add("BIG_BANG_INTRO", "Untagged", "BIG_BANG_INTRO", "SelfDestroyTimer");
 		Set(Add("OPTIONS_OPENED_BG", "Untagged", "BoxCollider"), "BoxCollider", "enabled", false);
 		GameObject welcome = Add("button_enter_the_game", "Untagged", "BoxCollider", "scale_by_state", "Pulzovanie3");
@@ -147,9 +150,15 @@ public static class Scenes
 		GameObject[] hints = new GameObject[45];
 		for (int i = 0; i < hints.Length; i++)
 		{
-			GameObject close = Add("tutorial_item_close", "Untagged", "Button", "BoxCollider");
-			Set(close, "Button", "akciaPoKliknuti", "tutorial item close");
-			hints[i] = PrefabOf(Add("TUTORIAL_" + i, "Untagged"), new Vector3(500 + 10 * i, 500, 0), close);
+			List<GameObject> held = new List<GameObject> { Add("tutorial_item_close", "Untagged", "Button", "BoxCollider") };
+			Set(held[0], "Button", "akciaPoKliknuti", "tutorial item close");
+			if (awaited.ContainsKey(i))
+			{
+				held.Add(Add("tutorial_button", "Untagged", "Button", "BoxCollider"));
+				Set(held[1], "Button", "akciaPoKliknuti", awaited[i]);
+				held[1].transform.position = new Vector3(2, 0, 0);
+			}
+			hints[i] = PrefabOf(Add("TUTORIAL_" + i, "Untagged"), new Vector3(500 + 10 * i, 500, 0), held.ToArray());
 		}
 		Set(GameObject.Find("TUTORIAL_MANAGER"), "TUTORIAL_MANAGER", "tutorial_prefabs", hints);
 		GameObject gold1 = Asteroid("Gold_1", -2, 2, "gold_and_dia_fall"), gold2 = Asteroid("Gold_2", 2, 2, "gold_and_dia_fall"), dia = Asteroid("Dia_1", 0, 6, "gold_and_dia_fall");
@@ -195,7 +204,8 @@ public static class Scenes
 		}
 		// The player's world: parts 1-6 around the planet (WORLD's children), 7-12 outside them (children of 1-6), 13 in
 		// the middle, each taking a tap; the art the bazaar and the parts show (blank); the shop's goods off to the side;
-		// the world-part, bazaar and crafting panels, each down in state 0 and up in state 1.
+		// the world-part, bazaar and crafting panels and the other windows, bars, badges and buttons that slide, each down in
+		// state 0 and up in state 1 (the notification bar goes back by itself).
 		for (int i = 1; i <= 13; i++)
 		{
 			float r = i <= 6 ? 2.5f : i <= 12 ? 4.5f : 0f;
@@ -229,12 +239,12 @@ public static class Scenes
 		marker.transform.parent = missions.transform;
 		Stay(marker, 2);
 		foreach (string panel in new[] { "SHOP1_TOP_GUI", "currency_conversion_vnutorne_okno_spodne", "currency_conversion_vnutorne_okno_horne", "player_worldparts_info", "player_worldparts_info_craft",
-			"player_worldparts_info_upgrade", "CRAFTED_ELEMENTS", "STORED_UPGRADES", "BUILDING_INFO", "SHOPY_SPODNE", "button_NEBULA" })
-		{
-			GameObject down = Add(panel, "Untagged", "goTo2");
-			down.transform.position = new Vector3(0, -20, 0);
-			Set(down, "goTo2", "list_of_pos", new[] { new Vector3(0, -20, 0), new Vector3(0, 10, 0) });
-		}
+			"player_worldparts_info_upgrade", "CRAFTED_ELEMENTS", "STORED_UPGRADES", "BUILDING_INFO", "SHOPY_SPODNE", "button_NEBULA",
+			"exit_dolne_okno", "boost_screen", "mission_window_inside", "notification_player_enter", "KOLESO", "button_UP", "button_koleso_BFB", "QUEST_WINDOW",
+			"Button_level_up1", "LEVELUP_WINDOW", "PURCHACE_SHOP_INSIDE", "button_return_from_purchace", "purchase_info_lista", "OWNED_SPINS", "button_solar_system",
+			"button_purchace_shop", "action_visual_XP_BOOST", "action_visual_HYPER_SPINS", "action_visual_2X_LUCK", "action_visual_2X_WINS", "action_visual_FREE_SPINS" })
+			Slide(Add(panel, "Untagged", "goTo2"), new Vector3(0, -20, 0), new Vector3(0, 10, 0));
+		GameObject.Find("notification_player_enter").AddComponent<goTo2_return_timer>();
 		// The held elements panel: a slot and a count for each element, side by side, the slots off until one is held.
 		for (int i = 1; i <= 6; i++)
 			foreach (string slot in new[] { "elementy_" + i, "elementy_" + i + "_txt" })
@@ -257,7 +267,9 @@ public static class Scenes
 		ship.position = new Vector3(0, -300, 0);
 		for (int i = 0; i < SPACESHIP_BUILD_MANAGER.nazvy_ship_parts.Length; i++) ship.Find(SPACESHIP_BUILD_MANAGER.nazvy_ship_parts[i]).localPosition = new Vector3(3 * i, 0, 0);
 		Add("shop_camera", "Untagged", "Camera").transform.position = new Vector3(0, 0, -10);
-		Set(camera9, "GameEngine", "shop_item", Prefab("shop_item", "Untagged", null, "itemScript", "AdventureItemScript"));
+		GameObject mission = Prefab("shop_item", "Untagged", null, "itemScript", "AdventureItemScript");
+		Set(Prefab("button_speed_up", "Untagged", mission.transform, "scale_by_state"), "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
+		Set(camera9, "GameEngine", "shop_item", mission);
 		// The offline production reward's window, hidden until it shows.
 		GameObject offline = Add("OFFLINE_PRODUCTION_REWARD", "Untagged", "SpriteRenderer", "FadeOut_special_for_offline_production_reward");
 		offline.GetComponent<SpriteRenderer>().enabled = false;
@@ -272,6 +284,34 @@ public static class Scenes
 		Set(closeOptions, "Button", "akciaPoKliknuti", "close options");
 		Set(closeOptions, "Button", "enabled", false);
 		closeOptions.GetComponent<BoxCollider>().enabled = false;
+		// The top-left buttons, out to the left in states 1 and 3; the dice ladder, a step a state.
+		Slide(Add("button_options", "Untagged", "goTo2", "Button"), new Vector3(0, 9, 0), new Vector3(-3, 9, 0));
+		Slide(Add("button_open_quests", "Untagged", "goTo2"), new Vector3(1, 9, 0), new Vector3(-3, 9, 0), new Vector3(1, 9, 0), new Vector3(-3, 9, 0));
+		Slide(Add("dicewin_selected", "Untagged", "goTo2"), Enumerable.Range(0, 5).Select(i => new Vector3(0, i, 0)).ToArray());
+		// What the code scales in (state 1) and out (state 0): the attack's three targets, the mission window's START and
+		// CANCEL, the shell game's ball effect, the buttons around the planet (aside until the code places them, taking
+		// taps while their colliders are on), and the welcome's parts that go once the game is entered.
+		foreach (string target in new[] { "Attack_OPTION_1", "Attack_OPTION_2", "Attack_OPTION_3" }) Out(Add(target, "Untagged", "scale_by_state"));
+		foreach (string flare in new[] { "FLARE_START", "FLARE_CANCEL" }) Out(Add(flare, "Untagged", "scale_by_state")).transform.parent = GameObject.Find("mission_window_inside").transform;
+		Out(Add("fx", "Untagged", "scale_by_state")).transform.parent = Add("shell_ball", "Untagged", "SpriteRenderer").transform;
+		GameObject.Find("shell_ball").GetComponent<SpriteRenderer>().enabled = false;
+		for (int i = 1; i <= 7; i++)
+		{
+			GameObject place = Out(Add("button_world_choose_" + i, "Untagged", "scale_by_state", "Pulzovanie3", "SphereCollider", "Button"));
+			place.GetComponent<SphereCollider>().enabled = false;
+			place.transform.position = new Vector3(500 + 10 * i, -500, -70);
+			Set(place, "Button", "akciaPoKliknuti", "world choose " + i);
+		}
+		Set(Add("to_be_moved", "Untagged", "scale_by_state"), "scale_by_state", "list_of_scales", new[] { Vector3.one, Vector3.zero });
+		// The award of ten 2X LUCK uses, shown until its button is tapped; the particles of the attack's background.
+		GameObject award = Add("AWARD_10_2X_LUCK", "Untagged", "scale_by_state");
+		award.transform.position = new Vector3(-500, 500, 0);
+		Set(award, "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
+		GameObject claim = Add("button", "Untagged", "BoxCollider", "Button");
+		claim.transform.parent = award.transform;
+		claim.transform.localPosition = Vector3.zero;
+		Set(claim, "Button", "akciaPoKliknuti", "AWARD 10 2X LUCK");
+		Set(Add("LOCATION_BACKGROUND_FX", "Untagged", "ParticleSystem", "ParticleSystemRenderer", "particles_size_by_state"), "particles_size_by_state", "list_of_pos", new[] { 0.05f, 1f });
 	}
 
 	// A tappable asteroid at x, y: its fall (AsteroidFallCollision) and the landing script of its kind are off until
@@ -326,11 +366,19 @@ public static class Scenes
 		Set(g, "goTo2", "list_of_pos", at);
 	}
 
+	// A goTo2 at its state 0 with a position for each state.
+	static void Slide(GameObject g, params Vector3[] at)
+	{
+		g.transform.localPosition = at[0];
+		Set(g, "goTo2", "list_of_pos", at);
+	}
+
 	// A scale_by_state that is out (state 0, scaled to nothing) until the game brings it in (state 1).
-	static void Out(GameObject g)
+	static GameObject Out(GameObject g)
 	{
 		Set(g, "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
 		Set(g, "scale_by_state", "state", 0);
+		return g;
 	}
 
 	// An inspector value of the scene: a field or property of the object's component of that class.
