@@ -40,7 +40,7 @@ public class WorldPartTests
 		Assert.Equal("2 / 3 Items\nReopen For 1 More", Text("bazzar_top", "bazzar_timer_counter_text"));
 	}
 
-	// The price picks the block of six backgrounds: 2600 the third, 1500 the second, under 1750 the first.
+	// The price picks the block of six backgrounds: 2600 the third, 1800 the second, under 1750 the first.
 	[Fact]
 	public void BazaarBackgroundFollowsThePrice()
 	{
