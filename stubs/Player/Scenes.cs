@@ -278,6 +278,13 @@ public static class Scenes
 		GameObject optionsClosed = Add("btn_small_bg", "Untagged", "SpriteRenderer");
 		optionsClosed.transform.parent = Add("button_music_mute", "Untagged").transform;
 		optionsClosed.GetComponent<SpriteRenderer>().enabled = false;
+		// Each setting's cross (B2), hidden with the menu; its opening shows or hides it by the setting.
+		foreach (string setting in new[] { "button_music_mute", "button_sounds_mute", "button_music_vibration" })
+		{
+			GameObject cross = Add("B2", "Untagged", "SpriteRenderer");
+			cross.transform.parent = (GameObject.Find(setting) ?? Add(setting, "Untagged")).transform;
+			cross.GetComponent<SpriteRenderer>().enabled = false;
+		}
 		// Its close button, off until the menu opens, in front of the menu's background.
 		GameObject closeOptions = Add("button_close_options", "Untagged", "BoxCollider", "Button");
 		closeOptions.transform.position = new Vector3(0, 0, -1);

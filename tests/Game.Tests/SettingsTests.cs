@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -5,7 +6,8 @@ using Xunit;
 // Options, exit, vibration and click analytics, shared by both games (C1-C4).
 public class SettingsTests
 {
-	static bool Cross(string button) { return GameObject.Find(button).transform.Find("B2").GetComponent<SpriteRenderer>().enabled; }
+	// The scene's own cross, not a blank that a look-up would put in place.
+	static bool Cross(string button) { return Array.Exists(GameObject.Find(button).GetComponentsInChildren<SpriteRenderer>(), r => r.name == "B2" && r.enabled); }
 
 	// C1: the slot toggles set the one set of keys; music and sounds go quiet, the space options menu (key A)
 	// reads the same keys, stops the game behind it, takes taps meanwhile and closes with Escape; a new start
@@ -40,15 +42,16 @@ public class SettingsTests
 	public void SpaceOptionsCloseByKeyAndButtonAndShowTheirMarks()
 	{
 		Host host = TestHost.Start(new StringWriter());
-		host.Run("key A");
 		host.Run("tap sounds");
+		host.Run("key A");
+		host.Run("frames 20");
+		Assert.True(Cross("button_sounds_mute"));
 		host.Run("key A");
 		host.Run("frames 20");
 		Assert.False(GameEngine.OPTIONS_OPENED);
 		Assert.Equal(1f, Time.timeScale);
 		host.Run("key A");
 		host.Run("frames 20");
-		Assert.True(Cross("button_sounds_mute"));
 		host.Run("tap close options on button_close_options");
 		Assert.False(GameEngine.OPTIONS_OPENED);
 		Assert.Equal(1f, Time.timeScale);
