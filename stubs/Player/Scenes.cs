@@ -279,10 +279,10 @@ public static class Scenes
 		optionsClosed.transform.parent = Add("button_music_mute", "Untagged").transform;
 		optionsClosed.GetComponent<SpriteRenderer>().enabled = false;
 		// Each setting's cross (B2), hidden with the menu; its opening shows or hides it by the setting.
-		foreach (string setting in new[] { "button_music_mute", "button_sounds_mute", "button_music_vibration" })
+		foreach (GameObject setting in new[] { optionsClosed.transform.parent.gameObject, Add("button_sounds_mute", "Untagged"), Add("button_music_vibration", "Untagged") })
 		{
 			GameObject cross = Add("B2", "Untagged", "SpriteRenderer");
-			cross.transform.parent = (GameObject.Find(setting) ?? Add(setting, "Untagged")).transform;
+			cross.transform.parent = setting.transform;
 			cross.GetComponent<SpriteRenderer>().enabled = false;
 		}
 		// Its close button, off until the menu opens, in front of the menu's background.
