@@ -57,7 +57,7 @@ public static class ALL {
 	}
 
 	public static void save_date (string key, DateTime date) {
-		PlayerPrefs.SetString (key, date.ToString ());
+		PlayerPrefs.SetString (key, date.ToString (System.Globalization.CultureInfo.InvariantCulture));
 	}
 
 	public static string time_prepocet (int seconds) {

@@ -31,13 +31,13 @@ public class AdventureItemScript : MonoBehaviour {
 	void refresh () {
 		string[] m = BM_MANAGER.current_missions_list[mission_index].Split (',');
 		if (odpocet_plnenia) {
-			int zostava = total_time_needed - (int)(ALL.DATETIME_NOW - DateTime.Parse (odpocet_plnenia_date)).TotalSeconds;
+			int zostava = total_time_needed - (int)(ALL.DATETIME_NOW - DateTime.Parse (odpocet_plnenia_date, System.Globalization.CultureInfo.InvariantCulture)).TotalSeconds;
 			if (zostava <= 0 && m[7] == "@2") {
 				BM_MANAGER.change_mission_status (mission_index, "3");
 			}
 			transform.Find ("item_odpocet_plnenia").GetComponent<TextMesh> ().text = zostava > 0 && m[7] == "@2" ? ALL.time_prepocet (zostava) : "Completed";
 		} else {
-			transform.Find ("item_expiration_time").GetComponent<TextMesh> ().text = ALL.time_prepocet (Mathf.Max (0, total_time_to_expire - (int)(ALL.DATETIME_NOW - DateTime.Parse (m[4])).TotalSeconds));
+			transform.Find ("item_expiration_time").GetComponent<TextMesh> ().text = ALL.time_prepocet (Mathf.Max (0, total_time_to_expire - (int)(ALL.DATETIME_NOW - DateTime.Parse (m[4], System.Globalization.CultureInfo.InvariantCulture)).TotalSeconds));
 		}
 	}
 }

@@ -96,7 +96,7 @@ public class BM_MANAGER : MonoBehaviour {
 				goods.Add (item);
 			}
 		}
-		return goods [Random.Range (0, goods.Count)] + "," + ALL.DATETIME_NOW + ",@0";
+		return goods [Random.Range (0, goods.Count)] + "," + ALL.DATETIME_NOW.ToString (System.Globalization.CultureInfo.InvariantCulture) + ",@0";
 	}
 
 	/// <summary>
@@ -117,7 +117,7 @@ public class BM_MANAGER : MonoBehaviour {
 		string last = PlayerPrefs.GetString ("last_date_when_bazzar_item_was_added");
 		if (novy_bazzar_item_prisiel ()) {
 			current_bazzar_itemlist.Add (get_bazzar_item (last == string.Empty || PlayerPrefs.GetInt ("PLAYER_LEVEL") == 0 ? 1 : 0));
-			ALL.save_date ("last_date_when_bazzar_item_was_added", last == string.Empty ? ALL.DATETIME_NOW : System.DateTime.Parse (last).AddMinutes (one_bazzar_item_every_mins));
+			ALL.save_date ("last_date_when_bazzar_item_was_added", last == string.Empty ? ALL.DATETIME_NOW : System.DateTime.Parse (last, System.Globalization.CultureInfo.InvariantCulture).AddMinutes (one_bazzar_item_every_mins));
 		}
 		save_bazzar_itemlist ();
 	}
@@ -125,7 +125,7 @@ public class BM_MANAGER : MonoBehaviour {
 	// A good leaves the list once built ("@2") or past its time.
 	bool bazzar_item_odchadza (string good) {
 		string[] item = good.Split (',');
-		return item [7] == "@2" || (ALL.DATETIME_NOW - System.DateTime.Parse (item [6])).TotalSeconds >= ALL.GAMEENGINE_LINK.vypocitaj_cas_expiracie_bazzaru_z_ceny_itemu (int.Parse (item [5]));
+		return item [7] == "@2" || (ALL.DATETIME_NOW - System.DateTime.Parse (item [6], System.Globalization.CultureInfo.InvariantCulture)).TotalSeconds >= ALL.GAMEENGINE_LINK.vypocitaj_cas_expiracie_bazzaru_z_ceny_itemu (int.Parse (item [5]));
 	}
 
 	/// <summary>
@@ -134,7 +134,7 @@ public class BM_MANAGER : MonoBehaviour {
 	/// </summary>
 	public bool novy_bazzar_item_prisiel () {
 		string last = PlayerPrefs.GetString ("last_date_when_bazzar_item_was_added");
-		return current_bazzar_itemlist.FindAll (g => !bazzar_item_odchadza (g)).Count < bazzar_max_items && (last == string.Empty || (ALL.DATETIME_NOW - System.DateTime.Parse (last)).TotalSeconds >= one_bazzar_item_every_mins * 60);
+		return current_bazzar_itemlist.FindAll (g => !bazzar_item_odchadza (g)).Count < bazzar_max_items && (last == string.Empty || (ALL.DATETIME_NOW - System.DateTime.Parse (last, System.Globalization.CultureInfo.InvariantCulture)).TotalSeconds >= one_bazzar_item_every_mins * 60);
 	}
 
 	/// <summary>
@@ -223,7 +223,7 @@ public class BM_MANAGER : MonoBehaviour {
 		current_missions_list = new List<string> (PlayerPrefs.GetString ("current_missions_list").Split (new char[]{'|'}, System.StringSplitOptions.RemoveEmptyEntries));
 		for (int i = current_missions_list.Count - 1; i >= 0; i--) {
 			string[] m = current_missions_list[i].Split (',');
-			if (m[7] == "@2" && (ALL.DATETIME_NOW - System.DateTime.Parse (m[8])).TotalSeconds >= int.Parse (m[2]) * 60) {
+			if (m[7] == "@2" && (ALL.DATETIME_NOW - System.DateTime.Parse (m[8], System.Globalization.CultureInfo.InvariantCulture)).TotalSeconds >= int.Parse (m[2]) * 60) {
 				change_mission_status (i, "3");
 			} else if (misia_odchadza (current_missions_list[i])) {
 				current_missions_list.RemoveAt (i);
@@ -240,7 +240,7 @@ public class BM_MANAGER : MonoBehaviour {
 	// A mission leaves the list once closed ("@4"), or when it expired before it was started.
 	static bool misia_odchadza (string mission) {
 		string[] m = mission.Split (',');
-		return m[7] == "@4" || (m[7] == "@0" || m[7] == "@1") && (ALL.DATETIME_NOW - System.DateTime.Parse (m[4])).TotalSeconds >= int.Parse (m[5]) * 60;
+		return m[7] == "@4" || (m[7] == "@0" || m[7] == "@1") && (ALL.DATETIME_NOW - System.DateTime.Parse (m[4], System.Globalization.CultureInfo.InvariantCulture)).TotalSeconds >= int.Parse (m[5]) * 60;
 	}
 
 	/// <summary>
@@ -250,7 +250,7 @@ public class BM_MANAGER : MonoBehaviour {
 	public bool nova_misia_prisla () {
 		string last = PlayerPrefs.GetString ("last_date_when_mission_was_added");
 		return new List<string> (PlayerPrefs.GetString ("current_missions_list").Split (new char[]{'|'}, System.StringSplitOptions.RemoveEmptyEntries)).FindAll (m => !misia_odchadza (m)).Count < missions_max_items
-			&& (last == string.Empty || (ALL.DATETIME_NOW - System.DateTime.Parse (last)).TotalMinutes >= one_mission_every_mins);
+			&& (last == string.Empty || (ALL.DATETIME_NOW - System.DateTime.Parse (last, System.Globalization.CultureInfo.InvariantCulture)).TotalMinutes >= one_mission_every_mins);
 	}
 
 	/// <summary>
@@ -263,7 +263,7 @@ public class BM_MANAGER : MonoBehaviour {
 		}
 		int expiracia = Random.Range (2, 7) * 30;
 		return mission_names[Random.Range (0, mission_names.Length)] + "," + elementy + "," + Random.Range (1, 7) * 15 + "," + mission_rewards[Random.Range (0, mission_rewards.Length)]
-			+ "," + ALL.DATETIME_NOW + "," + expiracia + "," + ALL.time_prepocet (expiracia * 60) + ",@0,,0:";
+			+ "," + ALL.DATETIME_NOW.ToString (System.Globalization.CultureInfo.InvariantCulture) + "," + expiracia + "," + ALL.time_prepocet (expiracia * 60) + ",@0,,0:";
 	}
 
 	public static void change_mission_status (int index, string status) {

@@ -10,7 +10,7 @@ public class BazzarItem_TimeCheck : MonoBehaviour {
 	System.DateTime koniec;
 
 	public void _Start () {
-		koniec = System.DateTime.Parse (name.Split (',') [6]).AddSeconds (total_time_to_expire);
+		koniec = System.DateTime.Parse (name.Split (',') [6], System.Globalization.CultureInfo.InvariantCulture).AddSeconds (total_time_to_expire);
 		ukaz_zostavajuci_cas ();
 	}
 

@@ -385,7 +385,7 @@ public partial class Button : MonoBehaviour
             // so 0.5 s remaining gives 0 and counts as finished.
             ALL.pom_int2 = (int)(ALL.DATETIME_NOW - DateTime.Parse(PlayerPrefs.GetString(
                     "player_world_" + WORLD_MANAGER.CURRENT_WORLD +
-                   "_index_" + index_of_last_clicked_worldpart + "_CRAFT_ENDING_DATETIME"))).TotalSeconds;
+                   "_index_" + index_of_last_clicked_worldpart + "_CRAFT_ENDING_DATETIME"), System.Globalization.CultureInfo.InvariantCulture)).TotalSeconds;
 
             // While a craft exists, every visible slot gets its dark overlay.
             for (int a = 1; a <= 6; a++)

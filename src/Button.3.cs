@@ -266,10 +266,10 @@ public partial class Button : MonoBehaviour
                 obj.transform.Find("button_speed_up").transform.Find("dia_cena").GetComponent<TextMesh>().text = "44";
 
                 // The price is based on the seconds left: total_time_needed minus whole seconds
-                // elapsed since odpocet_plnenia_date, which must parse with DateTime.Parse. With
+                // elapsed since odpocet_plnenia_date, stored in the invariant culture. With
                 // 3600 needed and 1000 elapsed, vypocitaj_dia_cenu_za_urychlenie_missie receives
                 // 2600.
-                obj.transform.Find("button_speed_up").transform.Find("dia_cena").GetComponent<TextMesh>().text = "" + ALL.vypocitaj_dia_cenu_za_urychlenie_missie(obj.transform.GetComponent<AdventureItemScript>().total_time_needed - (int)(ALL.DATETIME_NOW - DateTime.Parse(obj.transform.GetComponent<AdventureItemScript>().odpocet_plnenia_date)).TotalSeconds);
+                obj.transform.Find("button_speed_up").transform.Find("dia_cena").GetComponent<TextMesh>().text = "" + ALL.vypocitaj_dia_cenu_za_urychlenie_missie(obj.transform.GetComponent<AdventureItemScript>().total_time_needed - (int)(ALL.DATETIME_NOW - DateTime.Parse(obj.transform.GetComponent<AdventureItemScript>().odpocet_plnenia_date, System.Globalization.CultureInfo.InvariantCulture)).TotalSeconds);
             }
             else
             {//ZIAMA SPEED UP REPLACE

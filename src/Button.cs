@@ -1466,8 +1466,6 @@ public partial class Button : MonoBehaviour {
 										SLOTS.adtime_voluntary = Time.time + SLOTS.TIME_BETWEEN_FREE_SPIN_ADS;
 										
 										SLOTS.Zobraz_inter_reklamu (true);
-										
-										PlayerPrefs.SetInt("SECRET MINIGAME COUNTER" , PlayerPrefs.GetInt("SECRET MINIGAME COUNTER")+1);
 	
 									// Sets the spin counter to the requirement stored for the
 									// current level. The level-up itself is left to whatever
@@ -2525,7 +2523,7 @@ public partial class Button : MonoBehaviour {
 		int index = last_selected_mission.GetComponent<AdventureItemScript> ().mission_index;
 		odpocitaj_elementy_hraca (last_selected_mission_realy_used_elements);
 		string[] m = BM_MANAGER.current_missions_list[index].Split (',');
-		m[8] = ALL.DATETIME_NOW.ToString ();
+		m[8] = ALL.DATETIME_NOW.ToString (System.Globalization.CultureInfo.InvariantCulture);
 		m[9] = sanca + ":" + last_selected_mission_realy_used_elements;
 		BM_MANAGER.current_missions_list[index] = string.Join (",", m);
 		BM_MANAGER.change_mission_status (index, "2");
@@ -2542,7 +2540,7 @@ public partial class Button : MonoBehaviour {
 		if (BM_MANAGER.current_missions_list[a.mission_index].Split (',')[7] != "@2") {
 			return;
 		}
-		int cena = ALL.vypocitaj_dia_cenu_za_urychlenie_missie (a.total_time_needed - (int)(ALL.DATETIME_NOW - System.DateTime.Parse (a.odpocet_plnenia_date)).TotalSeconds);
+		int cena = ALL.vypocitaj_dia_cenu_za_urychlenie_missie (a.total_time_needed - (int)(ALL.DATETIME_NOW - System.DateTime.Parse (a.odpocet_plnenia_date, System.Globalization.CultureInfo.InvariantCulture)).TotalSeconds);
 		if (GameEngine.SCORE_DIAMONDS < cena) {
 			ALL.notification_TEXT ("You Need " + cena + " Diamonds");
 			TOTAL_CLOSE_SHOPS ();

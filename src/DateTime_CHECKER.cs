@@ -1,8 +1,9 @@
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Countdown kept across sessions: the due time is stored as a DateTime string under the object
-/// name + "_DATE", so object names must be unique.
+/// name + "_DATE" in the invariant culture, so object names must be unique.
 /// </summary>
 public class DateTime_CHECKER : MonoBehaviour {
 
@@ -21,9 +22,9 @@ public class DateTime_CHECKER : MonoBehaviour {
         // With no stored date the timer counts as already due, unless skip_first_tick pushes the
         // first due time one full period ahead.
         if (PlayerPrefs.GetString(this.gameObject.name + "_DATE") == string.Empty){ //first time initialization
-            PlayerPrefs.SetString(this.gameObject.name + "_DATE", ALL.DATETIME_NOW.ToString());
+            PlayerPrefs.SetString(this.gameObject.name + "_DATE", ALL.DATETIME_NOW.ToString(CultureInfo.InvariantCulture));
             if (skip_first_tick) // first tick is taken as basic
-                PlayerPrefs.SetString(this.gameObject.name + "_DATE", ALL.DATETIME_NOW.AddSeconds(proc_when_time_is_over_secs + proc_when_time_is_over_mins * 60f + proc_when_time_is_over_hours * 60f * 60f + proc_when_time_is_over_days * 60f * 60f * 24f).ToString());
+                PlayerPrefs.SetString(this.gameObject.name + "_DATE", ALL.DATETIME_NOW.AddSeconds(proc_when_time_is_over_secs + proc_when_time_is_over_mins * 60f + proc_when_time_is_over_hours * 60f * 60f + proc_when_time_is_over_days * 60f * 60f * 24f).ToString(CultureInfo.InvariantCulture));
         }
 
         tick();
@@ -42,9 +43,8 @@ public class DateTime_CHECKER : MonoBehaviour {
 
     public void tick()
     {
-        // Only proc_when_time_is_over_secs is subtracted here, so minutes, hours and days do not
-        // count toward time_to_end.
-        time_to_end = (int)(proc_when_time_is_over_secs - (ALL.DATETIME_NOW - System.DateTime.Parse(PlayerPrefs.GetString(this.gameObject.name + "_DATE"))).TotalSeconds);
+        // The stored date is the due time, so time_to_end is the seconds left until it.
+        time_to_end = (int)(System.DateTime.Parse(PlayerPrefs.GetString(this.gameObject.name + "_DATE"), CultureInfo.InvariantCulture) - ALL.DATETIME_NOW).TotalSeconds;
 
         // ready_to_action is only set here and only cleared by countdown_next, so it stays true
         // until the reward is taken.
@@ -60,7 +60,7 @@ public class DateTime_CHECKER : MonoBehaviour {
         PlayerPrefs.SetString(this.gameObject.name + "_DATE", ALL.DATETIME_NOW.AddSeconds(multiply * (proc_when_time_is_over_secs + extra_secs_on_every_next_except_first + 
                                                                                                        (extra_mins_on_every_next_except_first + proc_when_time_is_over_mins) * 60f + 
                                                                                                        (extra_hours_on_every_next_except_first + proc_when_time_is_over_hours) * 60f * 60f + 
-                                                                                                       proc_when_time_is_over_days * 60f * 60f * 24f)).ToString());
+                                                                                                       proc_when_time_is_over_days * 60f * 60f * 24f)).ToString(CultureInfo.InvariantCulture));
         tick();
     }
 

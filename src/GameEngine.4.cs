@@ -293,7 +293,7 @@ public partial class GameEngine : MonoBehaviour {
 	public static void bazzar_top_timer_counting()
 	{
 		
-		int diff = (int)(ALL.DATETIME_NOW - DateTime.Parse(PlayerPrefs.GetString("last_date_when_bazzar_item_was_added"))).TotalSeconds;
+		int diff = (int)(ALL.DATETIME_NOW - DateTime.Parse(PlayerPrefs.GetString("last_date_when_bazzar_item_was_added"), System.Globalization.CultureInfo.InvariantCulture)).TotalSeconds;
 
 		if (current_shoplist.Count < Camera.main.GetComponent<BM_MANAGER>().bazzar_max_items) {
 

@@ -1533,7 +1533,7 @@ using UnityEngine.Advertisements;
     {
         BM_MANAGER bm = Camera.main.GetComponent<BM_MANAGER>();
         GameObject.Find("mission_top").transform.Find("mission_timer_counter_text").GetComponent<TextMesh>().text = BM_MANAGER.current_missions_list.Count + " / " + bm.missions_max_items + " Missions" + (BM_MANAGER.current_missions_list.Count < bm.missions_max_items ? "\nNew in" : string.Empty);
-        ALL.pom_int3 = bm.one_mission_every_mins * 60 - (int)(ALL.DATETIME_NOW - DateTime.Parse(PlayerPrefs.GetString("last_date_when_mission_was_added"))).TotalSeconds;
+        ALL.pom_int3 = bm.one_mission_every_mins * 60 - (int)(ALL.DATETIME_NOW - DateTime.Parse(PlayerPrefs.GetString("last_date_when_mission_was_added"), System.Globalization.CultureInfo.InvariantCulture)).TotalSeconds;
         GameObject.Find("mission_top").transform.Find("mission_timer_counter").GetComponent<TextMesh>().text = BM_MANAGER.current_missions_list.Count < bm.missions_max_items ? ALL.time_prepocet(Mathf.Max(0, ALL.pom_int3)) : string.Empty;
     }
     /// <summary>

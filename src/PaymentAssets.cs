@@ -13,7 +13,7 @@ public class PaymentAssets : IStoreAssets
     {
         // Soomla compares this number with the stored catalogue, so raise it whenever the item set
         // or prices change.
-        return 2;
+        return 3;
     }
 
     public VirtualCurrency[] GetCurrencies()
@@ -125,23 +125,23 @@ public class PaymentAssets : IStoreAssets
 );
 
 	public static VirtualCurrencyPack SoftCurrencyPack5 = new VirtualCurrencyPack(
-    "CREDITS PACK 25000", // name
-    "ADD 25000 CREDITS", // description
+    "CREDITS PACK 50000", // name
+    "ADD 50000 CREDITS", // description
     "purchace5", // item id
-    25000, // number of currencies in the pack
+    50000, // number of currencies in the pack
     "soft_currency", // the currency associated with this pack
     new PurchaseWithMarket(SOFT_CURRENCY_PACK_5_ID, 29.99)
 );
 	
 	/// <summary>
 	/// The price is the market price for the product id; the amount credited is the integer
-	/// argument, here 10000.
+	/// argument, the amount that the name gives.
 	/// </summary>
 	public static VirtualCurrencyPack SoftCurrencyPack6 = new VirtualCurrencyPack(
     "CREDITS PACK 20000", // name
     "ADD 20000 CREDITS", // description
     "purchace200", // item id
-    10000, // number of currencies in the pack
+    20000, // number of currencies in the pack
     "soft_currency", // the currency associated with this pack
     new PurchaseWithMarket(SOFT_CURRENCY_PACK_6_ID, 1.99)
 );
@@ -149,7 +149,7 @@ public class PaymentAssets : IStoreAssets
     "CREDITS PACK 30000", // name
     "ADD 30000 CREDITS", // description
     "purchace300", // item id
-    10000, // number of currencies in the pack
+    30000, // number of currencies in the pack
     "soft_currency", // the currency associated with this pack
     new PurchaseWithMarket(SOFT_CURRENCY_PACK_7_ID, 1.99)
 );
@@ -158,7 +158,7 @@ public class PaymentAssets : IStoreAssets
     "CREDITS PACK 40000", // name
     "ADD 40000 CREDITS", // description
     "purchace400", // item id
-    10000, // number of currencies in the pack
+    40000, // number of currencies in the pack
     "soft_currency", // the currency associated with this pack
     new PurchaseWithMarket(SOFT_CURRENCY_PACK_8_ID, 1.99)
 );	
@@ -166,7 +166,7 @@ public class PaymentAssets : IStoreAssets
     "CREDITS PACK 100000", // name
     "ADD 100000 CREDITS", // description
     "purchace1000", // item id
-    10000, // number of currencies in the pack
+    100000, // number of currencies in the pack
     "soft_currency", // the currency associated with this pack
     new PurchaseWithMarket(SOFT_CURRENCY_PACK_9_ID, 1.99)
 );

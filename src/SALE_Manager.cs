@@ -46,13 +46,13 @@ public class SALE_Manager : MonoBehaviour
                 //pr first sale
                 PlayerPrefs.SetInt("fist sale", 10);
                 PlayerPrefs.SetString("GAMEPLAY START DATETIME", ALL.DATETIME_NOW.ToString());
-                PlayerPrefs.SetString("SALE NEXT DATE OF CHANGE", ALL.DATETIME_NOW.AddHours(zlava_zacne_najskor_po_kolkych_hodinach).ToString());
+                PlayerPrefs.SetString("SALE NEXT DATE OF CHANGE", ALL.DATETIME_NOW.AddHours(zlava_zacne_najskor_po_kolkych_hodinach).ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             }else{
 
-                // Positive once the scheduled change time has passed. The stored string is parsed
-                // back with DateTime.Parse, so it depends on the same culture that formatted it.
-                int time_to_end = (int)(ALL.DATETIME_NOW - System.DateTime.Parse(PlayerPrefs.GetString("SALE NEXT DATE OF CHANGE"))).TotalSeconds; 
+                // Positive once the scheduled change time has passed. The stored string is written
+                // and parsed back in the invariant culture, whatever the device's culture.
+                int time_to_end = (int)(ALL.DATETIME_NOW - System.DateTime.Parse(PlayerPrefs.GetString("SALE NEXT DATE OF CHANGE"), System.Globalization.CultureInfo.InvariantCulture)).TotalSeconds; 
                 print("time_to_end " + time_to_end);
 
                 if (time_to_end>0){
@@ -62,7 +62,7 @@ public class SALE_Manager : MonoBehaviour
                     // zlava_bude_trvat_minimalne makes any earlier stored sale unreadable.
                     PlayerPrefs.SetInt("SALE ITEM OF NEXT " + zlava_bude_trvat_minimalne + " HOURS",sale_random());
                     set_sale_by_current_state();
-                    PlayerPrefs.SetString("SALE NEXT DATE OF CHANGE", ALL.DATETIME_NOW.AddHours(zlava_bude_trvat_minimalne).ToString());
+                    PlayerPrefs.SetString("SALE NEXT DATE OF CHANGE", ALL.DATETIME_NOW.AddHours(zlava_bude_trvat_minimalne).ToString(System.Globalization.CultureInfo.InvariantCulture));
 
                 }
             }

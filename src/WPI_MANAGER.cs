@@ -66,7 +66,7 @@ public class WPI_MANAGER : MonoBehaviour {
 	/// Seconds from the date saved under key to now (negative while it is ahead).
 	/// </summary>
 	public static int sekundy_od (string key) {
-		return (int)(ALL.DATETIME_NOW - DateTime.Parse (PlayerPrefs.GetString (key))).TotalSeconds;
+		return (int)(ALL.DATETIME_NOW - DateTime.Parse (PlayerPrefs.GetString (key), System.Globalization.CultureInfo.InvariantCulture)).TotalSeconds;
 	}
 
 	public static int peniaze_za_periodu (int index) {

@@ -119,23 +119,26 @@ public class MinigameTests
 		Assert.False(Open(host, "SHELL_GAME"));
 	}
 
-	// The cards game on these card colours, guessed red, black, black, black; whether the game closed.
+	// The cards game on these card colours (kept in dealt), guessed red, black, black, black; whether the game closed.
+	static System.Collections.Generic.List<int> dealt;
 	static bool PlayCards(params int[] farby)
 	{
 		Host host = WithFreeEntry("CARDS");
 		host.Run("tap minigame enter");
-		Object.FindObjectOfType<CARD_MANAGER>().farby = new System.Collections.Generic.List<int>(farby);
+		Object.FindObjectOfType<CARD_MANAGER>().farby = dealt = new System.Collections.Generic.List<int>(farby);
 		foreach (string guess in new[] { "red", "black", "black", "black" })
 			host.Run("tap card game " + guess);
 		return !Open(host, "CARDS_GAME");
 	}
 
-	// S16: red or black, card by card; four right guesses pay the top of the ladder, and the game closes.
+	// S16: red or black, card by card; four right guesses pay the top of the ladder, and the game closes. The first
+	// card, once shown, keeps its colour through the later guesses.
 	[Fact]
 	public void CardsGamePaysFourRightGuesses()
 	{
 		Assert.True(PlayCards(0, 1, 3, 1));
 		Assert.Equal(2500, Money());
+		Assert.Equal(0, dealt[0]);
 	}
 
 	// A wrong fourth guess pays nothing: the colour is checked before the top prize.

@@ -32,22 +32,28 @@ public class OfferTests
 		Assert.Equal(0, Shown("purchase_screen"));
 	}
 
-	// A paid pack credits its catalogue coins by pack number, counts the player as a buyer (no more first-buyer
-	// sale), and a lobby sale tile waits for its next period.
+	// A paid pack credits its catalogue coins by pack number (a sale pack the coins its name gives, the biggest
+	// pack more than the one at half its price), counts the player as a buyer (no more first-buyer sale), and a
+	// lobby sale tile waits for its next period (a minute, as the scene would set it).
 	[Fact]
 	public void PaidPackCreditsItsCoinsAndEndsTheFirstBuyerSale()
 	{
 		StoreEvents.OnMarketPurchase = null;  // as in a new process: only this game's PaymentsScript listens
 		Host host = TestHost.Start(new StringWriter());
+		GameObject.Find("LOBBY_SVETY_SALE_REWARD_1").GetComponent<DateTime_CHECKER>().proc_when_time_is_over_mins = 1;
 		IMarket unpaid = SoomlaStore.Market;
 		SoomlaStore.Market = new PayingMarket();
 		try
 		{
 			host.Run("tap purchace 3");
 			host.Run("tap open_world_SALE_25");
+			Assert.EndsWith("money=15500", host.Run("prefs money"));
+			host.Run("tap SALE 200 YES");
+			Assert.EndsWith("money=35500", host.Run("prefs money"));
+			host.Run("tap purchace 6");
+			Assert.EndsWith("money=85500", host.Run("prefs money"));
 		}
 		finally { SoomlaStore.Market = unpaid; }
-		Assert.EndsWith("money=15500", host.Run("prefs money"));
 		Assert.False(GameObject.Find("LOBBY_SVETY_SALE_REWARD_1").GetComponent<DateTime_CHECKER>().ready_to_action);
 		host.Run("frames 200");
 		Assert.Equal(0, Shown("SALE_200"));
@@ -82,12 +88,14 @@ public class OfferTests
 		Assert.Single(Enumerable.Range(1, 4), i => GameObject.Find("button_purchace_shop_item_" + i).transform.Find("cena").GetComponent<TextMesh>().text.Contains("%"));
 	}
 
-	// S10: an ad offer pays once the ad ran; the next ad waits for the pause after the last one.
+	// S10: an ad offer pays once the ad ran and waits for its period (a minute, as the scene would set it); the next
+	// ad waits for the pause after the last one; the level-up offer fills the spins of the level.
 	[Fact]
 	public void AdOfferPaysAfterTheAdAndTheNextWaitsForThePause()
 	{
 		StringWriter output = new StringWriter();
 		Host host = TestHost.Start(output);
+		GameObject.Find("ACTION_500").GetComponent<DateTime_CHECKER>().proc_when_time_is_over_mins = 1;
 		host.Run("tap ACTION 500 YES");
 		host.Run("tap ACTION 2X LUCK YES");
 		Assert.EndsWith("money=500", host.Run("prefs money"));
@@ -95,7 +103,11 @@ public class OfferTests
 		host.Run("wait 181");
 		host.Run("tap ACTION 2X LUCK YES");
 		Assert.EndsWith("2X LUCK COUNTER=20", host.Run("prefs 2X LUCK COUNTER"));
-		Assert.Equal(2, output.ToString().Split('\n').Count(l => l.StartsWith("[ads] ad shown")));
+		host.Run("wait 181");
+		host.Run("tap ACTION LEVELUP YES");
+		Assert.Equal(PlayerPrefs.GetInt("levelup_req_spins_0"), PlayerPrefs.GetInt("spin_counter"));
+		Assert.Equal(0, PlayerPrefs.GetInt("SECRET MINIGAME COUNTER"));  // the level-up offer unlocks no minigame
+		Assert.Equal(3, output.ToString().Split('\n').Count(l => l.StartsWith("[ads] ad shown")));
 	}
 
 	// S10 in a world: with few coins the ad offers may pop up, the first of them alone (one at a time, the calm gap after it), and the in-game

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -45,6 +46,31 @@ public class RatingAndClockTests
 		host.Run("tap SALE 200 NOT NOW");
 		string due = host.Run("prefs SALE_200_DATE").Split('"')[1];
 		Assert.True(DateTime.Parse(due) > DateTime.Now.AddHours(23));
+	}
+
+	// A timer is due at its stored date (a 45 s period has passed a minute later), and a date that the game stored
+	// in one culture reads in another, the device's language changed.
+	[Fact]
+	public void TimerIsDueAtItsDateWhateverTheCulture()
+	{
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		StringWriter output = new StringWriter();
+		try
+		{
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			Host host = TestHost.Start(output);
+			DateTime_CHECKER timer = GameObject.Find("ACTION_500").GetComponent<DateTime_CHECKER>();
+			timer.proc_when_time_is_over_secs = 45;
+			host.Run("tap ACTION 500 YES");
+			host.Run("frames 100");
+			Assert.False(timer.ready_to_action);
+			CultureInfo.CurrentCulture = new CultureInfo("en-US");
+			host.Run("tap posun cas 1 min");
+			host.Run("frames 100");
+			Assert.True(timer.ready_to_action);
+		}
+		finally { CultureInfo.CurrentCulture = culture; }
+		Assert.DoesNotContain("Exception", output.ToString());
 	}
 
 	// S24: the statistics graph (a developer's switch) plots the money, and no offer interrupts it meanwhile.
