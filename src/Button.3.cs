@@ -188,7 +188,7 @@ public partial class Button : MonoBehaviour
                         sum = sum + unused_elements[element_index];
                         each_sum = each_sum + unused_elements[element_index]; //sum technically
                         unused_elements[element_index] = 0;
-                        for (int i2 = 0; i2 < (element_value_needed - unused_elements[element_index]); i2++) //odpocitanie elementov
+                        for (int i2 = 0; i2 < each_sum; i2++) //odpocitanie elementov
                         {
                             last_selected_mission_realy_used_elements += GameEngine.premen_index_na_element(element_index);
                         }

@@ -73,6 +73,18 @@ public class MissionTests
 		Assert.Equal(0, GameEngine.SCORE);
 	}
 
+	// A slot short of its element takes only what the player holds: one of three needed, START takes that one.
+	[Fact]
+	public void ShortSlotTakesOnlyTheElementsHeld()
+	{
+		Host host = Start(Mission("Comet Hunt", "DDD", "money200", DateTime.Now, "@0"));
+		PlayerPrefs.SetInt("player_ELEMENTS" + GameEngine.premen_element_na_index('D'), 1);
+		host.Run("tap button_shop_lavy");
+		host.Run("tapobj Comet Hunt");
+		host.Run("tap FLARE_START");
+		Assert.Equal("33:D", PlayerPrefs.GetString("current_missions_list").Split(',')[9]);
+	}
+
 	// A sped-up mission's card shows it is done.
 	[Fact]
 	public void SpedUpMissionCardShowsCompleted()
