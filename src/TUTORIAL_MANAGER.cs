@@ -41,8 +41,8 @@ public class TUTORIAL_MANAGER : MonoBehaviour {
 					switch(name){
 					
 					
-					// Each listed name maps to an index into tutorial_prefabs, so the array must
-					// be long enough for every index used here.
+					// Each listed name maps to an index into tutorial_prefabs; a name whose index
+					// lies past the array's end has no hint and spawns nothing, as an unlisted one.
 					case "enter_the_game_klik": 							ALL.pom_int=1; break;
 					case "asteroidy_klik": 									ALL.pom_int=2; break;
 					case "travy_asteroid_klik":								ALL.pom_int=3;break;
@@ -144,7 +144,7 @@ public class TUTORIAL_MANAGER : MonoBehaviour {
 
 					}
 					
-					if(ALL.pom_int!=-1){
+					if(ALL.pom_int!=-1 && ALL.pom_int<FindObjectOfType<TUTORIAL_MANAGER>().tutorial_prefabs.Length){
 				
 						// Sets the button cooldown so a tap meant for the game does not land on
 						// the fresh overlay at once.
@@ -925,7 +925,7 @@ public class TUTORIAL_MANAGER : MonoBehaviour {
 				
 				
 				
-				if(PlayerPrefs.GetInt("TUTORIAL_vytocenie_attack")==0){
+				if(PlayerPrefs.GetInt("TUTORIAL_vytocenie_attack2")==0){
 					
 					Button.ENABLE_ALL_BUTTONS=false;
 					
@@ -957,7 +957,7 @@ public class TUTORIAL_MANAGER : MonoBehaviour {
 				
 				
 				
-				if(PlayerPrefs.GetInt("TUTORIAL_vytocenie_steal")==0){
+				if(PlayerPrefs.GetInt("TUTORIAL_vytocenie_steal2")==0){
 					
 					Button.ENABLE_ALL_BUTTONS=false;
 					
@@ -1117,7 +1117,7 @@ public class TUTORIAL_MANAGER : MonoBehaviour {
 			PlayerPrefs.SetInt("TUTORIAL_bazzar_otvorenie",10);
 			PlayerPrefs.SetInt("TUTORIAL_bazzar_kupa_in_itemu",10);
 			PlayerPrefs.SetInt("TUTORIAL_bazzar_item_in_pokladanie",10);
-			PlayerPrefs.SetInt("TUTORIAL_worldpart_klik_",10);
+			PlayerPrefs.SetInt("TUTORIAL_worldpart_klik_nan",10);
 			PlayerPrefs.SetInt("TUTORIAL_worldpart_speed_up_build",10);
 			PlayerPrefs.SetInt("TUTORIAL_worldpart_speed_up_build2",10);
 

@@ -77,6 +77,41 @@ public class SpaceStartTests
 		Assert.Equal(15, GameEngine.SCORE_DIAMONDS);
 	}
 
+	// P2: in phase 2 the second quest done asks for a hint that has no art; the first diamonds still end the phase.
+	[Fact]
+	public void Phase2EndsWithTheFirstDiamondsAfterTheSecondQuest()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		foreach (string key in new[] { "TUTORIAL_money_info_lista", "TUTORIAL_quests_info", "TUTORIAL_quests2_unlocked" }) PlayerPrefs.SetInt(key, 10);
+		foreach (string key in new[] { "first_money_asteroids_spawned", "first_diamond_asteroids_spawned", "tutorial_2_quest_completed" }) PlayerPrefs.SetInt(key, 1);
+		PlayerPrefs.SetInt("Faza hry", 2);
+		PlayerPrefs.SetInt("Wheel_Rolled_0", 10);
+		GameEngine.SCORE = 100;
+		GameEngine.SCORE_DIAMONDS = 5;
+		host.Run("frames 300");
+		Assert.EndsWith("Faza hry=3", host.Run("prefs Faza hry"));
+	}
+
+	// P2: the first attack prize shows its hint, and its second once the hint is closed and a player chosen; the
+	// first steal prize as well.
+	[Fact]
+	public void FirstAttackAndStealShowBothTheirHints()
+	{
+		foreach (string prize in new[] { "attack", "steal" })
+		{
+			Host host = TestHost.Start(new StringWriter());
+			PlayerPrefs.SetInt("Faza hry", 10);
+			WheelTests.Spin(host, prize);
+			host.Run("frames 300");
+			Assert.Equal(10, PlayerPrefs.GetInt("TUTORIAL_vytocenie_" + prize));
+			host.Run("tap tutorial item close");
+			host.Run("wait 2");
+			host.Run("tap Attack_OPTION_1 on Attack_OPTION_1");
+			host.Run("frames 150");
+			Assert.Equal(10, PlayerPrefs.GetInt("TUTORIAL_vytocenie_" + prize + "2"));
+		}
+	}
+
 	// P3: an asteroid lands as an asteroid part, a grass one makes it Nature; gold and diamond ones pay.
 	[Fact]
 	public void AsteroidsFallAndPay()
