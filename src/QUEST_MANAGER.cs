@@ -104,9 +104,7 @@ public class QUEST_MANAGER : MonoBehaviour {
                 zapni_quest_item(1, "Build Planet Surfaces", "Outer parts Completed", ALL.pom_int,
                                  6);
                 zapni_quest_item(2, "Craft Dune Elements", "3 Dune Elements", ALL.pom_int2, 10);
-                // Quest 3 is fed the same pom_int2 as quest 2, so both slots show the same
-                // progress value against different targets.
-                zapni_quest_item(3, "Mission Victories", "Win Five Missions", ALL.pom_int2, 5);
+                zapni_quest_item(3, "Mission Victories", "Win Five Missions", ALL.pom_int3, 5);
                 break;
             case 2:
                 ALL.pom_int = 0;
@@ -121,8 +119,7 @@ public class QUEST_MANAGER : MonoBehaviour {
                 ALL.pom_int3 = PlayerPrefs.GetInt("player_ELEMENTS" + 2);
                 zapni_quest_item(1, "Colonize Planet", "World parts Completed", ALL.pom_int,
                                  12);
-                zapni_quest_item(2, "Defend Your Planet", "Shields Deployed", ALL.pom_int3, 5);
-                // Quests 2 and 3 share pom_int3, which is checked against targets of 5 and 10.
+                zapni_quest_item(2, "Defend Your Planet", "Shields Deployed", ALL.pom_int2, 5);
                 zapni_quest_item(3, "Heat Isolation", "Craft Ice Elements", ALL.pom_int3, 10);
                 break;
             case 3:
@@ -183,13 +180,13 @@ public class QUEST_MANAGER : MonoBehaviour {
         GameObject.Find("QUEST_WINDOW").transform.Find("oddelovac_23").transform.Find("line_1").GetComponent<SpriteRenderer>().enabled = false;
         GameObject.Find("QUEST_WINDOW").transform.Find("oddelovac_23").transform.Find("line_2").GetComponent<SpriteRenderer>().enabled = false;
 
-        if (pocet_aktualne_zadanych_questov >= 1)
+        if (pocet_aktualne_zadanych_questov >= 2)
         {
             GameObject.Find("QUEST_WINDOW").transform.Find("oddelovac_12").transform.Find("line_1").GetComponent<SpriteRenderer>().enabled = true;
             GameObject.Find("QUEST_WINDOW").transform.Find("oddelovac_12").transform.Find("line_2").GetComponent<SpriteRenderer>().enabled = true;
         }
 
-        if (pocet_aktualne_zadanych_questov >= 2)
+        if (pocet_aktualne_zadanych_questov >= 3)
         {
             GameObject.Find("QUEST_WINDOW").transform.Find("oddelovac_23").transform.Find("line_1").GetComponent<SpriteRenderer>().enabled = true;
             GameObject.Find("QUEST_WINDOW").transform.Find("oddelovac_23").transform.Find("line_2").GetComponent<SpriteRenderer>().enabled = true;

@@ -29,6 +29,24 @@ public class LevelUpTests
 		Assert.Equal(0, GameObject.Find("LEVELUP_WINDOW").GetComponent<goTo2>().state);
 	}
 
+	// Each quest counts its own progress: Dune elements win no missions (level 1), Ice elements deploy no shields
+	// (level 2), so neither level ends on them.
+	[Fact]
+	public void QuestsCountTheirOwnProgress()
+	{
+		Host host = TestHost.Start(new StringWriter());
+		PlayerPrefs.SetInt("Faza hry", 10);
+		for (int i = 0; i < 12; i++) PlayerPrefs.SetString("player_world_0_index_" + i, "Hut,N,in,,0,400");
+		PlayerPrefs.SetInt("player_ELEMENTS1", 10);
+		PlayerPrefs.SetInt("player_ELEMENTS2", 10);
+		foreach (int level in new[] { 1, 2 })
+		{
+			PlayerPrefs.SetInt("PLAYER_LEVEL", level);
+			host.Run("tap Button_level_up1");
+			Assert.Equal(level, PlayerPrefs.GetInt("PLAYER_LEVEL"));
+		}
+	}
+
 	// Before level 1 the bazaar brings only inner goods.
 	[Fact]
 	public void BazaarSellsOuterGoodsOnlyFromLevel1()
