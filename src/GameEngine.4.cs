@@ -191,6 +191,12 @@ public partial class GameEngine : MonoBehaviour {
 					obj.transform.Find("button_buy").transform.Find("B1").GetComponent<SpriteRenderer>().sprite = this.purchace_bazzar_item_with_dia1;
 					obj.transform.Find("button_buy").transform.Find("B2").GetComponent<SpriteRenderer>().sprite = this.purchace_bazzar_item_with_dia2;
 				}
+				else {
+					// An affordable item gets the prefab's pair back, which a pooled object may have
+					// swapped on an earlier pass.
+					obj.transform.Find("button_buy").transform.Find("B1").GetComponent<SpriteRenderer>().sprite = bazzar_item.transform.Find("button_buy").transform.Find("B1").GetComponent<SpriteRenderer>().sprite;
+					obj.transform.Find("button_buy").transform.Find("B2").GetComponent<SpriteRenderer>().sprite = bazzar_item.transform.Find("button_buy").transform.Find("B2").GetComponent<SpriteRenderer>().sprite;
+				}
 				
 				obj.transform.Find("item_cost").GetComponent<TextMesh>().text = pom_stringlist[5];
 				obj.transform.Find("item_cost2").GetComponent<TextMesh>().text = obj.transform.Find("item_cost").GetComponent<TextMesh>().text;                                
@@ -217,6 +223,7 @@ public partial class GameEngine : MonoBehaviour {
 				obj.transform.Find("item_cost2").transform.localPosition = newVector3(0.21f, -1.16f, -0.28f);
 				obj.transform.Find("coin").transform.localPosition = newVector3(0.47f, -1.122f, -0.35f);
 				obj.transform.Find("coin").transform.localScale = newVector3(0.204f, 0.292f, 0.37f);
+				obj.transform.Find("coin").GetComponent<SpriteRenderer>().sprite = bazzar_item.transform.Find("coin").GetComponent<SpriteRenderer>().sprite;
 
 				
 				obj.transform.Find("bg_dark").GetComponent<SpriteRenderer>().enabled = false;

@@ -225,6 +225,17 @@ public static class Scenes
 		foreach (string art in new[] { "money_collect_sprite", "finish_building_sprite", "finish_upgrade_sprite" })
 			Set(wpi, "WPI_MANAGER", art, new Sprite { name = art });
 		Add("shop_items", "Untagged").transform.position = new Vector3(100, 0, 0);
+		// The bazaar's good (a prefab): its coin and its buy button's two sprites; the diamond pair that the buy button
+		// of a good the player can't afford shows instead.
+		GameObject good = Prefab("bazzar_item", "Untagged", null);
+		Prefab("coin", "Untagged", good.transform, "SpriteRenderer").GetComponent<SpriteRenderer>().sprite = new Sprite { name = "coin" };
+		Transform buy = Prefab("button_buy", "Untagged", good.transform).transform;
+		foreach (string b in new[] { "B1", "B2" })
+		{
+			Prefab(b, "Untagged", buy, "SpriteRenderer").GetComponent<SpriteRenderer>().sprite = new Sprite { name = "buy " + b };
+			Set(camera9, "GameEngine", "purchace_bazzar_item_with_dia" + b[1], new Sprite { name = "buy with diamonds " + b });
+		}
+		Set(camera9, "GameEngine", "bazzar_item", good);
 		GameObject bazaar = Add("button_shop", "Untagged", "Button", "BoxCollider", "goTo2");
 		bazaar.transform.position = new Vector3(6, -9, -60);
 		Set(bazaar, "Button", "akciaPoKliknuti", "button_shop");

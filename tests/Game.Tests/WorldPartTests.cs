@@ -67,6 +67,24 @@ public class WorldPartTests
 		Assert.Equal("Max 3 Items Reached", Text("bazzar_top", "bazzar_timer_counter_text"));
 	}
 
+	// A slot drawn again for another good shows that good's own coin and buy button, not the element icon of a locked
+	// outer good or the diamond pair of one too dear that it showed before.
+	[Fact]
+	public void BazaarSlotDrawnAgainShowsItsOwnCoinAndBuyButton()
+	{
+		Host host = Start();
+		GameEngine.SCORE = 2000;
+		ALL.save_date("last_date_when_bazzar_item_was_added", ALL.DATETIME_NOW);
+		PlayerPrefs.SetString("current_bazzar_itemlist", "Sky Dock,TS,out,,3,2600," + ALL.DATETIME_NOW + ",@1");
+		host.Run("tap button_shop");
+		host.Run("key Escape");
+		PlayerPrefs.SetString("current_bazzar_itemlist", "Hut,N,in,,0,400," + ALL.DATETIME_NOW + ",@1");
+		host.Run("tap button_shop");
+		Transform slot = GameObject.Find(BM_MANAGER.current_bazzar_itemlist[0]).transform;
+		Assert.Equal(new[] { "coin", "buy B1", "buy B2" }, new[] { slot.Find("coin"), slot.Find("button_buy").Find("B1"), slot.Find("button_buy").Find("B2") }
+			.Select(t => t.GetComponent<SpriteRenderer>().sprite.name));
+	}
+
 	// P10: the bought good goes where the player chose, for its price in coins, and shows there.
 	[Fact]
 	public void BoughtGoodIsBuiltWhereChosen()
