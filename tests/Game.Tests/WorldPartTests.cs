@@ -176,23 +176,24 @@ public class WorldPartTests
 	}
 
 	// P12: a craft choice of the part's craft panel costs coins, diamonds end it at once, and a tap on the part
-	// collects its elements.
+	// collects its elements and, as a repeat tap, closes the panel.
 	[Fact]
 	public void CraftIsPaidSpedUpAndCollectedAsElements()
 	{
 		Host host = Start();
-		PlayerPrefs.SetString("player_world_0_index_0", "Mine,ND,in,I,3,1200");
-		host.Run("tapobj bg_1");
+		PlayerPrefs.SetString("player_world_0_index_1", "Mine,ND,in,I,3,1200");
+		host.Run("tapobj bg_2");
 		host.Run("tap button_craft");
 		host.Run("tap volba_3");
 		Assert.Equal(4900, GameEngine.SCORE);
-		Assert.Equal(2, PlayerPrefs.GetInt("player_world_0_index_0_CRAFT_INDEX"));
+		Assert.Equal(2, PlayerPrefs.GetInt("player_world_0_index_1_CRAFT_INDEX"));
 		host.Run("tap tlacitko_elements_speed_up");
 		Assert.Equal(20 - ALL.vypocitaj_dia_cenu_za_urychlenie_missie(60), GameEngine.SCORE_DIAMONDS);
 		Assert.Equal("Collect", GameObject.Find("worldparts_info_txt_odpocet").GetComponent<TextMesh>().text);
-		host.Run("tapobj bg_1");
+		host.Run("tapobj bg_2");
 		Assert.Equal(1, PlayerPrefs.GetInt("player_ELEMENTS" + GameEngine.premen_element_na_index('I')));
-		Assert.Equal("", PlayerPrefs.GetString("player_world_0_index_0_CRAFT_ENDING_DATETIME"));
+		Assert.Equal("", PlayerPrefs.GetString("player_world_0_index_1_CRAFT_ENDING_DATETIME"));
+		Assert.Equal(0, GameObject.Find("player_worldparts_info_craft").GetComponent<goTo2>().state);
 	}
 
 	// The held elements panel shows each element that the player holds, with its count (key Keypad5: one of element 1).
