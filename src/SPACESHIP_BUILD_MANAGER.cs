@@ -53,9 +53,9 @@ public class SPACESHIP_BUILD_MANAGER : MonoBehaviour {
 				if (SystemZaznamenaniaKliknutia2.myPosition != pos_old ) {
 					ALL.pom_ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 					Physics.Raycast (ALL.pom_ray, out ALL.pom_hit);
-					// This raycast does not check for a hit, so a miss passes a zero point to
-					// click_at.
-					click_at (ALL.pom_hit.point.x, ALL.pom_hit.point.y);
+					// A pointer off every collider gives no point, and the camera stays.
+					if (ALL.pom_hit.collider != null)
+						click_at (ALL.pom_hit.point.x, ALL.pom_hit.point.y);
 				}
 				pos_old = SystemZaznamenaniaKliknutia2.myPosition;
 			}

@@ -116,7 +116,8 @@ public class ice_puck_script : MonoBehaviour
 		}
 
 
-		if (zemetrasenie_timer > 0) {
+		// A puck swiped away no longer shakes, so a tap on it in flight leaves it flying.
+		if (zemetrasenie_timer > 0 && away_vector == Vector3.zero) {
 			zemetrasenie_timer--;
 			// The shake jumps to a new random offset only every fourth step, within 0.035 units of
 			// the rest position.

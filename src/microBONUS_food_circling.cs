@@ -78,12 +78,12 @@ public class microBONUS_food_circling : MonoBehaviour
 
 		//odlet
 		timer++;
-		// Fading starts after 700 steps; with full alpha the first fade step is already below 1
-		// and triggers the burst.
+		// Fading starts after 700 steps; once faded out (about 50 steps from full alpha) the
+		// food bursts.
 		if (timer > 700) {
 			c.a -= .02f;
 			sr.color = c;
-			if (c.a < 1) {
+			if (c.a <= 0) {
 				explode ();
 			}
 		}

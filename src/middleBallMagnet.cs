@@ -16,9 +16,8 @@ public class middleBallMagnet : MonoBehaviour
 
 	void Awake()
 	{
-		// The target switches to the WORLD position only when pos was already set to something
-		// other than zero.
-		if (pos != Vector3.zero) {
+		// A target left at zero becomes the WORLD position; one set in the inspector stays.
+		if (pos == Vector3.zero) {
 			pos = GameObject.Find ("WORLD").transform.position;
 		}
 	}

@@ -55,9 +55,8 @@ public class moon_circling_around_middle : MonoBehaviour
 		if (timer > 2400) {
 			c.a -= .02f;
 			sr.color = c;
-			// The check is alpha below 1, so with a starting alpha of 1 the moon explodes on the
-			// first fade step.
-			if (c.a < 1) {
+			// Once faded out (about 50 steps from full alpha) the moon explodes.
+			if (c.a <= 0) {
 				// The big moon event object is removed by name together with this moon.
 				DestroyImmediate (GameObject.Find ("MicroEVENT_big_moon(Clone)"));
 				explode ();
