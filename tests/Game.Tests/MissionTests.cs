@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -7,7 +8,7 @@ public class MissionTests
 {
 	static string Mission(string name, string elements, string reward, DateTime added, string status, string started = "")
 	{
-		return name + "," + elements + ",30," + reward + "," + added + ",60,1 Hr.," + status + "," + started + ",0:";
+		return name + "," + elements + ",30," + reward + "," + added.ToString(CultureInfo.InvariantCulture) + ",60,1 Hr.," + status + "," + started + ",0:";
 	}
 
 	// A player past the tutorial (phase 10, as the developer presets), with these missions.
@@ -15,7 +16,7 @@ public class MissionTests
 	{
 		Host host = TestHost.Start(new StringWriter());
 		PlayerPrefs.SetInt("Faza hry", 10);
-		PlayerPrefs.SetString("last_date_when_mission_was_added", DateTime.Now.ToString());
+		ALL.save_date("last_date_when_mission_was_added", DateTime.Now);
 		PlayerPrefs.SetString("current_missions_list", string.Join("|", missions));
 		return host;
 	}
@@ -64,7 +65,7 @@ public class MissionTests
 	[Fact]
 	public void LostMissionPaysNothing()
 	{
-		Host host = Start(Mission("Comet Hunt", "A", "money200", DateTime.Now, "@3", DateTime.Now.ToString()).Replace(",0:", ",60:"));
+		Host host = Start(Mission("Comet Hunt", "A", "money200", DateTime.Now, "@3", DateTime.Now.ToString(CultureInfo.InvariantCulture)).Replace(",0:", ",60:"));
 		host.Run("tap button_shop_lavy");
 		UnityEngine.Random.InitState(2);
 		host.Run("tapobj Comet Hunt");
@@ -89,7 +90,7 @@ public class MissionTests
 	[Fact]
 	public void SpedUpMissionCardShowsCompleted()
 	{
-		Host host = Start(Mission("Comet Hunt", "A", "money200", DateTime.Now, "@2", DateTime.Now.ToString()));
+		Host host = Start(Mission("Comet Hunt", "A", "money200", DateTime.Now, "@2", DateTime.Now.ToString(CultureInfo.InvariantCulture)));
 		GameEngine.SCORE_DIAMONDS = 20;
 		host.Run("tap button_shop_lavy");
 		host.Run("tapobj Comet Hunt");
@@ -104,7 +105,7 @@ public class MissionTests
 	{
 		DateTime old = DateTime.Now.AddHours(-2);
 		Host host = Start(Mission("Expired", "A", "diamonds", old, "@1"), Mission("Closed", "A", "diamonds", DateTime.Now, "@4"),
-			Mission("Due", "A", "diamonds", old, "@2", old.ToString()), Mission("Running", "A", "diamonds", old, "@2", DateTime.Now.ToString()));
+			Mission("Due", "A", "diamonds", old, "@2", old.ToString(CultureInfo.InvariantCulture)), Mission("Running", "A", "diamonds", old, "@2", DateTime.Now.ToString(CultureInfo.InvariantCulture)));
 		host.Run("tap button_shop_lavy");
 		string[] missions = PlayerPrefs.GetString("current_missions_list").Split('|');
 		Assert.Equal(new[] { "Due@3", "Running@2" }, Array.ConvertAll(missions, m => m.Split(',')[0] + m.Split(',')[7]));

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -14,14 +15,14 @@ public class OfflineRewardTests
 		PlayerPrefs.SetInt("Faza hry", 10);
 		for (int i = 0; i < 2; i++)
 		{
-			PlayerPrefs.SetString("player_world_0_index_" + i, "Hut,N,in,,0,400," + DateTime.Now + ",@2");
-			PlayerPrefs.SetString("player_world_0_index_" + i + "_MONEY_COLLECTION_DATE", DateTime.Now.AddHours(-3).ToString());
+			PlayerPrefs.SetString("player_world_0_index_" + i, "Hut,N,in,,0,400," + DateTime.Now.ToString(CultureInfo.InvariantCulture) + ",@2");
+			ALL.save_date("player_world_0_index_" + i + "_MONEY_COLLECTION_DATE", DateTime.Now.AddHours(-3));
 		}
-		PlayerPrefs.SetString("player_world_0_index_1_BUILDING_END_DATETIME", DateTime.Now.AddHours(1).ToString());
+		ALL.save_date("player_world_0_index_1_BUILDING_END_DATETIME", DateTime.Now.AddHours(1));
 		host.Run("wait 2");
 		Assert.Equal(120, GameEngine.SCORE);
 		Assert.Equal("+120", GameObject.Find("text_offline_production_reward").GetComponent<TextMesh>().text);
 		Assert.True(GameObject.Find("OFFLINE_PRODUCTION_REWARD").GetComponent<SpriteRenderer>().enabled);
-		Assert.True((DateTime.Now - DateTime.Parse(PlayerPrefs.GetString("player_world_0_index_0_MONEY_COLLECTION_DATE"))).TotalMinutes < 1);
+		Assert.True((DateTime.Now - DateTime.Parse(PlayerPrefs.GetString("player_world_0_index_0_MONEY_COLLECTION_DATE"), CultureInfo.InvariantCulture)).TotalMinutes < 1);
 	}
 }

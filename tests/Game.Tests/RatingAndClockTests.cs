@@ -45,7 +45,7 @@ public class RatingAndClockTests
 		host.Run("tap posun cas 1 den");
 		host.Run("tap SALE 200 NOT NOW");
 		string due = host.Run("prefs SALE_200_DATE").Split('"')[1];
-		Assert.True(DateTime.Parse(due) > DateTime.Now.AddHours(23));
+		Assert.True(DateTime.Parse(due, CultureInfo.InvariantCulture) > DateTime.Now.AddHours(23));
 	}
 
 	// A timer is due at its stored date (a 45 s period has passed a minute later), and a date that the game stored

@@ -60,7 +60,7 @@ public class SlotTests
 	public void TapOnTheMiddleTileOpensItsWorld()
 	{
 		Host host = TestHost.Start(new StringWriter());
-		for (int i = 1; i <= 3; i++) PlayerPrefs.SetString("LOBBY_SVETY_SALE_REWARD_" + i + "_DATE", ALL.DATETIME_NOW.AddDays(1).ToString());
+		for (int i = 1; i <= 3; i++) ALL.save_date("LOBBY_SVETY_SALE_REWARD_" + i + "_DATE", ALL.DATETIME_NOW.AddDays(1));
 		host.Start();
 		Assert.Contains("at (540.0, 960.0, 0.0)", host.Run("tap open_world_12"));
 		Assert.EndsWith("world=12", host.Run("prefs world"));

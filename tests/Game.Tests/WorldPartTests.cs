@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -45,7 +46,7 @@ public class WorldPartTests
 	public void BazaarBackgroundFollowsThePrice()
 	{
 		Host host = Start();
-		string now = "," + ALL.DATETIME_NOW + ",@1";
+		string now = "," + ALL.DATETIME_NOW.ToString(CultureInfo.InvariantCulture) + ",@1";
 		PlayerPrefs.SetString("current_bazzar_itemlist", "Sky Dock,TS,out,,3,2600" + now + "|Shrine,S,in,,5,1800" + now + "|Hut,N,in,,0,400" + now);
 		ALL.save_date("last_date_when_bazzar_item_was_added", ALL.DATETIME_NOW);
 		host.Run("tap button_shop");
@@ -58,8 +59,8 @@ public class WorldPartTests
 	public void BazaarDropsBuiltAndExpiredGoodsAndKeepsItsMaximum()
 	{
 		Host host = Start();
-		string now = "," + ALL.DATETIME_NOW + ",";
-		PlayerPrefs.SetString("current_bazzar_itemlist", "Hut,N,in,,0,400" + now + "@2|Well,I,in,,1,600," + ALL.DATETIME_NOW.AddHours(-2) + ",@1|Forge,F,in,,2,900"
+		string now = "," + ALL.DATETIME_NOW.ToString(CultureInfo.InvariantCulture) + ",";
+		PlayerPrefs.SetString("current_bazzar_itemlist", "Hut,N,in,,0,400" + now + "@2|Well,I,in,,1,600," + ALL.DATETIME_NOW.AddHours(-2).ToString(CultureInfo.InvariantCulture) + ",@1|Forge,F,in,,2,900"
 			+ now + "@1|Tower,T,in,,4,1500" + now + "@0|Mine,ND,in,,3,1200" + now + "@1");
 		ALL.save_date("last_date_when_bazzar_item_was_added", ALL.DATETIME_NOW.AddHours(-5));
 		host.Run("tap button_shop");
@@ -75,10 +76,10 @@ public class WorldPartTests
 		Host host = Start();
 		GameEngine.SCORE = 2000;
 		ALL.save_date("last_date_when_bazzar_item_was_added", ALL.DATETIME_NOW);
-		PlayerPrefs.SetString("current_bazzar_itemlist", "Sky Dock,TS,out,,3,2600," + ALL.DATETIME_NOW + ",@1");
+		PlayerPrefs.SetString("current_bazzar_itemlist", "Sky Dock,TS,out,,3,2600," + ALL.DATETIME_NOW.ToString(CultureInfo.InvariantCulture) + ",@1");
 		host.Run("tap button_shop");
 		host.Run("key Escape");
-		PlayerPrefs.SetString("current_bazzar_itemlist", "Hut,N,in,,0,400," + ALL.DATETIME_NOW + ",@1");
+		PlayerPrefs.SetString("current_bazzar_itemlist", "Hut,N,in,,0,400," + ALL.DATETIME_NOW.ToString(CultureInfo.InvariantCulture) + ",@1");
 		host.Run("tap button_shop");
 		Transform slot = GameObject.Find(BM_MANAGER.current_bazzar_itemlist[0]).transform;
 		Assert.Equal(new[] { "coin", "buy B1", "buy B2" }, new[] { slot.Find("coin"), slot.Find("button_buy").Find("B1"), slot.Find("button_buy").Find("B2") }
@@ -131,7 +132,7 @@ public class WorldPartTests
 		Assert.Equal(0, GameEngine.SCORE);
 		Assert.Equal(20 - (price - 100 + 499) / 500, GameEngine.SCORE_DIAMONDS);
 		GameEngine.SCORE_DIAMONDS = 0;
-		PlayerPrefs.SetString("current_bazzar_itemlist", "Tower,T,in,,4,1500," + ALL.DATETIME_NOW + ",@0");
+		PlayerPrefs.SetString("current_bazzar_itemlist", "Tower,T,in,,4,1500," + ALL.DATETIME_NOW.ToString(CultureInfo.InvariantCulture) + ",@0");
 		host.Run("tap button_shop");
 		host.Run("tap buy_bazzar_item on button_buy");
 		host.Run("tap world choose 2");
