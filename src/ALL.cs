@@ -56,6 +56,7 @@ public static class ALL {
 		datetime_plus_secs += secs;
 	}
 
+	// Dates are kept in the invariant culture, which every reader of them parses with.
 	public static void save_date (string key, DateTime date) {
 		PlayerPrefs.SetString (key, date.ToString (System.Globalization.CultureInfo.InvariantCulture));
 	}

@@ -22,9 +22,9 @@ public class DateTime_CHECKER : MonoBehaviour {
         // With no stored date the timer counts as already due, unless skip_first_tick pushes the
         // first due time one full period ahead.
         if (PlayerPrefs.GetString(this.gameObject.name + "_DATE") == string.Empty){ //first time initialization
-            PlayerPrefs.SetString(this.gameObject.name + "_DATE", ALL.DATETIME_NOW.ToString(CultureInfo.InvariantCulture));
+            ALL.save_date(this.gameObject.name + "_DATE", ALL.DATETIME_NOW);
             if (skip_first_tick) // first tick is taken as basic
-                PlayerPrefs.SetString(this.gameObject.name + "_DATE", ALL.DATETIME_NOW.AddSeconds(proc_when_time_is_over_secs + proc_when_time_is_over_mins * 60f + proc_when_time_is_over_hours * 60f * 60f + proc_when_time_is_over_days * 60f * 60f * 24f).ToString(CultureInfo.InvariantCulture));
+                ALL.save_date(this.gameObject.name + "_DATE", ALL.DATETIME_NOW.AddSeconds(proc_when_time_is_over_secs + proc_when_time_is_over_mins * 60f + proc_when_time_is_over_hours * 60f * 60f + proc_when_time_is_over_days * 60f * 60f * 24f));
         }
 
         tick();
@@ -57,10 +57,10 @@ public class DateTime_CHECKER : MonoBehaviour {
         ready_to_action = false;
         // Stores the next due time, for example secs 30 plus mins 1 with multiply 2 gives now +
         // 180 s. The extra_ values apply to every period after the first.
-        PlayerPrefs.SetString(this.gameObject.name + "_DATE", ALL.DATETIME_NOW.AddSeconds(multiply * (proc_when_time_is_over_secs + extra_secs_on_every_next_except_first + 
+        ALL.save_date(this.gameObject.name + "_DATE", ALL.DATETIME_NOW.AddSeconds(multiply * (proc_when_time_is_over_secs + extra_secs_on_every_next_except_first + 
                                                                                                        (extra_mins_on_every_next_except_first + proc_when_time_is_over_mins) * 60f + 
                                                                                                        (extra_hours_on_every_next_except_first + proc_when_time_is_over_hours) * 60f * 60f + 
-                                                                                                       proc_when_time_is_over_days * 60f * 60f * 24f)).ToString(CultureInfo.InvariantCulture));
+                                                                                                       proc_when_time_is_over_days * 60f * 60f * 24f)));
         tick();
     }
 

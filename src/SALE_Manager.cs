@@ -46,7 +46,7 @@ public class SALE_Manager : MonoBehaviour
                 //pr first sale
                 PlayerPrefs.SetInt("fist sale", 10);
                 PlayerPrefs.SetString("GAMEPLAY START DATETIME", ALL.DATETIME_NOW.ToString());
-                PlayerPrefs.SetString("SALE NEXT DATE OF CHANGE", ALL.DATETIME_NOW.AddHours(zlava_zacne_najskor_po_kolkych_hodinach).ToString(System.Globalization.CultureInfo.InvariantCulture));
+                ALL.save_date("SALE NEXT DATE OF CHANGE", ALL.DATETIME_NOW.AddHours(zlava_zacne_najskor_po_kolkych_hodinach));
 
             }else{
 
@@ -62,7 +62,7 @@ public class SALE_Manager : MonoBehaviour
                     // zlava_bude_trvat_minimalne makes any earlier stored sale unreadable.
                     PlayerPrefs.SetInt("SALE ITEM OF NEXT " + zlava_bude_trvat_minimalne + " HOURS",sale_random());
                     set_sale_by_current_state();
-                    PlayerPrefs.SetString("SALE NEXT DATE OF CHANGE", ALL.DATETIME_NOW.AddHours(zlava_bude_trvat_minimalne).ToString(System.Globalization.CultureInfo.InvariantCulture));
+                    ALL.save_date("SALE NEXT DATE OF CHANGE", ALL.DATETIME_NOW.AddHours(zlava_bude_trvat_minimalne));
 
                 }
             }
