@@ -13,7 +13,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using UnityEngine.Advertisements;
-using AndroidVibrationPlugin;
 
 public partial class GameEngine : MonoBehaviour {
 
