@@ -93,7 +93,7 @@ public static class ALL {
 		o.GetComponent<goTo2_return_timer> ().enabled = true;
 	}
 
-	//-------jobs of the space issues (spins, missions)
+	//-------space game: spins, missions
 	// Spins flying from pos to their counter, one each; TWEENER credits them on arrival.
 	public static void spawn_collect_spins (int count, Vector3 pos, float scale) {
 		spawn_spins (count, pos, scale, false);

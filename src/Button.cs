@@ -2088,7 +2088,7 @@ public partial class Button : MonoBehaviour {
 		}
 	}
 
-	//-------slot machine: world, spin, autospin (issue 4)
+	//-------slot machine: world, spin, autospin
 	/// <summary>
 	/// Opens slot world index: the game screen takes the buttons from the lobby (the reverse of "return to
 	/// menu"), the tile loses its "new" banner and the reels show the world's symbols.
@@ -2138,7 +2138,7 @@ public partial class Button : MonoBehaviour {
 		}
 	}
 
-	//-------minigames, bonus screen, daily bonus (issue 5)
+	//-------minigames, bonus screen, daily bonus
 	public void START_MINIGAME_WHEEL () {
 		ALL.SLOTS_LINK.koleso = open_minigame<WHEEL_OF_FORTUNE_MANAGER> (ALL.SLOTS_LINK.minigame_wheel_prefab, "WHEEL_GAME").transform.Find ("koleso").GetComponent<KOLESO_ROTATION_SCRIPT> ();
 	}
@@ -2219,7 +2219,7 @@ public partial class Button : MonoBehaviour {
 		GameObject.Find ("daily_bonus_window").GetComponent<goTo2> ().state = 0;
 	}
 
-	//-------coin packs, rating, options (issue 6)
+	//-------coin packs, rating, options
 	/// <summary>
 	/// Writes the price of a product of the store's catalogue (PaymentAssets), and the suffix, into the text.
 	/// </summary>
@@ -2300,7 +2300,7 @@ public partial class Button : MonoBehaviour {
 		}
 	}
 
-	//-------space game: the wheel (issue 8)
+	//-------space game: the wheel
 	/// <summary>
 	/// The wheel's spin button: a spin costs one of BM_MANAGER's spins and counts for the level's quest
 	/// ("Wheel_Rolled_" + level); the button goes down and the wheel turns (GameEngine.roztoc_koleso), and
@@ -2322,7 +2322,7 @@ public partial class Button : MonoBehaviour {
 		Invoke ("delayed_roztoc_koleso", 0.2f);
 	}
 
-	//-------space game: shop markers, tutorial (issue 7); bazaar, crafting (issue 9); missions (issue 10)
+	//-------space game: shop markers, tutorial; bazaar, crafting; missions
 	// The new-item marker of this shop button (B3) pulses while there is something new, as the other shops' do.
 	public void set_blikanie (bool _blikat) {
 		transform.Find ("B3").GetComponent<SpriteRenderer> ().enabled = _blikat;
@@ -2390,7 +2390,7 @@ public partial class Button : MonoBehaviour {
 		GameObject.Find ("SHOP1_TOP_GUI").GetComponent<goTo2> ().state = Shop_HideShow.open ? 1 : 0;
 	}
 
-	//-------space game: bazaar, world parts, crafting, moving, upgrades (issue 9)
+	//-------space game: bazaar, world parts, crafting, moving, upgrades
 	static string worldpart_kluc () {
 		return "player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + index_of_last_clicked_worldpart;
 	}
@@ -2506,7 +2506,7 @@ public partial class Button : MonoBehaviour {
 		}
 	}
 
-	//-------space game: missions, quests and level-up, purchase shop, spaceship (issue 10)
+	//-------space game: missions, quests and level-up, purchase shop, spaceship
 	/// <summary>
 	/// START in the mission window: the elements that the odds counted are taken, and the record gets its start
 	/// date, its odds and the elements used (fields 8 and 9) and runs ("2"). With 0% odds nothing starts.

@@ -62,7 +62,7 @@ public class SLOTS : MonoBehaviour {
 		FU_offers_and_vibration ();
 	}
 
-	//-------spin, bet, lines, money, level (issue 4)
+	//-------spin, bet, lines, money, level
 	public Sprite start_spin_btn;
 
 	// Five reels of three rows (row 0 at the bottom), at the x of each reel and the y of each row that
@@ -418,7 +418,7 @@ public class SLOTS : MonoBehaviour {
 		}
 	}
 
-	//-------minigames and the slot wheel (issue 5)
+	//-------minigames and the slot wheel
 	public GameObject minigame_wheel_prefab, minigame_shell_prefab, minigame_cards_prefab, minigame_treasure_prefab, minigame_dice_prefab;
 	public KOLESO_ROTATION_SCRIPT koleso;
 	// The prizes of the slot wheel's eight sectors, 45 degrees each from 0 degrees on.
@@ -502,7 +502,7 @@ public class SLOTS : MonoBehaviour {
 		}
 	}
 
-	//-------ads and coin packs (issue 6)
+	//-------ads and coin packs
 	/// <summary>
 	/// Counts the calm gaps of the offers down a tick at a time, plays the slot's longer vibration
 	/// requests through GameEngine's vibration gate, and offers the in-game "free spins" ad button.

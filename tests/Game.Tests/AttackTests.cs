@@ -5,7 +5,7 @@ using Xunit;
 
 public class AttackTests
 {
-	// P5: the attack prize offers three players (the last attacker among them, offered once), a tap on one shows its
+	// The attack prize offers three players (the last attacker among them, offered once), a tap on one shows its
 	// planet, a tap on a part there hits it, and the attack ends back on the main screen with the world at its size.
 	[Fact]
 	public void AttackPrizeHitsThePartOfTheChosenPlayer()
@@ -30,7 +30,7 @@ public class AttackTests
 		Assert.DoesNotContain("Exception", string.Join("\n", output.ToString().Split('\n').Where(l => !l.Contains(".FixedUpdate)"))));
 	}
 
-	// P6: the steal (key T) copies the build pattern of the part its automatic button picks into the bazaar.
+	// The steal (key T) copies the build pattern of the part its automatic button picks into the bazaar.
 	[Fact]
 	public void StealCopiesABuildPatternIntoTheBazaar()
 	{
@@ -60,7 +60,7 @@ public class AttackTests
 		Assert.StartsWith(part + ",", Assert.Single(BM_MANAGER.current_bazzar_itemlist));
 	}
 
-	// P8: key W gives the AI players their turn (the two planets offered); key E is an AI attack of three shots, each
+	// Key W gives the AI players their turn (the two planets offered); key E is an AI attack of three shots, each
 	// taking a shield layer on a side that has one.
 	[Fact]
 	public void AiPlayersTakeTheirTurnAndAttack()

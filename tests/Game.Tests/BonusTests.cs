@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The bonus screen with its boost chain and daily level-up (job S11), and the daily bonus (S12).
+// The bonus screen with its boost chain and daily level-up, and the daily bonus.
 public class BonusTests
 {
 	static int Money() { return PlayerPrefs.GetInt("money"); }
@@ -14,7 +14,7 @@ public class BonusTests
 		host.Run("tap boost " + i);
 	}
 
-	// S11: the bonus screen opens; the boost screen replaces it; each boost (for an ad) pays or opens a minigame,
+	// The bonus screen opens; the boost screen replaces it; each boost (for an ad) pays or opens a minigame,
 	// and boost 7 starts the chain again; the daily level-up (for an ad) sets the level's spins and closes it.
 	[Fact]
 	public void BoostChainPaysAndStartsAgain()
@@ -53,7 +53,7 @@ public class BonusTests
 		for (int i = 1; i <= 7; i++) Assert.Equal(i == 3, boosts[i].enabled);
 	}
 
-	// S12: a new game opens on day 1; its claim pays 1000, the window goes away, and day 2 opens a day later.
+	// A new game opens on day 1; its claim pays 1000, the window goes away, and day 2 opens a day later.
 	[Fact]
 	public void DailyBonusPaysADayAtATime()
 	{

@@ -9,7 +9,7 @@ public class EventTests
 		for (int i = 0; i < taps && GameObject.Find(name) != null; i++) host.Run("tapobj " + name);
 	}
 
-	// P18: the first event prize is the rainbow's clouds; giving up counts the event and clears its objects.
+	// The first event prize is the rainbow's clouds; giving up counts the event and clears its objects.
 	[Fact]
 	public void EventPrizeStartsTheRainbowAndGiveUpEndsIt()
 	{
@@ -39,7 +39,7 @@ public class EventTests
 		Assert.EndsWith("PLAYER_events_completed=1", host.Run("prefs PLAYER_events_completed"));
 	}
 
-	// P20: while honey is left, bees come round the world; the last honey tapped away in the honey event ends it
+	// While honey is left, bees come round the world; the last honey tapped away in the honey event ends it
 	// two seconds later.
 	[Fact]
 	public void HoneyBringsBeesAndItsLastTapEndsTheHoneyEvent()
@@ -70,7 +70,7 @@ public class EventTests
 		Assert.False(ALL.GAMEENGINE_LINK.prebiehajuci_event_started);
 	}
 
-	// P19: a spell casts only once its pointer (charged by each object tapped away) reaches 48: the rain spell drops
+	// A spell casts only once its pointer (charged by each object tapped away) reaches 48: the rain spell drops
 	// balls while its timer runs, the diamond spell a ball that pays a diamond.
 	[Fact]
 	public void SpellsCastWhenChargedAndTheirTimersWork()

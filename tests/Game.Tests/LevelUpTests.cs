@@ -5,7 +5,7 @@ using Xunit;
 
 public class LevelUpTests
 {
-	// P17: level-up needs every quest of the level done; then "PLAYER_LEVEL" rises and the level-up window
+	// Level-up needs every quest of the level done; then "PLAYER_LEVEL" rises and the level-up window
 	// shows the goods that level 1 unlocks (the outer parts), its continue button coming after them.
 	[Fact]
 	public void LevelUpOnceTheLevelsQuestsAreDone()

@@ -3,14 +3,14 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The slot minigames (jobs S14-S19): each opens as a game tagged "minigame", pays into "money" and closes.
+// The slot minigames: each opens as a game tagged "minigame", pays into "money" and closes.
 public class MinigameTests
 {
 	static int Money() { return PlayerPrefs.GetInt("money"); }
 
 	static bool Open(Host host, string game) { return !host.Run("show " + game).EndsWith("no such object"); }
 
-	// S14: the hourly wheel; a spin pays its prize and shows the round's total, the extra spin (for an ad) a second
+	// The hourly wheel; a spin pays its prize and shows the round's total, the extra spin (for an ad) a second
 	// one, then the round ends and the hourly timer holds the next one back.
 	[Fact]
 	public void HourlyWheelPaysTwoSpins()
@@ -73,7 +73,7 @@ public class MinigameTests
 		return host;
 	}
 
-	// S19: the slot screen's minigame button opens the game its icon shows, using up a free entry; with none
+	// The slot screen's minigame button opens the game its icon shows, using up a free entry; with none
 	// left it hides.
 	[Fact]
 	public void MinigameEnterOpensTheGameOfItsIcon()
@@ -85,7 +85,7 @@ public class MinigameTests
 		Assert.Contains("SpriteRenderer (off)", host.Run("show button_minigame_enter"));
 	}
 
-	// S19 in play: a level-up grants one free entry of cards, shell or wheel with its claim effect; the minigame
+	// A level-up grants one free entry of cards, shell or wheel with its claim effect; the minigame
 	// button shows it and opens that game once.
 	[Fact]
 	public void LevelUpGrantsOneFreeMinigame()
@@ -104,7 +104,7 @@ public class MinigameTests
 		Assert.Contains("SpriteRenderer (off)", host.Run("show button_minigame_enter"));
 	}
 
-	// S15: the shell game shuffles, then the shell hiding the ball pays 500; the game closes.
+	// The shell game shuffles, then the shell hiding the ball pays 500; the game closes.
 	[Fact]
 	public void ShellGamePaysTheShellWithTheBall()
 	{
@@ -131,7 +131,7 @@ public class MinigameTests
 		return !Open(host, "CARDS_GAME");
 	}
 
-	// S16: red or black, card by card; four right guesses pay the top of the ladder, and the game closes. The first
+	// Red or black, card by card; four right guesses pay the top of the ladder, and the game closes. The first
 	// card, once shown, keeps its colour through the later guesses.
 	[Fact]
 	public void CardsGamePaysFourRightGuesses()
@@ -149,7 +149,7 @@ public class MinigameTests
 		Assert.Equal(0, Money());
 	}
 
-	// S17: odd or even pays the ladder step reached when cashed out; a wrong guess offers a reroll for an ad.
+	// Odd or even pays the ladder step reached when cashed out; a wrong guess offers a reroll for an ad.
 	[Fact]
 	public void DiceGamePaysTheLadderStep()
 	{
@@ -165,7 +165,7 @@ public class MinigameTests
 		Assert.False(Open(host, "DICE_GAME"));
 	}
 
-	// S18: the first treasure pick pays 1000 or, missing, offers one more pick for an ad.
+	// The first treasure pick pays 1000 or, missing, offers one more pick for an ad.
 	[Fact]
 	public void TreasurePickPaysOrOffersAnotherOne()
 	{

@@ -21,7 +21,7 @@ public class MissionTests
 		return host;
 	}
 
-	// P15: the first opening of the missions shop fills it with new missions, marked seen once drawn.
+	// The first opening of the missions shop fills it with new missions, marked seen once drawn.
 	[Fact]
 	public void FirstOpeningFillsTheMissionsShop()
 	{
@@ -34,7 +34,7 @@ public class MissionTests
 		Assert.Contains("text \"3 / 3 Missions\"", host.Run("show mission_timer_counter_text"));
 	}
 
-	// P16: a card opens the mission window with the odds of the elements held; START takes them and runs the
+	// A card opens the mission window with the odds of the elements held; START takes them and runs the
 	// mission, the speed-up costs diamonds and finishes it, and a tap on the finished card pays its reward.
 	[Fact]
 	public void MissionStartsSpeedsUpAndPaysItsReward()

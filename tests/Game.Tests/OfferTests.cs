@@ -5,7 +5,7 @@ using Soomla.Store;
 using UnityEngine;
 using Xunit;
 
-// Coin packs, sale offers and ad offers of the slot game (S8-S10).
+// Coin packs, sale offers and ad offers of the slot game.
 public class OfferTests
 {
 	class PayingMarket : IMarket
@@ -15,7 +15,7 @@ public class OfferTests
 
 	static int Shown(string popup) { return GameObject.Find(popup).GetComponent<scale_by_state>().state; }
 
-	// S8: prices from the store's catalogue; the free pack once; paid packs answer unpaid and credit nothing.
+	// Prices from the store's catalogue; the free pack once; paid packs answer unpaid and credit nothing.
 	[Fact]
 	public void FreePackOnceAndPaidPacksAnswerUnpaid()
 	{
@@ -60,7 +60,7 @@ public class OfferTests
 		Assert.Equal(1, Shown("SALE_300"));
 	}
 
-	// S9: after 100 idle ticks one sale pops up; "NOT NOW" puts it off; the next one waits for the calm gap.
+	// After 100 idle ticks one sale pops up; "NOT NOW" puts it off; the next one waits for the calm gap.
 	[Fact]
 	public void OneSaleOfferAtATimeThenACalmGap()
 	{
@@ -76,7 +76,7 @@ public class OfferTests
 		Assert.Equal(1, Shown("SALE_200"));
 	}
 
-	// S9, the space shop's sale: its first check (tick 5) sets its start; once its time has come (key O checks at
+	// The space shop's sale: its first check (tick 5) sets its start; once its time has come (key O checks at
 	// once), one shop item shows a discount.
 	[Fact]
 	public void ShopSaleDiscountsOneItem()
@@ -88,7 +88,7 @@ public class OfferTests
 		Assert.Single(Enumerable.Range(1, 4), i => GameObject.Find("button_purchace_shop_item_" + i).transform.Find("cena").GetComponent<TextMesh>().text.Contains("%"));
 	}
 
-	// S10: an ad offer pays once the ad ran and waits for its period (a minute, as the scene would set it); the next
+	// An ad offer pays once the ad ran and waits for its period (a minute, as the scene would set it); the next
 	// ad waits for the pause after the last one; the level-up offer fills the spins of the level.
 	[Fact]
 	public void AdOfferPaysAfterTheAdAndTheNextWaitsForThePause()
@@ -110,14 +110,14 @@ public class OfferTests
 		Assert.Equal(3, output.ToString().Split('\n').Count(l => l.StartsWith("[ads] ad shown")));
 	}
 
-	// S10 in a world: with few coins the ad offers may pop up, the first of them alone (one at a time, the calm gap after it), and the in-game
+	// In a world: with few coins the ad offers may pop up, the first of them alone (one at a time, the calm gap after it), and the in-game
 	// "free spins" button offers coins for an ad (a higher tier for more spins since it was last taken).
 	[Fact]
 	public void InAWorldAdOffersAndTheFreeSpinsButtonAppear()
 	{
 		Host host = TestHost.Start(new StringWriter());
 		// In a world the title screen takes no taps (its collider is what the offers read; opening a world,
-		// issue 4's prepare_world, turns it off).
+		// prepare_world, turns it off).
 		GameObject.Find("tittle_screen").GetComponent<BoxCollider>().enabled = false;
 		host.Run("frames 200");
 		Assert.Equal(1, Shown("ACTION_2X_LUCK"));

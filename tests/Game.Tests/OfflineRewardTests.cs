@@ -6,7 +6,7 @@ using Xunit;
 
 public class OfflineRewardTests
 {
-	// P23: back in the game, each built part pays the coins it made while the player was away (a tenth of its
+	// Back in the game, each built part pays the coins it made while the player was away (a tenth of its
 	// price an hour), the window shows the sum, and the part counts again from now; a part still building waits.
 	[Fact]
 	public void ReturnPaysWhatThePartsMadeMeanwhile()

@@ -10,7 +10,7 @@ public class PurchaseShopTests
 		public bool Purchase(string productId) { return true; }
 	}
 
-	// P22: the shop opens on the camera's state 4; a diamonds pack goes to the store, which answers unpaid, so
+	// The shop opens on the camera's state 4; a diamonds pack goes to the store, which answers unpaid, so
 	// nothing comes; spins and coins cost diamonds.
 	[Fact]
 	public void ShopSellsDiamondsThroughTheStoreAndCoinsForDiamonds()

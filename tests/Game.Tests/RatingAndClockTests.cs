@@ -5,12 +5,12 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Rating the game, the time shift and the statistics graph (S21, S23, S24).
+// Rating the game, the time shift and the statistics graph.
 public class RatingAndClockTests
 {
 	static int Window() { return GameObject.Find("rate_game_window").GetComponent<goTo2>().state; }
 
-	// S21: the prompt comes after idle time; 4-5 stars offer the store (the stand-in prints its address), then
+	// The prompt comes after idle time; 4-5 stars offer the store (the stand-in prints its address), then
 	// the window goes up set back for next time; 1-3 stars close it without the store.
 	[Fact]
 	public void RatingLeadsToTheStoreOnlyForHighRatings()
@@ -37,7 +37,7 @@ public class RatingAndClockTests
 		Assert.Single(output.ToString().Split('\n'), l => l.StartsWith("OpenURL"));
 	}
 
-	// S23: the time shift moves the game's clock, which the timers count from.
+	// The time shift moves the game's clock, which the timers count from.
 	[Fact]
 	public void TimeShiftMovesTheTimers()
 	{
@@ -73,7 +73,7 @@ public class RatingAndClockTests
 		Assert.DoesNotContain("Exception", output.ToString());
 	}
 
-	// S24: the statistics graph (a developer's switch) plots the money, and no offer interrupts it meanwhile.
+	// The statistics graph (a developer's switch) plots the money, and no offer interrupts it meanwhile.
 	[Fact]
 	public void StatisticsPlotsTheMoneyAndHoldsTheOffers()
 	{

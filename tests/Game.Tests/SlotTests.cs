@@ -36,7 +36,7 @@ public class SlotTests
 		return GameObject.Find("button_start_spin").transform.Find("B1").GetComponent<SpriteRenderer>().sprite.name;
 	}
 
-	// S2: a drag scrolls the lobby strip and "home posuvnik" brings it back; a tap opens an unlocked world (the
+	// A drag scrolls the lobby strip and "home posuvnik" brings it back; a tap opens an unlocked world (the
 	// title screen's collider goes off: in game), a locked one (level 3) is refused.
 	[Fact]
 	public void LobbyScrollsAndOpensOnlyAnUnlockedWorld()
@@ -54,7 +54,7 @@ public class SlotTests
 		Assert.False(GameObject.Find("tittle_screen").GetComponent<BoxCollider>().enabled);
 	}
 
-	// S2: with no sale tile due, world 12 leads the strip, in the middle of the view (the screen's middle, as the
+	// With no sale tile due, world 12 leads the strip, in the middle of the view (the screen's middle, as the
 	// screen's origin is its bottom-left corner); a tap there opens it.
 	[Fact]
 	public void TapOnTheMiddleTileOpensItsWorld()
@@ -66,7 +66,7 @@ public class SlotTests
 		Assert.EndsWith("world=12", host.Run("prefs world"));
 	}
 
-	// S3: a spin takes the stake (bet 1 x 20 lines), lands the world's symbols and pays the sum of its lines;
+	// A spin takes the stake (bet 1 x 20 lines), lands the world's symbols and pays the sum of its lines;
 	// "money" changes by both, and the landed items show the printed symbols.
 	[Fact]
 	public void SpinTakesTheStakeAndPaysItsLines()
@@ -83,7 +83,7 @@ public class SlotTests
 		Assert.Contains("sprite world 12 symbol " + spin.Groups[3].Value.Split(' ')[0] + " ", host.Run("show item_1_3"));
 	}
 
-	// S3: a giga win (30 x the stake) stops the autospin and is paid only when collected: its banner counts up
+	// A giga win (30 x the stake) stops the autospin and is paid only when collected: its banner counts up
 	// to the win ("giga win speedup" faster) and "giga win collect" adds it to "money".
 	[Fact]
 	public void GigaWinIsPaidWhenCollected()
@@ -106,7 +106,7 @@ public class SlotTests
 		Assert.EndsWith("money=" + (money + win), host.Run("prefs money"));
 	}
 
-	// S4: "auto spin 5" runs 10 spins one after another with the stop sprite on the start button, then gives the
+	// "auto spin 5" runs 10 spins one after another with the stop sprite on the start button, then gives the
 	// button back; "start spin" stops an autospin.
 	[Fact]
 	public void AutospinRunsUntilDoneOrStopped()
@@ -126,7 +126,7 @@ public class SlotTests
 		Assert.Equal("start_spin_btn", StartButton());
 	}
 
-	// S5: "bet" steps up to the level's maximum (5 at level 0) and wraps to 1, "max bet" goes to the maximum,
+	// "bet" steps up to the level's maximum (5 at level 0) and wraps to 1, "max bet" goes to the maximum,
 	// "lines" wraps from 20 to 1, "max lines" sets 20; the stake is bet x lines.
 	[Fact]
 	public void BetAndLinesMakeTheStake()
@@ -161,7 +161,7 @@ public class SlotTests
 		Assert.Equal(new[] { "20", "100" }, Spins(output).Select(m => m.Groups[2].Value).Take(2));
 	}
 
-	// S6: "fast mode" drops the reels faster: a spin ends in less than half the frames.
+	// "fast mode" drops the reels faster: a spin ends in less than half the frames.
 	[Fact]
 	public void FastModeSpinsFaster()
 	{
@@ -172,7 +172,7 @@ public class SlotTests
 		Assert.InRange(FramesOfASpin(host), 1, normal / 2);
 	}
 
-	// S7: the paytable shows the current world's ten symbols, and closes.
+	// The paytable shows the current world's ten symbols, and closes.
 	[Fact]
 	public void PaytableShowsTheWorldsSymbols()
 	{
@@ -185,7 +185,7 @@ public class SlotTests
 		Assert.Equal(0, GameObject.Find("paytable_screen").GetComponent<scale_by_state>().state);
 	}
 
-	// S13: "levelup" counts only once the panel is down, which a spin brings when "spin_counter" reaches the
+	// "levelup" counts only once the panel is down, which a spin brings when "spin_counter" reaches the
 	// level's need (10 spins at level 0); it gives the level and 1000 coins, and level 1 needs 25 spins.
 	[Fact]
 	public void LevelUpAfterTheSpinsTheLevelNeeds()
@@ -200,7 +200,7 @@ public class SlotTests
 		Assert.Equal("prefs level money levelup_req_spins_1: level=1\nmoney=" + (money + 1000) + "\nlevelup_req_spins_1=25", host.Run("prefs level money levelup_req_spins_1"));
 	}
 
-	// S20: "AWARD 10 2X LUCK" adds 10 to its counter and "shouw count 2x luck" shows it; a spin uses one of each
+	// "AWARD 10 2X LUCK" adds 10 to its counter and "shouw count 2x luck" shows it; a spin uses one of each
 	// counter that is on: a free spin takes no stake, XP BOOST counts it twice.
 	[Fact]
 	public void PowerUpCountersAreShownAndUsedBySpins()
@@ -246,7 +246,7 @@ public class SlotTests
 		Assert.Equal(0, SLOTS.auto_spin_TODO);
 	}
 
-	// S22: "return to menu" gives the lobby back, but not during a spin.
+	// "return to menu" gives the lobby back, but not during a spin.
 	[Fact]
 	public void ReturnToMenuAfterTheSpin()
 	{

@@ -8,7 +8,7 @@ public class SpaceStartTests
 {
 	static string Text(string obj, string child) { return GameObject.Find(obj).transform.Find(child).GetComponent<TextMesh>().text; }
 
-	// P1: a short name keeps the enter button off; a good one is saved, and entering greets the player.
+	// A short name keeps the enter button off; a good one is saved, and entering greets the player.
 	[Fact]
 	public void WelcomeSavesTheNameAndGreets()
 	{
@@ -25,7 +25,7 @@ public class SpaceStartTests
 		Assert.EndsWith("=10", host.Run("prefs first welcome"));
 	}
 
-	// P2: six landed asteroids end phase 0, three Nature parts phase 1; a hint that stops the time is closed by its
+	// Six landed asteroids end phase 0, three Nature parts phase 1; a hint that stops the time is closed by its
 	// tap, which gives the time back.
 	[Fact]
 	public void TutorialPhasesFollowTheWorldAndHintsClose()
@@ -52,7 +52,7 @@ public class SpaceStartTests
 		Assert.EndsWith("Faza hry=2", host.Run("prefs Faza hry"));
 	}
 
-	// P2: phase 3 blocks every button but its hints': the purchase shop's, which takes the camera up where the hints
+	// Phase 3 blocks every button but its hints': the purchase shop's, which takes the camera up where the hints
 	// of buying spins come, the first holding the item that buys them for diamonds; the last gives phase 4. A close
 	// tapped before any hint is up leaves a blank close button that later taps pass by for the hint's own.
 	[Fact]
@@ -77,7 +77,7 @@ public class SpaceStartTests
 		Assert.Equal(15, GameEngine.SCORE_DIAMONDS);
 	}
 
-	// P2: in phase 2 the second quest done asks for a hint that has no art; the first diamonds still end the phase.
+	// In phase 2 the second quest done asks for a hint that has no art; the first diamonds still end the phase.
 	[Fact]
 	public void Phase2EndsWithTheFirstDiamondsAfterTheSecondQuest()
 	{
@@ -92,7 +92,7 @@ public class SpaceStartTests
 		Assert.EndsWith("Faza hry=3", host.Run("prefs Faza hry"));
 	}
 
-	// P2: the first attack prize shows its hint, and its second once the hint is closed and a player chosen; the
+	// The first attack prize shows its hint, and its second once the hint is closed and a player chosen; the
 	// first steal prize as well.
 	[Fact]
 	public void FirstAttackAndStealShowBothTheirHints()
@@ -112,7 +112,7 @@ public class SpaceStartTests
 		}
 	}
 
-	// P3: an asteroid lands as an asteroid part, a grass one makes it Nature; gold and diamond ones pay.
+	// An asteroid lands as an asteroid part, a grass one makes it Nature; gold and diamond ones pay.
 	[Fact]
 	public void AsteroidsFallAndPay()
 	{
@@ -145,7 +145,7 @@ public class SpaceStartTests
 		Assert.Contains("Nature,N,in,ccN,0,1000", Enumerable.Range(0, 6).Select(i => PlayerPrefs.GetString("player_world_0_index_" + i)));
 	}
 
-	// P24: the saved score is shown with commas, the spins counter shows the new game's spins, a shop's new-item
+	// The saved score is shown with commas, the spins counter shows the new game's spins, a shop's new-item
 	// marker turns on, and the rounding coins of key J end on the next hundred.
 	[Fact]
 	public void HudShowsAndSavesTheScore()
@@ -183,7 +183,7 @@ public class SpaceStartTests
 
 	static bool[] Markers() { return new[] { "button_shop_lavy", "button_shop" }.Select(b => GameObject.Find(b).transform.Find("B3").GetComponent<SpriteRenderer>().enabled).ToArray(); }
 
-	// P25: offline the indicator flickers; back online the scene loads again (through the loading screen).
+	// Offline the indicator flickers; back online the scene loads again (through the loading screen).
 	[Fact]
 	public void InternetBackReloadsTheScene()
 	{
@@ -199,7 +199,7 @@ public class SpaceStartTests
 		Assert.EndsWith("reconnecting_counter=0", host.Run("prefs reconnecting_counter"));
 	}
 
-	// P26: keypad counters, K, and F2's preset save that loads the game again.
+	// Keypad counters, K, and F2's preset save that loads the game again.
 	[Fact]
 	public void DeveloperKeys()
 	{
@@ -216,7 +216,7 @@ public class SpaceStartTests
 		Assert.Null(GameObject.Find("Trava_1"));
 	}
 
-	// P28: a full calm gap lasts ROZOSTUP ticks; half gaps don't stack past half of it.
+	// A full calm gap lasts ROZOSTUP ticks; half gaps don't stack past half of it.
 	[Fact]
 	public void CalmRunsDownAndHalfGapsDontStack()
 	{

@@ -4,7 +4,7 @@ using Xunit;
 
 public class SpaceshipTests
 {
-	// P21: the build screen opens on the camera's state 5; a new game's parts wait for elements, and a part's craft
+	// The build screen opens on the camera's state 5; a new game's parts wait for elements, and a part's craft
 	// button takes those the player holds off what it needs; the hull comes first, then the others, and with no
 	// part waiting nebula travel unlocks.
 	[Fact]
@@ -31,7 +31,7 @@ public class SpaceshipTests
 		Assert.Equal(1, PlayerPrefs.GetInt("button_nebula_travel_unlocked"));
 	}
 
-	// P27: with the ship built, the nebula button warps to the next way whose elements are all in, past a
+	// With the ship built, the nebula button warps to the next way whose elements are all in, past a
 	// locked one, and from the last way home; the solar system button shows only at home.
 	[Fact]
 	public void WarpGoesToTheNextOpenWayAndBackHome()

@@ -4,7 +4,7 @@ using Xunit;
 
 public class StartTests
 {
-	// S1: the loading scene shows its percent in "txt_loading", then scene 1 loads.
+	// The loading scene shows its percent in "txt_loading", then scene 1 loads.
 	[Fact]
 	public void LoadingScreenShowsPercentThenScene1Loads()
 	{

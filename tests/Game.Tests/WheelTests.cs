@@ -32,7 +32,7 @@ public class WheelTests
 		for (int i = 0; i < 60 && GameEngine.SCORE_DIAMONDS == 0; i++) host.Run("wait 1");
 	}
 
-	// P4: a spin costs a spin, counts the roll and frees the wheel; its "resources" prize flies in a diamond.
+	// A spin costs a spin, counts the roll and frees the wheel; its "resources" prize flies in a diamond.
 	[Fact]
 	public void SpinCountsTheRollAndPaysThePrize()
 	{
@@ -78,7 +78,7 @@ public class WheelTests
 		Assert.Equal("defense", GameEngine.last_selected_vyhra);
 	}
 
-	// P7: the defense prize offers the sides; a tap on side 2 puts a shield layer there, the automatic button one
+	// The defense prize offers the sides; a tap on side 2 puts a shield layer there, the automatic button one
 	// on a side with the fewest, and a full side stays at 3.
 	[Fact]
 	public void DefensePrizePutsAShieldOnTheTappedSide()

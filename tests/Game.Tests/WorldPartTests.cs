@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The space game's bazaar and world parts (jobs P9 to P14): a player with coins, diamonds and the part buttons
+// The space game's bazaar and world parts: a player with coins, diamonds and the part buttons
 // unlocked; parts of the world are written into the save as the game writes them.
 public class WorldPartTests
 {
@@ -23,7 +23,7 @@ public class WorldPartTests
 		return GameObject.Find(parent).transform.Find(child).GetComponent<TextMesh>().text;
 	}
 
-	// P9: the first opening lists an "in" good with its expiry; then a good comes each half hour, one an opening.
+	// The first opening lists an "in" good with its expiry; then a good comes each half hour, one an opening.
 	[Fact]
 	public void BazaarListsGoodsWithExpiryAndAddsOneEachPeriod()
 	{
@@ -86,7 +86,7 @@ public class WorldPartTests
 			.Select(t => t.GetComponent<SpriteRenderer>().sprite.name));
 	}
 
-	// P10: the bought good goes where the player chose, for its price in coins, and shows there.
+	// The bought good goes where the player chose, for its price in coins, and shows there.
 	[Fact]
 	public void BoughtGoodIsBuiltWhereChosen()
 	{
@@ -161,7 +161,7 @@ public class WorldPartTests
 		Assert.NotEqual("", PlayerPrefs.GetString("player_world_0_index_0"));
 	}
 
-	// P11: a tap on a part whose build is over finishes it and shows its panel; an hour later a tap pays its coins.
+	// A tap on a part whose build is over finishes it and shows its panel; an hour later a tap pays its coins.
 	[Fact]
 	public void TapOnPartFinishesItsBuildThenCollectsItsCoins()
 	{
@@ -176,7 +176,7 @@ public class WorldPartTests
 		Assert.Equal(5060, GameEngine.SCORE);
 	}
 
-	// P12: a craft choice of the part's craft panel costs coins, diamonds end it at once, and a tap on the part
+	// A craft choice of the part's craft panel costs coins, diamonds end it at once, and a tap on the part
 	// collects its elements and, as a repeat tap, closes the panel.
 	[Fact]
 	public void CraftIsPaidSpedUpAndCollectedAsElements()
@@ -209,7 +209,7 @@ public class WorldPartTests
 		Assert.Equal("1", Text("CRAFTED_ELEMENTS", "elementy_2_txt"));
 	}
 
-	// P13: a moved part swaps places, with its keys, with the part on the chosen place.
+	// A moved part swaps places, with its keys, with the part on the chosen place.
 	[Fact]
 	public void MovedPartSwapsPlacesWithItsKeys()
 	{
@@ -239,7 +239,7 @@ public class WorldPartTests
 		Assert.Equal(new[] { false, false, true, false, false, false }, offered);
 	}
 
-	// P14: a stored upgrade spent on a part adds its elements to the part once done; none stored, nothing.
+	// A stored upgrade spent on a part adds its elements to the part once done; none stored, nothing.
 	[Fact]
 	public void StoredUpgradeAddsElementsToThePartWhenDone()
 	{
