@@ -27,10 +27,10 @@ public class SHELL_MANAGER : MonoBehaviour
 
     private void Awake()
     {
-        this.shells_list = new List<GameObject>();
-        this.shells_list.Add(base.transform.Find("shell1").gameObject);
-        this.shells_list.Add(base.transform.Find("shell2").gameObject);
-        this.shells_list.Add(base.transform.Find("shell3").gameObject);
+        shells_list = new List<GameObject>();
+        shells_list.Add(transform.Find("shell1").gameObject);
+        shells_list.Add(transform.Find("shell2").gameObject);
+        shells_list.Add(transform.Find("shell3").gameObject);
         Button.setAllButtonsInMainHangarActive("button_shell_1", false);
         Button.setAllButtonsInMainHangarActive("button_shell_2", false);
         Button.setAllButtonsInMainHangarActive("button_shell_3", false);
@@ -38,32 +38,32 @@ public class SHELL_MANAGER : MonoBehaviour
 
     private void FixedUpdate()
     {
-        if (!this.started)
+        if (!started)
         {
             return;
         }
         // Swaps begin after a 100-step delay, then one happens every 10 fixed steps. So 15 swaps
         // take about 150 steps after the delay.
-        if (this.schuffle_count < 15)
+        if (schuffle_count < 15)
         {
-            this.timer++;
-            if ((this.timer > 100) && ((this.timer % 10) == 0))
+            timer++;
+            if (timer > 100 && timer % 10 == 0)
             {
-                this.tick();
+                tick();
             }
         }
         else
         {
             // Runs once, because started is cleared on the same step.
-            base.Invoke("zobraz_volbu_skrupiniek", 0.4f);
-            this.started = false;
+            Invoke("zobraz_volbu_skrupiniek", 0.4f);
+            started = false;
         }
     }
 
     public void start_shuffle()
     {
-        this.started = true;
-        base.transform.Find("shell2").GetComponent<FX_CONTINUITY>().enabled = true;
+        started = true;
+        transform.Find("shell2").GetComponent<FX_CONTINUITY>().enabled = true;
         Button.setAllButtonsInMainHangarActive("button_shuffle", false);
     }
 
@@ -76,49 +76,49 @@ public class SHELL_MANAGER : MonoBehaviour
         // a quarter white, so it shows as picked but cannot be clicked again.
         Button.setAllButtonsInMainHangarActive("button_shell_" + (num + 1), true);
         Button.setAllCollidersActive("button_shell_" + (num + 1), false);
-        GameObject.Find("button_shell_" + (num + 1)).GetComponent<SpriteRenderer>().color = ((Color.black * 3) + Color.white) / 4;
-        this.shells_list[num].GetComponent<FX_CONTINUITY>().enabled = true;
-        this.shells_list[num].GetComponent<FX_CONTINUITY>().timer = 0;
-        this.shells_list[num].GetComponent<FX_CONTINUITY>().state = 0;
-        this.shells_list[num].GetComponent<FX_CONTINUITY>().list_of_state_timer[0] = 100;
-this.shells_list[num].GetComponent<FX_CONTINUITY>().list_of_state_timer[1] = 100;
-// Lifts the chosen shell to y 2.18 and then sets it back to 0.25, so whatever is under it is
-// shown.
-this.shells_list[num].GetComponent<FX_CONTINUITY>().list_of_positions[0] = new Vector3(this.shells_list[num].transform.localPosition.x, 2.18f, -0.7f);
-this.shells_list[num].GetComponent<FX_CONTINUITY>().list_of_positions[1] = new Vector3(this.shells_list[num].transform.localPosition.x, 0.25f, -0.7f);
+        GameObject.Find("button_shell_" + (num + 1)).GetComponent<SpriteRenderer>().color = (Color.black * 3 + Color.white) / 4;
+        shells_list[num].GetComponent<FX_CONTINUITY>().enabled = true;
+        shells_list[num].GetComponent<FX_CONTINUITY>().timer = 0;
+        shells_list[num].GetComponent<FX_CONTINUITY>().state = 0;
+        shells_list[num].GetComponent<FX_CONTINUITY>().list_of_state_timer[0] = 100;
+        shells_list[num].GetComponent<FX_CONTINUITY>().list_of_state_timer[1] = 100;
+        // Lifts the chosen shell to y 2.18 and then sets it back to 0.25, so whatever is under it is
+        // shown.
+        shells_list[num].GetComponent<FX_CONTINUITY>().list_of_positions[0] = new Vector3(shells_list[num].transform.localPosition.x, 2.18f, -0.7f);
+        shells_list[num].GetComponent<FX_CONTINUITY>().list_of_positions[1] = new Vector3(shells_list[num].transform.localPosition.x, 0.25f, -0.7f);
         // The win is decided by object name, not by slot index. Shell2 is the shell that
         // FX_CONTINUITY was started on in start_shuffle.
-        if (this.shells_list[num].name == "shell2")
+        if (shells_list[num].name == "shell2")
         {
             GameObject.Find("shell_ball").GetComponent<SpriteRenderer>().enabled = true;
-            GameObject.Find("shell_ball").transform.position = this.shells_list[num].transform.position - new Vector3(0f, 0.5f, -0.5f);
+            GameObject.Find("shell_ball").transform.position = shells_list[num].transform.position - new Vector3(0f, 0.5f, -0.5f);
             GameObject.Find("shell_ball").transform.Find("fx").GetComponent<scale_by_state>().state = 1;
-            base.Invoke("end_game_suc_delayed", 1.6f);
+            Invoke("end_game_suc_delayed", 1.6f);
         }
         else
         {
-            base.Invoke("end_game_suc_failed", 1.2f);
+            Invoke("end_game_suc_failed", 1.2f);
         }
     }
 
     public void end_game_suc_delayed()
     {
-        this.end_game(true);
+        end_game(true);
     }
 
     public void end_game_suc_failed()
     {
-        this.end_game(false);
+        end_game(false);
     }
 
     public void zobraz_volbu_skrupiniek()
     {
-        this.shells_list[0].GetComponent<FX_CONTINUITY>().timer = 20;
-        this.shells_list[1].GetComponent<FX_CONTINUITY>().timer = 20;
-        this.shells_list[2].GetComponent<FX_CONTINUITY>().timer = 20;
-        this.shells_list[0].GetComponent<FX_CONTINUITY>().state = 1;
-        this.shells_list[1].GetComponent<FX_CONTINUITY>().state = 1;
-        this.shells_list[2].GetComponent<FX_CONTINUITY>().state = 1;
+        shells_list[0].GetComponent<FX_CONTINUITY>().timer = 20;
+        shells_list[1].GetComponent<FX_CONTINUITY>().timer = 20;
+        shells_list[2].GetComponent<FX_CONTINUITY>().timer = 20;
+        shells_list[0].GetComponent<FX_CONTINUITY>().state = 1;
+        shells_list[1].GetComponent<FX_CONTINUITY>().state = 1;
+        shells_list[2].GetComponent<FX_CONTINUITY>().state = 1;
         Button.setAllButtonsInMainHangarActive("button_shell_1", true);
         Button.setAllButtonsInMainHangarActive("button_shell_2", true);
         Button.setAllButtonsInMainHangarActive("button_shell_3", true);
@@ -128,19 +128,19 @@ this.shells_list[num].GetComponent<FX_CONTINUITY>().list_of_positions[1] = new V
     {
         // aa1 is only ever 0 or 1, because Range's int max is exclusive. aa2 is a different slot,
         // for example aa1=1 and offset 2 give aa2=0.
-        this.aa1 = UnityEngine.Random.Range(0, 2);
-        this.aa2 = (this.aa1 + UnityEngine.Random.Range(1, 3)) % 3;
+        aa1 = UnityEngine.Random.Range(0, 2);
+        aa2 = (aa1 + UnityEngine.Random.Range(1, 3)) % 3;
         // Rerolls when this pair matches the previous swap in either order, so the same pair is
         // never swapped twice in a row. It recurses until the pair differs.
-        if (((this.aa1 == this.bb1) && (this.aa2 == this.bb2)) || ((this.aa1 == this.bb2) && (this.aa2 == this.bb1)))
+        if ((aa1 == bb1 && aa2 == bb2) || (aa1 == bb2 && aa2 == bb1))
         {
-            this.tick();
+            tick();
         }
         else
         {
-            this.bb1 = this.aa1;
-            this.bb2 = this.aa2;
-            this.switch_two_shells(this.aa1, this.aa2);
+            bb1 = aa1;
+            bb2 = aa2;
+            switch_two_shells(aa1, aa2);
         }
     }
 
@@ -148,13 +148,13 @@ this.shells_list[num].GetComponent<FX_CONTINUITY>().list_of_positions[1] = new V
     {
         // The list entries are swapped first so that later indices match the new layout.
         // first_shell and second_shell keep their references to the moving objects.
-        this.schuffle_count++;
+        schuffle_count++;
         GameObject.Find("shell_ball").GetComponent<SpriteRenderer>().enabled = false;
-        GameObject first_shell = this.shells_list[i];
-        GameObject second_shell = this.shells_list[j];
-        GameObject swap_temp = this.shells_list[i];
-        this.shells_list[i] = this.shells_list[j];
-        this.shells_list[j] = swap_temp;
+        GameObject first_shell = shells_list[i];
+        GameObject second_shell = shells_list[j];
+        GameObject swap_temp = shells_list[i];
+        shells_list[i] = shells_list[j];
+        shells_list[j] = swap_temp;
         first_shell.GetComponent<FX_CONTINUITY>().enabled = true;
         second_shell.GetComponent<FX_CONTINUITY>().enabled = true;
         first_shell.GetComponent<FX_CONTINUITY>().timer = 0;
@@ -173,27 +173,27 @@ this.shells_list[num].GetComponent<FX_CONTINUITY>().list_of_positions[1] = new V
         float to_x = 0f;
         if (i == 0)
         {
-            from_x = this.pos1;
+            from_x = pos1;
         }
         if (i == 1)
         {
-            from_x = this.pos2;
+            from_x = pos2;
         }
         if (i == 2)
         {
-            from_x = this.pos3;
+            from_x = pos3;
         }
         if (j == 0)
         {
-            to_x = this.pos1;
+            to_x = pos1;
         }
         if (j == 1)
         {
-            to_x = this.pos2;
+            to_x = pos2;
         }
         if (j == 2)
         {
-            to_x = this.pos3;
+            to_x = pos3;
         }
         // Both shells pass through the x midpoint. One arcs up to y 2.25 and the other dips to
         // -1.25, so they do not overlap while crossing.
