@@ -19,7 +19,7 @@ public class STATISTIKA : MonoBehaviour
     public float cc = 1f;
     private int pocet_objektov;
     private int pocet_objektov2;
-    public int hodnota2 = 0x3e8;
+    public int hodnota2 = 1000;
     private Color col = Color.white;
     private List<GameObject> list;
     private int range_y_max;
@@ -28,92 +28,92 @@ public class STATISTIKA : MonoBehaviour
 
     private void Awake()
     {
-        this.list = new List<GameObject>();
-        this.reset();
+        list = new List<GameObject>();
+        reset();
     }
 
     private void FixedUpdate()
     {
-        this.cas = Time.time - this.cas3;
+        cas = Time.time - cas3;
         // Exact float modulo. It works because ALL.timer is reset to 0 and assumed to advance in
         // whole steps.
-        if ((ALL.timer % 4f) == 0f)
+        if (ALL.timer % 4f == 0f)
         {
-            this.TESTOVANIE_vykreslena_statistika();
+            TESTOVANIE_vykreslena_statistika();
         }
-        if (this.never_run_out_of_money && (PlayerPrefs.GetInt("money") < 100))
+        if (never_run_out_of_money && PlayerPrefs.GetInt("money") < 100)
         {
             // Debug top-up: under 100 coins adds 4000.
-            PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + 0xfa0);
+            PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + 4000);
         }
     }
 
     public void reset()
     {
-        for (int i = 0; i < this.list.Count; i++)
+        for (int i = 0; i < list.Count; i++)
         {
-            UnityEngine.Object.Destroy(this.list[i]);
+            Destroy(list[i]);
         }
-        this.list = new List<GameObject>();
-        this.cas3 = Time.time;
+        list = new List<GameObject>();
+        cas3 = Time.time;
         ALL.timer = 0f;
-        this.pocet_objektov = 0;
-        this.pocet_objektov2 = 0;
-        this.range_y_max = 0x3e8;
+        pocet_objektov = 0;
+        pocet_objektov2 = 0;
+        range_y_max = 1000;
     }
 
     public void TESTOVANIE_vykreslena_statistika()
     {
-        ALL.pom_obj = UnityEngine.Object.Instantiate<GameObject>(this.bod);
-        ALL.pom_obj.transform.parent = base.transform;
-        this.hodnota = PlayerPrefs.GetInt("money");
-        this.range_y_max = Mathf.Max(this.range_y_max, this.hodnota);
-        ALL.pom_obj.transform.localPosition = new Vector3(this.cas / 100f, ((float) this.hodnota) / 1000f, 0f);
+        ALL.pom_obj = Instantiate(bod);
+        ALL.pom_obj.transform.parent = transform;
+        hodnota = PlayerPrefs.GetInt("money");
+        range_y_max = Mathf.Max(range_y_max, hodnota);
+        ALL.pom_obj.transform.localPosition = new Vector3(cas / 100f, hodnota / 1000f, 0f);
         ALL.pom_obj.transform.localScale = Vector3.one * 0.25f;
-        ALL.pom_obj.transform.Find("txt").GetComponent<TextMesh>().text = string.Empty + this.hodnota;
+        ALL.pom_obj.transform.Find("txt").GetComponent<TextMesh>().text = string.Empty + hodnota;
         ALL.pom_obj.transform.Find("txt").GetComponent<MeshRenderer>().enabled = false;
         // Picks a new random color whenever the elapsed whole second is a multiple of 60. All
         // points plotted during that second share it.
-        if ((((int) this.cas) % 60) == 0)
+        if ((int) cas % 60 == 0)
         {
-            this.col = new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f));
+            col = new Color(UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f), UnityEngine.Random.Range(0f, 1f));
         }
-        ALL.pom_obj.GetComponent<SpriteRenderer>().color = this.col;
-        this.list.Add(ALL.pom_obj);
-        for (int i = 0; i < this.list.Count; i++)
+        ALL.pom_obj.GetComponent<SpriteRenderer>().color = col;
+        list.Add(ALL.pom_obj);
+        for (int i = 0; i < list.Count; i++)
         {
             // Reparenting around the scale change sets each point's size relative to this object's
             // parent, not to the stretched graph.
-            this.list[i].transform.parent = base.transform.parent;
-            this.list[i].transform.localScale = Vector3.one * 0.15f;
-            this.list[i].transform.parent = base.transform;
+            list[i].transform.parent = transform.parent;
+            list[i].transform.localScale = Vector3.one * 0.15f;
+            list[i].transform.parent = transform;
             // Labels about every sixth point, excluding the first. For example, 30 points labels
             // indices 5, 10, 15, 20 and 25.
-            if (((this.list.Count / 6) != 0) && ((i > 0) && ((i % (this.list.Count / 6)) == 0)))
+            if (list.Count / 6 != 0 && i > 0 && i % (list.Count / 6) == 0)
             {
-                this.list[i].transform.Find("txt").GetComponent<MeshRenderer>().enabled = true;
+                list[i].transform.Find("txt").GetComponent<MeshRenderer>().enabled = true;
             }
             else
             {
-                this.list[i].transform.Find("txt").GetComponent<MeshRenderer>().enabled = false;
+                list[i].transform.Find("txt").GetComponent<MeshRenderer>().enabled = false;
             }
         }
-        this.pocet_objektov++;
-        this.pocet_objektov2++;
+        pocet_objektov++;
+        pocet_objektov2++;
         // Above 700 points, 100 random points are removed from indices 10 to 599, thinning the
         // middle of the graph.
-        if (this.pocet_objektov > 700)
+        if (pocet_objektov > 700)
         {
             for (int j = 0; j < 100; j++)
             {
-                ALL.pom_obj = this.list[UnityEngine.Random.Range(10, 600)];
-                this.list.Remove(ALL.pom_obj);
-                UnityEngine.Object.Destroy(ALL.pom_obj);
-                this.pocet_objektov--;
+                ALL.pom_obj = list[UnityEngine.Random.Range(10, 600)];
+                list.Remove(ALL.pom_obj);
+                Destroy(ALL.pom_obj);
+                pocet_objektov--;
             }
         }
         // The x scale shrinks as the plot count grows and the y scale shrinks as the peak balance
         // grows. With the defaults, 1000 points gives x = 1 + 500·2/1000 = 2.
-        base.transform.localScale = new Vector3(1f + (this.a * (this.b / (this.pocet_objektov2 * this.c))), 0.1f + (this.aa * (this.bb / (this.range_y_max * this.cc))), 1f);
+        transform.localScale = new Vector3(1f + a * (b / (pocet_objektov2 * c)), 0.1f + aa * (bb / (range_y_max * cc)), 1f);
     }
 }
