@@ -10,7 +10,7 @@ public class STATISTIKA : MonoBehaviour
 {
     public GameObject bod;
     private float cas;
-    private float cas3;
+    private float cas_zaciatku;
     public float a = 500f;
     public float b = 2f;
     public float c = 1f;
@@ -18,7 +18,7 @@ public class STATISTIKA : MonoBehaviour
     public float bb = 2f;
     public float cc = 1f;
     private int pocet_objektov;
-    private int pocet_objektov2;
+    private int pocet_objektov_celkom;
     public int hodnota2 = 1000;
     private Color col = Color.white;
     private List<GameObject> list;
@@ -34,7 +34,7 @@ public class STATISTIKA : MonoBehaviour
 
     private void FixedUpdate()
     {
-        cas = Time.time - cas3;
+        cas = Time.time - cas_zaciatku;
         // Exact float modulo. It works because ALL.timer is reset to 0 and assumed to advance in
         // whole steps.
         if (ALL.timer % 4f == 0f)
@@ -55,10 +55,10 @@ public class STATISTIKA : MonoBehaviour
             Destroy(list[i]);
         }
         list = new List<GameObject>();
-        cas3 = Time.time;
+        cas_zaciatku = Time.time;
         ALL.timer = 0f;
         pocet_objektov = 0;
-        pocet_objektov2 = 0;
+        pocet_objektov_celkom = 0;
         range_y_max = 1000;
     }
 
@@ -99,7 +99,7 @@ public class STATISTIKA : MonoBehaviour
             }
         }
         pocet_objektov++;
-        pocet_objektov2++;
+        pocet_objektov_celkom++;
         // Above 700 points, 100 random points are removed from indices 10 to 599, thinning the
         // middle of the graph.
         if (pocet_objektov > 700)
@@ -114,6 +114,6 @@ public class STATISTIKA : MonoBehaviour
         }
         // The x scale shrinks as the plot count grows and the y scale shrinks as the peak balance
         // grows. With the defaults, 1000 points gives x = 1 + 500·2/1000 = 2.
-        transform.localScale = new Vector3(1f + a * (b / (pocet_objektov2 * c)), 0.1f + aa * (bb / (range_y_max * cc)), 1f);
+        transform.localScale = new Vector3(1f + a * (b / (pocet_objektov_celkom * c)), 0.1f + aa * (bb / (range_y_max * cc)), 1f);
     }
 }
