@@ -6,16 +6,16 @@ public class WOF_HOURLY : MonoBehaviour
 
     private void Start()
     {
-        this.tick();
+        tick();
     }
 
     private void FixedUpdate()
     {
-        this.timer++;
+        timer++;
         // Rechecks readiness about once per 60 fixed steps instead of every step.
-        if ((this.timer % 60) == 0)
+        if (timer % 60 == 0)
         {
-            this.tick();
+            tick();
         }
     }
 
