@@ -82,7 +82,7 @@ public class DICE_MANAGER : MonoBehaviour {
 
             check_dopad--;
 
-            if ((pos1 == _pos1) && (pos2 == _pos2))
+            if (pos1 == _pos1 && pos2 == _pos2)
             {
                 check_dopad -= 25;
             }
@@ -122,7 +122,7 @@ public class DICE_MANAGER : MonoBehaviour {
                         // An even sum moves the result text right by 4.25 units.
                         if ((max + max2) % 2 == 0) cislo_pom = 3.4f + 0.85f;
                         ALL.pom_obj = (GameObject)Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, new Vector3(1f + cislo_pom, -2.4f, -78.5f), new Quaternion());
-                        ALL.pom_obj.GetComponent<TextMesh>().text = (max + "+" + max2 + " = " + (max + max2));
+                        ALL.pom_obj.GetComponent<TextMesh>().text = max + "+" + max2 + " = " + (max + max2);
                         ALL.pom_obj.GetComponent<SelfDestroyTimer>().odpocet = 250;
                         ALL.pom_obj.GetComponent<UpAndFade>().alpha_multiply = 0.75f;
                         ALL.pom_obj.GetComponent<UpAndFade>().move_up = 0;
@@ -130,7 +130,7 @@ public class DICE_MANAGER : MonoBehaviour {
                         ALL.pom_obj.GetComponent<UpAndFade>().GetComponent<TextMesh>().color = Color.white;
 
                         // vyhra
-                        if (((last_choose == 0) && (((max + max2) % 2) != 0)) || ((last_choose == 1) && (((max + max2) % 2) == 0)))
+                        if ((last_choose == 0 && (max + max2) % 2 != 0) || (last_choose == 1 && (max + max2) % 2 == 0))
                         {
                             Button.setAllButtonsInMainHangarActive("button_odd_numbers_dark", false);
                             Button.setAllButtonsInMainHangarActive("button_even_numbers_dark", false);
