@@ -152,7 +152,7 @@ public class CARD_MANAGER : MonoBehaviour {
                 GameObject.Find("button_stop_dark").GetComponent<BoxCollider>().enabled = false;
                 vyhra_showed();
                 // The colour is checked first; a right fourth guess pays the top prize.
-                if((farby[(state)-1]%2) != last_selected_color){ // prohra
+                if(farby[state-1]%2 != last_selected_color){ // prohra
                     FindObjectOfType<CARD_MANAGER>().end_game();
                 }else if(state==4){ // dopresadil do 4. vyhry nastal ZISK, vyhrava max
                     FindObjectOfType<CARD_MANAGER>().end_game(true);
