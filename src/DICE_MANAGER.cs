@@ -96,33 +96,33 @@ public class DICE_MANAGER : MonoBehaviour {
                     if (GameObject.Find("dice2").transform.localPosition.y < -29.1f)
                     {
 
-                        float max = 0, max2 = 0, max3 = 0;
+                        float hodnota1 = 0, hodnota2 = 0, max_vzdialenost = 0;
 
                         // The face read is the dice_i child farthest from (0, -1000, 0), which is
                         // the highest one. Values run 1 to 6.
                         for (int i = 1; i <= 6; i++)
                         {
-                            if (max3 < Vector3.Distance(GameObject.Find("dice1").transform.Find("dice_" + i).transform.position, new Vector3(0, -1000, 0)))
+                            if (max_vzdialenost < Vector3.Distance(GameObject.Find("dice1").transform.Find("dice_" + i).transform.position, new Vector3(0, -1000, 0)))
                             {
-                                max3 = Vector3.Distance(GameObject.Find("dice1").transform.Find("dice_" + i).transform.position, new Vector3(0, -1000, 0));
-                                max = i;
+                                max_vzdialenost = Vector3.Distance(GameObject.Find("dice1").transform.Find("dice_" + i).transform.position, new Vector3(0, -1000, 0));
+                                hodnota1 = i;
                             }
                         }
-                        max3 = 0;
+                        max_vzdialenost = 0;
                         for (int i = 1; i <= 6; i++)
                         {
-                            if (max3 < Vector3.Distance(GameObject.Find("dice2").transform.Find("dice_" + i).transform.position, new Vector3(0, -1000, 0)))
+                            if (max_vzdialenost < Vector3.Distance(GameObject.Find("dice2").transform.Find("dice_" + i).transform.position, new Vector3(0, -1000, 0)))
                             {
-                                max3 = Vector3.Distance(GameObject.Find("dice2").transform.Find("dice_" + i).transform.position, new Vector3(0, -1000, 0));
-                                max2 = i;
+                                max_vzdialenost = Vector3.Distance(GameObject.Find("dice2").transform.Find("dice_" + i).transform.position, new Vector3(0, -1000, 0));
+                                hodnota2 = i;
                             }
                         }
 
                         float cislo_pom = 0;
                         // An even sum moves the result text right by 4.25 units.
-                        if ((max + max2) % 2 == 0) cislo_pom = 3.4f + 0.85f;
+                        if ((hodnota1 + hodnota2) % 2 == 0) cislo_pom = 3.4f + 0.85f;
                         ALL.pom_obj = (GameObject)Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, new Vector3(1f + cislo_pom, -2.4f, -78.5f), new Quaternion());
-                        ALL.pom_obj.GetComponent<TextMesh>().text = max + "+" + max2 + " = " + (max + max2);
+                        ALL.pom_obj.GetComponent<TextMesh>().text = hodnota1 + "+" + hodnota2 + " = " + (hodnota1 + hodnota2);
                         ALL.pom_obj.GetComponent<SelfDestroyTimer>().odpocet = 250;
                         ALL.pom_obj.GetComponent<UpAndFade>().alpha_multiply = 0.75f;
                         ALL.pom_obj.GetComponent<UpAndFade>().move_up = 0;
@@ -130,7 +130,7 @@ public class DICE_MANAGER : MonoBehaviour {
                         ALL.pom_obj.GetComponent<UpAndFade>().GetComponent<TextMesh>().color = Color.white;
 
                         // vyhra
-                        if ((last_choose == 0 && (max + max2) % 2 != 0) || (last_choose == 1 && (max + max2) % 2 == 0))
+                        if ((last_choose == 0 && (hodnota1 + hodnota2) % 2 != 0) || (last_choose == 1 && (hodnota1 + hodnota2) % 2 == 0))
                         {
                             Button.setAllButtonsInMainHangarActive("button_odd_numbers_dark", false);
                             Button.setAllButtonsInMainHangarActive("button_even_numbers_dark", false);
