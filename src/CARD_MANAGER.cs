@@ -19,7 +19,7 @@ public class CARD_MANAGER : MonoBehaviour {
     /// </summary>
     public List<int> farby;
     private GameObject obj;
-    private bool _obj = false;
+    private bool sleduj_obj = false;
     private int last_selected_color = -1;
     
 	void Start () {
@@ -49,7 +49,7 @@ public class CARD_MANAGER : MonoBehaviour {
         else if (state == 3)
             obj = GameObject.Find("CARD_DECK_4");
         // Arms the check in FixedUpdate, which resolves the guess once obj becomes null.
-        _obj = true;
+        sleduj_obj = true;
         // The picked button is dimmed to 0.35 alpha and the other kept at 0.9, so the choice stays
         // visible while the card turns.
         if (farba == 0)
@@ -141,9 +141,9 @@ public class CARD_MANAGER : MonoBehaviour {
 
     void FixedUpdate () {
         // obj turning null is taken as the signal that the card has finished turning.
-        if(_obj){
+        if(sleduj_obj){
             if(obj == null){
-                _obj = false;
+                sleduj_obj = false;
                 GameObject.Find("button_red_dark").GetComponent<SpriteRenderer>().enabled = false;
                 GameObject.Find("button_red_dark").GetComponent<BoxCollider>().enabled = false;
                 GameObject.Find("button_black_dark").GetComponent<SpriteRenderer>().enabled = false;
