@@ -24,7 +24,7 @@ public partial class Button : MonoBehaviour
 
         // ALL.pom_int is shared scratch. It holds this index only until worldparts_craft_refresh
         // overwrites it, which is why later lines parse the name again.
-        ALL.pom_int = int.Parse(obj.name.Split(new char[] { '_' })[1]) - 1;   
+        ALL.pom_int = int.Parse(obj.name.Split('_')[1]) - 1;   
         // This runs before the guards below, so WPI_MANAGER is told about the index even when the
         // tap is otherwise ignored.
         WPI_MANAGER.nieco_sa_mohlo_udiat_na_indexe(ALL.pom_int);
@@ -38,13 +38,13 @@ public partial class Button : MonoBehaviour
     && Camera.main.GetComponent<goTo2>().state == 0
     && PlayerPrefs.GetString(
     "player_world_" + WORLD_MANAGER.CURRENT_WORLD +
-    "_index_" + (int.Parse(obj.name.Split(new char[] { '_' })[1]) - 1)
+    "_index_" + (int.Parse(obj.name.Split('_')[1]) - 1)
 
     ) != String.Empty
     &&
     PlayerPrefs.GetString(
     "player_world_" + WORLD_MANAGER.CURRENT_WORLD +
-    "_index_" + (int.Parse(obj.name.Split(new char[] { '_' })[1]) - 1)
+    "_index_" + (int.Parse(obj.name.Split('_')[1]) - 1)
 
     ).Contains("Asteroid")      == false
     
@@ -117,7 +117,7 @@ public partial class Button : MonoBehaviour
                         "player_world_" + WORLD_MANAGER.CURRENT_WORLD +
                         "_index_" + index_of_last_clicked_worldpart
 
-                        ).Split(new char[] { ',' })[0];
+                        ).Split(',')[0];
 
 
 
@@ -207,7 +207,7 @@ public partial class Button : MonoBehaviour
 
                 // Parses the name again because a craft refresh above may have replaced
                 // ALL.pom_int with an element count.
-                ALL.WORLD_auto_sizer_LINK.zoom_na_item(int.Parse(obj.name.Split(new char[] { '_' })[1]) - 1);
+                ALL.WORLD_auto_sizer_LINK.zoom_na_item(int.Parse(obj.name.Split('_')[1]) - 1);
                 // Plots 0 to 11 clear ignorni_special and switch all shields off; index 12 and
                 // above set it and turn the player's shields on.
                 if(index_of_last_clicked_worldpart < 12)
@@ -234,13 +234,13 @@ public partial class Button : MonoBehaviour
                         "player_world_" + WORLD_MANAGER.CURRENT_WORLD +
                         "_index_" + index_of_last_clicked_worldpart
 
-                        ).Split(new char[] { ',' })[1],
+                        ).Split(',')[1],
 
                       PlayerPrefs.GetString(
                         "player_world_" + WORLD_MANAGER.CURRENT_WORLD +
                         "_index_" + index_of_last_clicked_worldpart
 
-                        ).Split(new char[] { ',' })[3]
+                        ).Split(',')[3]
 
                                                                   );
 
@@ -248,9 +248,9 @@ public partial class Button : MonoBehaviour
                 // that panel is not opened here.
                 GameObject.Find("player_worldparts_info_upgrade").transform.Find("name").GetComponent<TextMesh>().text = PlayerPrefs.GetString(
                          "player_world_" + WORLD_MANAGER.CURRENT_WORLD +
-                         "_index_" + (int.Parse(obj.name.Split(new char[] { '_' })[1]) - 1)
+                         "_index_" + (int.Parse(obj.name.Split('_')[1]) - 1)
 
-                         ).Split(new char[] { ',' })[0];
+                         ).Split(',')[0];
 
 
 
