@@ -323,7 +323,7 @@ public partial class Button : MonoBehaviour {
 								// "auto spin 100" queues 5000.
 								SLOTS.auto_spin_TODO=10;                      
 								setAllButtonsInMainHangarActive("auto_spin_bg1",false); 
-								setAllButtonsInMainHangarActive("auto_spin_bg2",true); ;
+								setAllButtonsInMainHangarActive("auto_spin_bg2",true);
 								GameObject.Find("button_start_spin").transform.Find("B1").GetComponent<SpriteRenderer>().sprite=Camera.main.GetComponent<SLOTS>().stop_spin_btn;
 								// Autospin changes the start button to a stop sprite and refreshes
 								// the minigame icons. It does not start a spin itself.
@@ -333,7 +333,7 @@ public partial class Button : MonoBehaviour {
 							case "auto spin 20":
 								SLOTS.auto_spin_TODO=100;
 								setAllButtonsInMainHangarActive("auto_spin_bg1",false); 
-								setAllButtonsInMainHangarActive("auto_spin_bg2",true); ;
+								setAllButtonsInMainHangarActive("auto_spin_bg2",true);
 								GameObject.Find("button_start_spin").transform.Find("B1").GetComponent<SpriteRenderer>().sprite=Camera.main.GetComponent<SLOTS>().stop_spin_btn;
 								ALL.SLOTS_LINK.refresh_show_minigames();
 								break;
@@ -342,7 +342,7 @@ public partial class Button : MonoBehaviour {
 							case "auto spin 100":
 								SLOTS.auto_spin_TODO=5000;
 								setAllButtonsInMainHangarActive("auto_spin_bg1",false); 
-								setAllButtonsInMainHangarActive("auto_spin_bg2",true); ;
+								setAllButtonsInMainHangarActive("auto_spin_bg2",true);
 								GameObject.Find("button_start_spin").transform.Find("B1").GetComponent<SpriteRenderer>().sprite=Camera.main.GetComponent<SLOTS>().stop_spin_btn;
 								ALL.SLOTS_LINK.refresh_show_minigames();
 								break;
