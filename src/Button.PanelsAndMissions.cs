@@ -67,23 +67,23 @@ public partial class Button : MonoBehaviour
             else if (currently_buying_bazzar_item.Split(',')[2] == "mid") { USERDATAPOSUN = 6; } // 7 - 16
 
             //SAVE 1
-            PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + ((polozenie_itemu_index - 1) + (USERDATAPOSUN)), currently_buying_bazzar_item);
+            PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + (polozenie_itemu_index - 1 + USERDATAPOSUN), currently_buying_bazzar_item);
 
             //SAVE 2
-            PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + ((polozenie_itemu_index - 1) + (USERDATAPOSUN)) + "_CRAFT_ENDING_DATETIME", string.Empty);//ukonci craft
+            PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + (polozenie_itemu_index - 1 + USERDATAPOSUN) + "_CRAFT_ENDING_DATETIME", string.Empty);//ukonci craft
             // The empty end time and a craft index of -1 reset the craft keys of this slot, so no
             // craft is recorded for the newly placed item.
-            PlayerPrefs.SetInt("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + ((polozenie_itemu_index - 1) + (USERDATAPOSUN)) + "_CRAFT_INDEX", -1);//ukonci craft
+            PlayerPrefs.SetInt("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + (polozenie_itemu_index - 1 + USERDATAPOSUN) + "_CRAFT_INDEX", -1);//ukonci craft
             // The upgrade under way on the place ends with the old part, as its craft does.
-            PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + ((polozenie_itemu_index - 1) + (USERDATAPOSUN)) + "_UPGRADE_END_DATETIME", string.Empty);
-            PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + ((polozenie_itemu_index - 1) + (USERDATAPOSUN)) + "_UPGRADE_ELEMENTS", string.Empty);
+            PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + (polozenie_itemu_index - 1 + USERDATAPOSUN) + "_UPGRADE_END_DATETIME", string.Empty);
+            PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + (polozenie_itemu_index - 1 + USERDATAPOSUN) + "_UPGRADE_ELEMENTS", string.Empty);
 
             //SAVE 3
-            ALL.save_date("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + ((polozenie_itemu_index - 1) + (USERDATAPOSUN)) + "_MONEY_COLLECTION_DATE", ALL.DATETIME_NOW);
+            ALL.save_date("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + (polozenie_itemu_index - 1 + USERDATAPOSUN) + "_MONEY_COLLECTION_DATE", ALL.DATETIME_NOW);
             // Money collection and build start are stamped with the same ALL.DATETIME_NOW value.
-            ALL.save_date("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + ((polozenie_itemu_index - 1) + (USERDATAPOSUN)) + "_BUILDING_START_DATETIME", ALL.DATETIME_NOW);
+            ALL.save_date("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + (polozenie_itemu_index - 1 + USERDATAPOSUN) + "_BUILDING_START_DATETIME", ALL.DATETIME_NOW);
             // The build ends 10 * 60 = 600 seconds, that is ten minutes, after placement.
-            ALL.save_date("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + ((polozenie_itemu_index - 1) + (USERDATAPOSUN)) + "_BUILDING_END_DATETIME", ALL.DATETIME_NOW.AddSeconds(10 * 60));
+            ALL.save_date("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + (polozenie_itemu_index - 1 + USERDATAPOSUN) + "_BUILDING_END_DATETIME", ALL.DATETIME_NOW.AddSeconds(10 * 60));
 
             //Refresh world so the new item pops up
             GameObject.Find("WORLD").GetComponent<WORLD_MANAGER>().refresh_current_world_visual();
