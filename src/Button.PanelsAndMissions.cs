@@ -152,7 +152,7 @@ public partial class Button : MonoBehaviour
                 if (obj.transform.Find("elementy_" + i).GetComponent<SpriteRenderer>().sprite != null)
                 {
                     float each_sum = 0;
-                    int element_index = Button.find_element_index_by_sprite(obj.transform.Find("elementy_" + i).GetComponent<SpriteRenderer>().sprite);
+                    int element_index = find_element_index_by_sprite(obj.transform.Find("elementy_" + i).GetComponent<SpriteRenderer>().sprite);
                     // The needed count is parsed from the card's text, so that text must be a
                     // plain integer or int.Parse throws.
                     int element_value_needed = int.Parse(obj.transform.Find("elementy_" + i + "_txt").GetComponent<TextMesh>().text);
