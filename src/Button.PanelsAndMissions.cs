@@ -307,11 +307,11 @@ public partial class Button : MonoBehaviour
         }
     }
 
-     /// <summary>
-     /// Returns the first of the first 12 entries of shop_item_elements_list that equals spr,
-     /// compared as Unity objects, or -1 when none match.
-     /// </summary>
-     public static int find_element_index_by_sprite(Sprite spr)
+    /// <summary>
+    /// Returns the first of the first 12 entries of shop_item_elements_list that equals spr,
+    /// compared as Unity objects, or -1 when none match.
+    /// </summary>
+    public static int find_element_index_by_sprite(Sprite spr)
     {
         for (int i = 0; i < 12; i++)
         {
@@ -533,11 +533,11 @@ public partial class Button : MonoBehaviour
         }
     }
 
-        /// <summary>
-        /// Reaches tutorial_item_close through ALL.BUTTON_LINK because this method is static and
-        /// has no instance of its own.
-        /// </summary>
-        public static void TOTAL_CLOSE_SHOPS()
+    /// <summary>
+    /// Reaches tutorial_item_close through ALL.BUTTON_LINK because this method is static and
+    /// has no instance of its own.
+    /// </summary>
+    public static void TOTAL_CLOSE_SHOPS()
     {
         ALL.BUTTON_LINK.tutorial_item_close();
         TOTAL_OPEN_MAIN();

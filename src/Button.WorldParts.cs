@@ -374,8 +374,8 @@ public partial class Button : MonoBehaviour
 
         // An empty end time means no craft is stored for this plot.
         ALL.pom_string = PlayerPrefs.GetString(
-"player_world_" + WORLD_MANAGER.CURRENT_WORLD +
-"_index_" + index_of_last_clicked_worldpart + "_CRAFT_ENDING_DATETIME");
+            "player_world_" + WORLD_MANAGER.CURRENT_WORLD +
+            "_index_" + index_of_last_clicked_worldpart + "_CRAFT_ENDING_DATETIME");
 
 
         if (ALL.pom_string != string.Empty)
