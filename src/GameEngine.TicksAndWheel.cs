@@ -198,11 +198,11 @@ public partial class GameEngine : MonoBehaviour
 			if (PlayerPrefs.GetInt("PLAYER_events_completed") == 1)
 			{
 
-					ALL.notification_TEXT("+2 Bonus Max Spins Gift");
+				ALL.notification_TEXT("+2 Bonus Max Spins Gift");
 
 	
 
-					ALL.spins_max_increase(2, GameObject.Find("WORLD").transform.position ,0.6f);
+				ALL.spins_max_increase(2, GameObject.Find("WORLD").transform.position ,0.6f);
 
 				SHOW_PLAYER_OWNED_SPINS_TOP_INFO();
 			}
@@ -554,7 +554,7 @@ public partial class GameEngine : MonoBehaviour
 			return 0;
 		}
 	}
-public	void ziskaj_vyhru_ukaz_fx()
+	public void ziskaj_vyhru_ukaz_fx()
 	{
 		//----------------------------
 		//-----------SHOW-FX----------

@@ -6,7 +6,7 @@ using UnityEngine.Advertisements;
 
 
 
-            public partial class GameEngine : MonoBehaviour {
+public partial class GameEngine : MonoBehaviour {
 
     //---------------------------------skore
     public static int SCORE;
@@ -1094,18 +1094,18 @@ using UnityEngine.Advertisements;
             PlayerPrefs.SetString("PLAYER_NAME", "full");
 
             PlayerPrefs.SetString("nebula_way_unlocked_0", "");
-             PlayerPrefs.SetString("nebula_way_unlocked_11", "");
-               PlayerPrefs.SetString("nebula_way_unlocked_12", "");
-                 PlayerPrefs.SetString("nebula_way_unlocked_21", "");
-                   PlayerPrefs.SetString("nebula_way_unlocked_22", "");
-                     PlayerPrefs.SetString("nebula_way_unlocked_23", "");
-                       PlayerPrefs.SetString("nebula_way_unlocked_31", "");
-                         PlayerPrefs.SetString("nebula_way_unlocked_32", "");
-                           PlayerPrefs.SetString("nebula_way_unlocked_41", "");
-                             PlayerPrefs.SetString("nebula_way_unlocked_42", "");
-                               PlayerPrefs.SetString("nebula_way_unlocked_51", "");
-                                 PlayerPrefs.SetString("nebula_way_unlocked_52", "");
-                                   PlayerPrefs.SetString("nebula_way_unlocked_53", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_11", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_12", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_21", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_22", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_23", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_31", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_32", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_41", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_42", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_51", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_52", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_53", "");
 
 
 

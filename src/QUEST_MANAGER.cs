@@ -301,7 +301,7 @@ public class QUEST_MANAGER : MonoBehaviour {
     /// </summary>
     public static void resize1(Transform o){
 
-         ALL.pom_int5 = o.GetComponent<TextMesh>().text.Length;
+        ALL.pom_int5 = o.GetComponent<TextMesh>().text.Length;
         o.GetComponent<TextMesh>().fontSize = 150 - Mathf.Max(0, ALL.pom_int5 - 20) * 6; // 20 znakov je dokázané 150, od 21 znaku sa znižuje o 6
     }
 
