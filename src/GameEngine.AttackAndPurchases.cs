@@ -11,7 +11,7 @@ public partial class GameEngine : MonoBehaviour
     public void PLAYER_HAS_ATTACK_MIDDLE2()
     {
         attack_phase = 2;
-        this.set_background_automatically_by_situation();
+        set_background_automatically_by_situation();
 
         //THIS COMPONENTS WERE ENABLED AT BEETWEN MIDDLE1 AND MIDDLE2 -> > WE NED TO DISABLE THEM
         GameObject.Find("attack_fx_lightspeed_inside").GetComponent<ParticleSystem>().enableEmission = false;
@@ -66,15 +66,15 @@ public partial class GameEngine : MonoBehaviour
         }
 
         //-----------
-        GameObject.Find(this.WINDOW_BG).GetComponent<SpriteRenderer>().enabled = true;
+        GameObject.Find(WINDOW_BG).GetComponent<SpriteRenderer>().enabled = true;
         // Keeps the current colour as the fade target, then sets alpha to 0. SpriteColorGoTo then
         // fades the background from transparent up to its original colour. Reversing these steps
         // would lose the target colour.
-        GameObject.Find(this.WINDOW_BG).GetComponent<SpriteColorGoTo>().color_to_go = GameObject.Find(this.WINDOW_BG).GetComponent<SpriteRenderer>().color;
-        var pom_color = GameObject.Find(this.WINDOW_BG).GetComponent<SpriteRenderer>().color;
+        GameObject.Find(WINDOW_BG).GetComponent<SpriteColorGoTo>().color_to_go = GameObject.Find(WINDOW_BG).GetComponent<SpriteRenderer>().color;
+        var pom_color = GameObject.Find(WINDOW_BG).GetComponent<SpriteRenderer>().color;
         pom_color.a = 0;
-        GameObject.Find(this.WINDOW_BG).GetComponent<SpriteRenderer>().color = pom_color;
-        GameObject.Find(this.WINDOW_BG).GetComponent<SpriteColorGoTo>().enabled = true;
+        GameObject.Find(WINDOW_BG).GetComponent<SpriteRenderer>().color = pom_color;
+        GameObject.Find(WINDOW_BG).GetComponent<SpriteColorGoTo>().enabled = true;
 
 
         Button.ENABLE_ALL_BUTTONS = true;
@@ -106,7 +106,7 @@ public partial class GameEngine : MonoBehaviour
 
         ALL.WORLD_MANAGER_LINK.set_world_visual(GameObject.Find("WORLD"), SAVE_MANAGER.get_any_randomized_planet_index(), Color.white, false);
         
-        this.Invoke("PLAYER_HAS_ATTACK_MIDDLE3", 1.5f);
+        Invoke("PLAYER_HAS_ATTACK_MIDDLE3", 1.5f);
     }
     public void PLAYER_HAS_ATTACK_MIDDLE3()
     {
@@ -125,7 +125,7 @@ public partial class GameEngine : MonoBehaviour
     public void PLAYER_HAS_ATTACK_MIDDLE4()
     {
         // Adds only a 3.5 s delay before MIDDLE5.
-        this.Invoke("PLAYER_HAS_ATTACK_MIDDLE5", 3.5f);
+        Invoke("PLAYER_HAS_ATTACK_MIDDLE5", 3.5f);
     }
     public void PLAYER_HAS_ATTACK_MIDDLE5()
     {
@@ -145,19 +145,19 @@ public partial class GameEngine : MonoBehaviour
         GameObject.Find("Attack_player_choose").GetComponent<goTo2>().state = 2;
         // The fade target becomes the same colour with alpha 0, so the background fades out.
         // SpriteColorGoTo was enabled in MIDDLE2.
-        var pom_color = GameObject.Find(this.WINDOW_BG).GetComponent<SpriteRenderer>().color;
+        var pom_color = GameObject.Find(WINDOW_BG).GetComponent<SpriteRenderer>().color;
         pom_color.a = 0;
-        GameObject.Find(this.WINDOW_BG).GetComponent<SpriteColorGoTo>().color_to_go = pom_color;
+        GameObject.Find(WINDOW_BG).GetComponent<SpriteColorGoTo>().color_to_go = pom_color;
 
-        this.Invoke("PLAYER_HAS_ATTACK_MIDDLE6", 1.5f);
+        Invoke("PLAYER_HAS_ATTACK_MIDDLE6", 1.5f);
     }
     public void PLAYER_HAS_ATTACK_MIDDLE6()
     {
 
         // The warp emission stops at +0.5 s, and the full reset at +1.5 s. The particles then have
         // a second to die out before the world is rebuilt.
-        this.Invoke("PLAYER_HAS_ATTACK_PREDEND", 0.5f);
-        this.Invoke("PLAYER_HAS_ATTACK_END", 1.5f);
+        Invoke("PLAYER_HAS_ATTACK_PREDEND", 0.5f);
+        Invoke("PLAYER_HAS_ATTACK_END", 1.5f);
     }
     public void PLAYER_HAS_ATTACK_PREDEND()
     {
@@ -215,11 +215,11 @@ public partial class GameEngine : MonoBehaviour
         GameObject.Find("WORLD_MAIN").transform.localPosition = GameObject.Find("WORLD_MAIN").GetComponent<goTo2>().list_of_pos[2] / 4;
         GameObject.Find("WORLD_MAIN").transform.localScale = Vector3.one * 7;
 
-        GameObject.Find(this.WINDOW_BG).GetComponent<SpriteRenderer>().enabled = false;
-        GameObject.Find(this.WINDOW_BG).GetComponent<SpriteColorGoTo>().enabled = false;
+        GameObject.Find(WINDOW_BG).GetComponent<SpriteRenderer>().enabled = false;
+        GameObject.Find(WINDOW_BG).GetComponent<SpriteColorGoTo>().enabled = false;
 
         GameObject.Find("LOCATION_BACKGROUND_FX").GetComponent<particles_size_by_state>().state = 0;
-        this.set_background_automatically_by_situation();
+        set_background_automatically_by_situation();
 
         // Re-enables the progress manager and forces a check, so pending info is shown once the
         // attack is over.
@@ -274,8 +274,8 @@ public partial class GameEngine : MonoBehaviour
     {
         // Cancelling first means repeated taps still fire the second step only once, 0.7 s after
         // the last tap.
-        this.CancelInvoke("end_welcome_intro2");
-        this.Invoke("end_welcome_intro2", 0.7f);
+        CancelInvoke("end_welcome_intro2");
+        Invoke("end_welcome_intro2", 0.7f);
     }
 
 
@@ -319,7 +319,7 @@ public partial class GameEngine : MonoBehaviour
             WORLD_auto_sizer.xenabled = true;
 
 
-            this.Invoke("notification_player_enter_show", 1f);
+            Invoke("notification_player_enter_show", 1f);
 
 
 
@@ -356,51 +356,51 @@ public partial class GameEngine : MonoBehaviour
         switch (id)
         {
             case 1:
-                Instantiate(Camera.main.GetComponent<GameEngine>().reward_FX2_blue, this.transform.position, new Quaternion());
+                Instantiate(Camera.main.GetComponent<GameEngine>().reward_FX2_blue, transform.position, new Quaternion());
                 for (int j = 0; j < 10; j++)
                 {
-                    GameObject obj = (GameObject)Instantiate(Camera.main.GetComponent<GameEngine>().dia_fx_prefab, ALL.newVector3(this.transform.position.x, this.transform.position.y, -80), new Quaternion());
+                    GameObject obj = (GameObject)Instantiate(Camera.main.GetComponent<GameEngine>().dia_fx_prefab, ALL.newVector3(transform.position.x, transform.position.y, -80), new Quaternion());
                     obj.GetComponent<TWEENER>().dia_increase = 5;
                 }
                 break;
             case 2:
-                Instantiate(Camera.main.GetComponent<GameEngine>().reward_FX2_blue, this.transform.position, new Quaternion());
+                Instantiate(Camera.main.GetComponent<GameEngine>().reward_FX2_blue, transform.position, new Quaternion());
                 for (int j = 0; j < 20; j++)
                 {
-                    GameObject obj = (GameObject)Instantiate(Camera.main.GetComponent<GameEngine>().dia_fx_prefab, ALL.newVector3(this.transform.position.x, this.transform.position.y, -80), new Quaternion());
+                    GameObject obj = (GameObject)Instantiate(Camera.main.GetComponent<GameEngine>().dia_fx_prefab, ALL.newVector3(transform.position.x, transform.position.y, -80), new Quaternion());
                     obj.GetComponent<TWEENER>().dia_increase = 5;
                 }
                 break;
             case 3:
-                Instantiate(Camera.main.GetComponent<GameEngine>().reward_FX2_blue, this.transform.position, new Quaternion());
+                Instantiate(Camera.main.GetComponent<GameEngine>().reward_FX2_blue, transform.position, new Quaternion());
                 for (int j = 0; j < 25; j++)
                 {
-                    GameObject obj = (GameObject)Instantiate(Camera.main.GetComponent<GameEngine>().dia_fx_prefab, ALL.newVector3(this.transform.position.x, this.transform.position.y, -80), new Quaternion());
+                    GameObject obj = (GameObject)Instantiate(Camera.main.GetComponent<GameEngine>().dia_fx_prefab, ALL.newVector3(transform.position.x, transform.position.y, -80), new Quaternion());
                     obj.GetComponent<TWEENER>().dia_increase = 10;
                 }
                 break;
             case 4:
-                Instantiate(Camera.main.GetComponent<GameEngine>().reward_FX2_blue, this.transform.position, new Quaternion());
+                Instantiate(Camera.main.GetComponent<GameEngine>().reward_FX2_blue, transform.position, new Quaternion());
                 for (int j = 0; j < 25; j++)
                 {
-                    GameObject obj = (GameObject)Instantiate(Camera.main.GetComponent<GameEngine>().dia_fx_prefab, ALL.newVector3(this.transform.position.x, this.transform.position.y, -80), new Quaternion());
+                    GameObject obj = (GameObject)Instantiate(Camera.main.GetComponent<GameEngine>().dia_fx_prefab, ALL.newVector3(transform.position.x, transform.position.y, -80), new Quaternion());
                     obj.GetComponent<TWEENER>().dia_increase = 30;
                 }
                 break;
 
 
             case 5:
-                Instantiate(Camera.main.GetComponent<GameEngine>().reward_FX2_purple, this.transform.position, new Quaternion());
-                ALL.spawn_collect_spins(10, ALL.newVector3(this.transform.position.x, this.transform.position.y, -80), 1f);
-                this.SHOW_PLAYER_OWNED_SPINS_TOP_INFO();
+                Instantiate(Camera.main.GetComponent<GameEngine>().reward_FX2_purple, transform.position, new Quaternion());
+                ALL.spawn_collect_spins(10, ALL.newVector3(transform.position.x, transform.position.y, -80), 1f);
+                SHOW_PLAYER_OWNED_SPINS_TOP_INFO();
                 break;
 
 
             case 6:
-                Instantiate(Camera.main.GetComponent<GameEngine>().reward_FX2_blue, this.transform.position, new Quaternion());
+                Instantiate(Camera.main.GetComponent<GameEngine>().reward_FX2_blue, transform.position, new Quaternion());
                 for (int j = 0; j < 20; j++)
                 {
-                    GameObject obj = (GameObject)Instantiate(Camera.main.GetComponent<GameEngine>().coin_fx_prefab, ALL.newVector3(this.transform.position.x, this.transform.position.y, -80), new Quaternion());
+                    GameObject obj = (GameObject)Instantiate(Camera.main.GetComponent<GameEngine>().coin_fx_prefab, ALL.newVector3(transform.position.x, transform.position.y, -80), new Quaternion());
                     obj.GetComponent<TWEENER>().money_increase = 250;
                 }
                 break;
@@ -420,8 +420,8 @@ public partial class GameEngine : MonoBehaviour
     {
 
         GameObject.Find("OWNED_SPINS").GetComponent<goTo2>().state = 1;
-        this.CancelInvoke("close_OWNED_SPINS");
-        this.Invoke("close_OWNED_SPINS", 5);
+        CancelInvoke("close_OWNED_SPINS");
+        Invoke("close_OWNED_SPINS", 5);
     }
     public void close_OWNED_SPINS()
     {

@@ -98,7 +98,7 @@ public partial class GameEngine : MonoBehaviour {
 				obj.transform.Find("item_name").GetComponent<TextMesh>().text = string.Empty;
 				obj.transform.Find("item_name2").GetComponent<TextMesh>().text = string.Empty;	
 
-				obj.transform.Find("bg").GetComponent<SpriteRenderer>().sprite = this.bazzar_empty_item;
+				obj.transform.Find("bg").GetComponent<SpriteRenderer>().sprite = bazzar_empty_item;
 				obj.transform.Find("item").transform.Find("item_inside").GetComponent<SpriteRenderer>().sprite = null;
 				
 				obj.transform.Find("item_expiration").GetComponent<TextMesh>().text = string.Empty;		
@@ -171,7 +171,7 @@ public partial class GameEngine : MonoBehaviour {
 
 				// The index is the element index of the first character of field 1 plus six per
 				// offset, e.g. element index 2 with offset 1 reads WORLD_bazzar_pozadia[8].
-				obj.transform.Find("bg").GetComponent<SpriteRenderer>().sprite = this.WORLD_bazzar_pozadia[premen_element_na_index(pom_stringlist[1][0]) + (6 * world_offset)]; // nastavenie pozadia podla ceny daneho itemu				
+				obj.transform.Find("bg").GetComponent<SpriteRenderer>().sprite = WORLD_bazzar_pozadia[premen_element_na_index(pom_stringlist[1][0]) + (6 * world_offset)]; // nastavenie pozadia podla ceny daneho itemu				
 				obj.transform.Find("item_name").GetComponent<TextMesh>().text = pom_stringlist[0];
 				obj.transform.Find("item_name2").GetComponent<TextMesh>().text = obj.transform.Find("item_name").GetComponent<TextMesh>().text;
 
@@ -187,8 +187,8 @@ public partial class GameEngine : MonoBehaviour {
 				if (GameEngine.SCORE < int.Parse(pom_stringlist[5])) {
 					// If the player's SCORE is below the coin price, both buy-button sprites are
 					// swapped for the purchace_bazzar_item_with_dia pair.
-					obj.transform.Find("button_buy").transform.Find("B1").GetComponent<SpriteRenderer>().sprite = this.purchace_bazzar_item_with_dia1;
-					obj.transform.Find("button_buy").transform.Find("B2").GetComponent<SpriteRenderer>().sprite = this.purchace_bazzar_item_with_dia2;
+					obj.transform.Find("button_buy").transform.Find("B1").GetComponent<SpriteRenderer>().sprite = purchace_bazzar_item_with_dia1;
+					obj.transform.Find("button_buy").transform.Find("B2").GetComponent<SpriteRenderer>().sprite = purchace_bazzar_item_with_dia2;
 				}
 				else {
 					// An affordable item gets the prefab's pair back, which a pooled object may have
@@ -259,7 +259,7 @@ public partial class GameEngine : MonoBehaviour {
 					obj.transform.Find("item_cost").GetComponent<TextMesh>().color = (Color.yellow + Color.red * 2) / 3;
 					obj.transform.Find("item_cost2").GetComponent<TextMesh>().text = string.Empty;
 
-					obj.transform.Find("coin").GetComponent<SpriteRenderer>().sprite = this.shop_item_elements_list[6 + premen_element_na_index(pom_stringlist[1][0])];
+					obj.transform.Find("coin").GetComponent<SpriteRenderer>().sprite = shop_item_elements_list[6 + premen_element_na_index(pom_stringlist[1][0])];
 				}
 
 
@@ -441,7 +441,7 @@ public partial class GameEngine : MonoBehaviour {
 					if (pocet_elementov == 0) {
 						// The background follows the first element found. If none is found, the
 						// old sprite stays.
-						obj.transform.Find("bg").GetComponent<SpriteRenderer>().sprite = this.shop_item_bg_list[k];
+						obj.transform.Find("bg").GetComponent<SpriteRenderer>().sprite = shop_item_bg_list[k];
 					}
 
 					pocet_elementov += 1;
