@@ -236,7 +236,7 @@ public partial class GameEngine : MonoBehaviour
 		print("prebiehajuci_event [" + prebiehajuci_event + "]");
 		// The event prefab index is the text after the 't' in prebiehajuci_event, so "event2"
 		// loads WORLD_eventy[2]; a name without a 't' followed by digits throws here.
-		GameObject gameObject = (GameObject)Object.Instantiate(WORLD_eventy[int.Parse(prebiehajuci_event.Split('t')[1])], ALL.newVector3(0f, 0f, 0f), default(Quaternion));
+		GameObject gameObject = (GameObject)Instantiate(WORLD_eventy[int.Parse(prebiehajuci_event.Split('t')[1])], ALL.newVector3(0f, 0f, 0f), default(Quaternion));
 		gameObject.transform.parent = Camera.main.transform;
 		gameObject.transform.localPosition = ALL.newVector3(0f, 0f, 200f);
 		if (prebiehajuci_event == "event0")
@@ -356,7 +356,7 @@ public partial class GameEngine : MonoBehaviour
 	public void FX_TEXT(string txt)
 	{
 		// FX texts spawn a new clickFX copy each call and keep only the latest in cfx.
-		cfx = Object.Instantiate(clickFX);
+		cfx = Instantiate(clickFX);
 		cfx.transform.position = GameObject.Find("button_ball").transform.position + newVector3(0f, 0f, -0.3f);
 		cfx.GetComponent<TextMesh>().text = txt;
 		cfx.transform.localScale *= 0.23f;
@@ -364,7 +364,7 @@ public partial class GameEngine : MonoBehaviour
 
 	public void FX_TEXT_madball(Vector3 pos)
 	{
-		cfx = Object.Instantiate(clickFX);
+		cfx = Instantiate(clickFX);
 		cfx.transform.position = pos + newVector3(0f, 0f, -0.3f);
 		switch (Random.Range(0, 5))
 		{
@@ -391,7 +391,7 @@ public partial class GameEngine : MonoBehaviour
 
 	public void FX_TEXT_tentacle(Vector3 pos)
 	{
-		cfx = Object.Instantiate(clickFX);
+		cfx = Instantiate(clickFX);
 		cfx.transform.position = pos + newVector3(0f, 0f, -0.3f);
 		switch (Random.Range(0, 5))
 		{
@@ -420,7 +420,7 @@ public partial class GameEngine : MonoBehaviour
 		// ignore_UpAndFade_pocet is true only while this instance is set up and reset before
 		// returning.
 		ignore_UpAndFade_pocet = true;
-		cfx = Object.Instantiate(clickFX);
+		cfx = Instantiate(clickFX);
 		cfx.transform.position = Camera.main.transform.position + newVector3(0f, 3.5f, 24.3f);
 		cfx.GetComponent<TextMesh>().text = txt;
 		cfx.GetComponent<UpAndFade>().move_up = 0.0032f;
@@ -434,7 +434,7 @@ public partial class GameEngine : MonoBehaviour
 	public void FX_TEXT_ADV_MEDZI(string txt, Vector3 vec)
 	{
 		ignore_UpAndFade_pocet = true;
-		cfx = Object.Instantiate(clickFX);
+		cfx = Instantiate(clickFX);
 		cfx.transform.position = vec + newVector3(0f, 0f, -24f);
 		cfx.GetComponent<TextMesh>().text = txt;
 		cfx.GetComponent<UpAndFade>().move_up = 0.0028f;
@@ -447,7 +447,7 @@ public partial class GameEngine : MonoBehaviour
 	public void FX_TEXT_ADV_VPREDU(string txt, Vector3 vec)
 	{
 		ignore_UpAndFade_pocet = true;
-		cfx = Object.Instantiate(clickFX);
+		cfx = Instantiate(clickFX);
 		// Subtracting vec.z puts the text at world z -64 whatever the input depth.
 		cfx.transform.position = vec + newVector3(0f, 0f, -64f - vec.z);
 		cfx.transform.parent = ALL.WORLD_LINK;
@@ -461,7 +461,7 @@ public partial class GameEngine : MonoBehaviour
 
 	public void SHOW_TEXT(Vector3 pos, bool madball, float hodnota)
 	{
-		cfx = Object.Instantiate(clickFX);
+		cfx = Instantiate(clickFX);
 		cfx.transform.position = pos + newVector3(0f, 0f, -80f);
 		cfx.transform.localScale = Vector3.one * 0.02f;
 		cfx.GetComponent<TextMesh>().text = "+" + hodnota;

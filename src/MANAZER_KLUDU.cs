@@ -48,28 +48,28 @@ public class MANAZER_KLUDU : MonoBehaviour //co sa udeje na zaklade toho ako je 
                         case "tutorial prave tlacitko":
                             if (Camera.main.GetComponent<goTo2>().state == 0)
                             {
-                                GameObject.Instantiate(tutorial_prefaby[0]);
+                                Instantiate(tutorial_prefaby[0]);
                                 zoznam.RemoveAt(0);
                             }
                             break;
                         case "tutorial stredne tlacitko":
                             if (Camera.main.GetComponent<goTo2>().state == 0)
                             {
-                                GameObject.Instantiate(tutorial_prefaby[1]);
+                                Instantiate(tutorial_prefaby[1]);
                                 zoznam.RemoveAt(0);
                             }
                             break;
                         case "tutorial lave tlacitko":
                             if (Camera.main.GetComponent<goTo2>().state == 0)
                             {
-                                GameObject.Instantiate(tutorial_prefaby[2]);
+                                Instantiate(tutorial_prefaby[2]);
                                 zoznam.RemoveAt(0);
                             }
                             break;
                         case "tutorial otvorentie purchase":
                             if (Camera.main.GetComponent<goTo2>().state == 0)
                             {
-                                GameObject.Instantiate(tutorial_prefaby[3]);
+                                Instantiate(tutorial_prefaby[3]);
                                 zoznam.RemoveAt(0);
                                 // After the purchase hint the next hint may come after 1 s instead
                                 // of 4.
@@ -80,7 +80,7 @@ public class MANAZER_KLUDU : MonoBehaviour //co sa udeje na zaklade toho ako je 
                             // This hint waits for camera state 4, while the others need state 0.
                             if (Camera.main.GetComponent<goTo2>().state == 4)
                             {
-                                GameObject.Instantiate(tutorial_prefaby[4]);
+                                Instantiate(tutorial_prefaby[4]);
                                 zoznam.RemoveAt(0);
                             }
 

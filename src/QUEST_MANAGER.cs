@@ -323,7 +323,7 @@ public class QUEST_MANAGER : MonoBehaviour {
         GameObject[] newIdsEn = GameObject.FindGameObjectsWithTag("unlocked_itemy_in_new_level");
         foreach (GameObject elem in newIdsEn)
         {
-            GameObject.Destroy(elem);
+            Destroy(elem);
         }
         // This must run before the loop, which reads new_leveluped_bazzar_itemlist.Count.
         BM_MANAGER.new_items_after_levelup();
@@ -353,7 +353,7 @@ public class QUEST_MANAGER : MonoBehaviour {
         print("item_fx_spawner" + anim_id_index);
         // Cards are laid out three per row. Example: index 4 gives column 1 and row 1, so x = 0.6
         // and y = -1.45.
-        ALL.pom_obj = (GameObject)GameObject.Instantiate(item_in_next_level);
+        ALL.pom_obj = (GameObject)Instantiate(item_in_next_level);
         ALL.pom_obj.transform.parent = GameObject.Find("LEVELUP_WINDOW").transform.Find("okno").transform;
         ALL.pom_obj.transform.localPosition = ALL.newVector3((-0.9f + (anim_id_index % 3) * 1.5f),
                                                              (0.4f - (anim_id_index / 3) * 1.85f),
