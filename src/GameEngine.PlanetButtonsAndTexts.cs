@@ -40,9 +40,9 @@ public partial class GameEngine : MonoBehaviour
 				GameObject.Find("button_world_choose_" + j).GetComponent<scale_by_state>().state = 1;
 				GameObject.Find("button_world_choose_" + j).transform.Find("B1").GetComponent<SpriteRenderer>().enabled = true;
 				GameObject.Find("button_world_choose_" + j).transform.Find("B2").GetComponent<SpriteRenderer>().enabled = true;
-				Color white2 = Color.white;
-				white2.a = 0f;
-				GameObject.Find("button_world_choose_" + j).transform.Find("B2").GetComponent<SpriteRenderer>().color = white2;
+				Color white = Color.white;
+				white.a = 0f;
+				GameObject.Find("button_world_choose_" + j).transform.Find("B2").GetComponent<SpriteRenderer>().color = white;
 				GameObject.Find("button_world_choose_" + j).GetComponent<Pulzovanie3>().enabled = true;
 				GameObject.Find("button_world_choose_" + j).GetComponent<SphereCollider>().enabled = true;
 			}
@@ -65,9 +65,9 @@ public partial class GameEngine : MonoBehaviour
 					GameObject.Find("button_world_choose_" + k).GetComponent<scale_by_state>().state = 1;
 					GameObject.Find("button_world_choose_" + k).transform.Find("B1").GetComponent<SpriteRenderer>().enabled = true;
 					GameObject.Find("button_world_choose_" + k).transform.Find("B2").GetComponent<SpriteRenderer>().enabled = true;
-					Color white3 = Color.white;
-					white3.a = 0f;
-					GameObject.Find("button_world_choose_" + k).transform.Find("B2").GetComponent<SpriteRenderer>().color = white3;
+					Color white = Color.white;
+					white.a = 0f;
+					GameObject.Find("button_world_choose_" + k).transform.Find("B2").GetComponent<SpriteRenderer>().color = white;
 					GameObject.Find("button_world_choose_" + k).GetComponent<Pulzovanie3>().enabled = true;
 					GameObject.Find("button_world_choose_" + k).GetComponent<SphereCollider>().enabled = true;
 					z = GameObject.Find("button_world_choose_" + k).transform.position.z;
@@ -111,9 +111,9 @@ public partial class GameEngine : MonoBehaviour
 					GameObject.Find("button_world_choose_" + l).GetComponent<scale_by_state>().state = 1;
 					GameObject.Find("button_world_choose_" + l).transform.Find("B1").GetComponent<SpriteRenderer>().enabled = true;
 					GameObject.Find("button_world_choose_" + l).transform.Find("B2").GetComponent<SpriteRenderer>().enabled = true;
-					Color white4 = Color.white;
-					white4.a = 0f;
-					GameObject.Find("button_world_choose_" + l).transform.Find("B2").GetComponent<SpriteRenderer>().color = white4;
+					Color white = Color.white;
+					white.a = 0f;
+					GameObject.Find("button_world_choose_" + l).transform.Find("B2").GetComponent<SpriteRenderer>().color = white;
 					GameObject.Find("button_world_choose_" + l).GetComponent<Pulzovanie3>().enabled = true;
 					GameObject.Find("button_world_choose_" + l).GetComponent<SphereCollider>().enabled = true;
 				}
@@ -138,9 +138,9 @@ public partial class GameEngine : MonoBehaviour
 					GameObject.Find("button_world_choose_" + m).GetComponent<scale_by_state>().state = 1;
 					GameObject.Find("button_world_choose_" + m).transform.Find("B1").GetComponent<SpriteRenderer>().enabled = true;
 					GameObject.Find("button_world_choose_" + m).transform.Find("B2").GetComponent<SpriteRenderer>().enabled = true;
-					Color white5 = Color.white;
-					white5.a = 0f;
-					GameObject.Find("button_world_choose_" + m).transform.Find("B2").GetComponent<SpriteRenderer>().color = white5;
+					Color white = Color.white;
+					white.a = 0f;
+					GameObject.Find("button_world_choose_" + m).transform.Find("B2").GetComponent<SpriteRenderer>().color = white;
 					GameObject.Find("button_world_choose_" + m).GetComponent<Pulzovanie3>().enabled = true;
 					GameObject.Find("button_world_choose_" + m).GetComponent<SphereCollider>().enabled = true;
 				}
@@ -236,9 +236,9 @@ public partial class GameEngine : MonoBehaviour
 		print("prebiehajuci_event [" + prebiehajuci_event + "]");
 		// The event prefab index is the text after the 't' in prebiehajuci_event, so "event2"
 		// loads WORLD_eventy[2]; a name without a 't' followed by digits throws here.
-		GameObject gameObject = (GameObject)Instantiate(WORLD_eventy[int.Parse(prebiehajuci_event.Split('t')[1])], ALL.newVector3(0f, 0f, 0f), default(Quaternion));
-		gameObject.transform.parent = Camera.main.transform;
-		gameObject.transform.localPosition = ALL.newVector3(0f, 0f, 200f);
+		GameObject event_objekt = (GameObject)Instantiate(WORLD_eventy[int.Parse(prebiehajuci_event.Split('t')[1])], ALL.newVector3(0f, 0f, 0f), default(Quaternion));
+		event_objekt.transform.parent = Camera.main.transform;
+		event_objekt.transform.localPosition = ALL.newVector3(0f, 0f, 200f);
 		if (prebiehajuci_event == "event0")
 		{
 			create_microEVENT("oblaky24_harder");

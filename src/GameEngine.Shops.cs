@@ -38,9 +38,9 @@ public partial class GameEngine : MonoBehaviour {
 		// An odd count is padded to even so the last row is never half empty, e.g. 5 entries give
 		// 6 slots, and slot 5 becomes the blank filler.
 		int potrebne_itemov = current_shoplist.Count;
-		bool je_to_divne = false;
+		bool je_to_neparne = false;
 		if (potrebne_itemov % 2 == 1) {
-			je_to_divne = true;
+			je_to_neparne = true;
 			potrebne_itemov += 1;
 		}
 
@@ -90,7 +90,7 @@ public partial class GameEngine : MonoBehaviour {
 			
 			
 			/// vytvaranie buy itemu pre EMPTY bazzar item
-			if (j == potrebne_itemov - 1 && je_to_divne) {
+			if (j == potrebne_itemov - 1 && je_to_neparne) {
 				
 				// This branch runs only for the padding slot added when the count was odd. It
 				// clears all text, shows bazzar_empty_item, and disables buying and the expiry
@@ -423,20 +423,20 @@ public partial class GameEngine : MonoBehaviour {
 			}
 			
 			int pocet_elementov = 0;
-			int pocitadlo_pociatku;
+			int pocet;
 
 			for (int k = 0; k < 6; k++) {
 				// The occurrences of each of the six characters are counted as Split parts minus
 				// one, e.g. a string holding the character twice splits into three parts, giving
 				// 2.
-				pocitadlo_pociatku = pom_stringlist[1].Split(elementy_znaky[k]).Length - 1;
-				if (pocitadlo_pociatku > 0) {
+				pocet = pom_stringlist[1].Split(elementy_znaky[k]).Length - 1;
+				if (pocet > 0) {
 					
 					// Found elements fill slots in elementy_znaky order with no gaps, because
 					// pocet_elementov only advances when a count is positive.
 					obj.transform.Find("elementy_" + pocet_elementov).GetComponent<SpriteRenderer>().sprite = shop_item_elements_list[k];
 					obj.transform.Find("elementy_" + pocet_elementov + "_txt").GetComponent<TextMesh>().color = ALL.element_text_colors[k];
-					obj.transform.Find("elementy_" + pocet_elementov + "_txt").GetComponent<TextMesh>().text = string.Empty + pocitadlo_pociatku;
+					obj.transform.Find("elementy_" + pocet_elementov + "_txt").GetComponent<TextMesh>().text = string.Empty + pocet;
 					
 					if (pocet_elementov == 0) {
 						// The background follows the first element found. If none is found, the
