@@ -263,7 +263,7 @@ public partial class GameEngine : MonoBehaviour
         }
         else
         {
-            ALL.pom_obj = GameObject.Find("WORLD").transform.transform.Find("bg_" + (index + 1 - 6)).gameObject;
+            ALL.pom_obj = GameObject.Find("WORLD").transform.Find("bg_" + (index + 1 - 6)).gameObject;
         }
         GameObject.Find("WORLD").GetComponent<WORLD_MANAGER>().set_world_look(ALL.pom_obj.transform, index, "");
     }

@@ -298,11 +298,11 @@ public partial class GameEngine : MonoBehaviour
 		BM_MANAGER.NEW_ITEM_IN_RIGHT_SHOP |= ALL.BM_MANAGER_LINK.novy_bazzar_item_prisiel();
 		if (BM_MANAGER.NEW_ITEM_IN_MIDDLE_SHOP)
 		{
-			GameObject.Find("button_koleso").GetComponent<Button>().set_blikanie(_blikat: true);
+			GameObject.Find("button_koleso").GetComponent<Button>().set_blikanie(true);
 		}
 		else
 		{
-			GameObject.Find("button_koleso").GetComponent<Button>().set_blikanie(_blikat: false);
+			GameObject.Find("button_koleso").GetComponent<Button>().set_blikanie(false);
 		}
 		if (BM_MANAGER.NEW_ITEM_IN_LEFT_SHOP)
 		{

@@ -573,9 +573,9 @@ public partial class GameEngine : MonoBehaviour {
         // Adds only half a gap, and only when the timer is below half a gap. Repeated calls never
         // push it above the ROZOSTUP value this way. For example, with ROZOSTUP 4 and timer 1, the
         // timer becomes 3; with timer 2.5 it stays 2.5.
-        if (GLOBAL_KLUD_TIMER < (GLOBAL_KLUD_TIMER_ROZOSTUP) / 2.0f)
+        if (GLOBAL_KLUD_TIMER < GLOBAL_KLUD_TIMER_ROZOSTUP / 2.0f)
         {
-            GLOBAL_KLUD_TIMER += (GLOBAL_KLUD_TIMER_ROZOSTUP) / 2.0f;
+            GLOBAL_KLUD_TIMER += GLOBAL_KLUD_TIMER_ROZOSTUP / 2.0f;
         }
         
 
@@ -681,7 +681,7 @@ public partial class GameEngine : MonoBehaviour {
             // For example, with honey_count 3 the period is 60; with honey_count 1 it is 100000,
             // so spawns are effectively rare. If the timer never lands on an exact multiple,
             // nothing spawns.
-            if ((ALL.timer % (20 * frequentnost)) == 0.0f)
+            if (ALL.timer % (20 * frequentnost) == 0.0f)
             {
                 // Range with ints excludes the upper bound, so this yields 1 to 4 spawns per
                 // trigger.
@@ -707,7 +707,7 @@ public partial class GameEngine : MonoBehaviour {
                     // The radius is 10 to about 15 units from WORLD, since 200..299 is divided by
                     // 20. The two Range calls are independent, so x and y can use different radii.
                     // z is between -16.4 and -14.4.
-                    obj.transform.position = GameObject.Find("WORLD").transform.position + newVector3(Mathf.Sin(uhol) * UnityEngine.Random.Range(200, 300) / 20.0f, Mathf.Cos(uhol) * UnityEngine.Random.Range(200, 300) / 20.0f, -14.4f - (UnityEngine.Random.Range(0.0f, 2.0f)));
+                    obj.transform.position = GameObject.Find("WORLD").transform.position + newVector3(Mathf.Sin(uhol) * UnityEngine.Random.Range(200, 300) / 20.0f, Mathf.Cos(uhol) * UnityEngine.Random.Range(200, 300) / 20.0f, -14.4f - UnityEngine.Random.Range(0.0f, 2.0f));
                 }
             }
 

@@ -355,8 +355,8 @@ public class QUEST_MANAGER : MonoBehaviour {
         // and y = -1.45.
         ALL.pom_obj = (GameObject)Instantiate(item_in_next_level);
         ALL.pom_obj.transform.parent = GameObject.Find("LEVELUP_WINDOW").transform.Find("okno").transform;
-        ALL.pom_obj.transform.localPosition = ALL.newVector3((-0.9f + (anim_id_index % 3) * 1.5f),
-                                                             (0.4f - (anim_id_index / 3) * 1.85f),
+        ALL.pom_obj.transform.localPosition = ALL.newVector3(-0.9f + (anim_id_index % 3) * 1.5f,
+                                                             0.4f - (anim_id_index / 3) * 1.85f,
                                                              -0.2f);
         // VYPLNIM INFO PRISLUŠNÉ ITEM KARTU
         ALL.pom_obj.transform.Find("name").GetComponent<TextMesh>().text = BM_MANAGER.new_leveluped_bazzar_itemlist[anim_id_index].Split(',')[0];
