@@ -13,7 +13,6 @@ public class MANAZER_KLUDU : MonoBehaviour //co sa udeje na zaklade toho ako je 
 
     void Awake()
     {
-       ;
     }
     List<string> zoznam = new List<string>();
     public GameObject[] tutorial_prefaby;
@@ -108,6 +107,4 @@ public class MANAZER_KLUDU : MonoBehaviour //co sa udeje na zaklade toho ako je 
             }
         }
     }
-
-    static Dictionary<string, int> ac = new Dictionary<string, int>();
 }

@@ -320,8 +320,7 @@ public class QUEST_MANAGER : MonoBehaviour {
     public void fx_anim_newly_unlocked_items()
     {
         // Removes cards left over from a previous level-up before new ones are spawned.
-        GameObject[] newIdsEn = GameObject.FindGameObjectsWithTag("unlocked_itemy_in_new_level");
-        foreach (GameObject elem in newIdsEn)
+        foreach (GameObject elem in GameObject.FindGameObjectsWithTag("unlocked_itemy_in_new_level"))
         {
             Destroy(elem);
         }
