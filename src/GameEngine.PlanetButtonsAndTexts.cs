@@ -40,9 +40,9 @@ public partial class GameEngine : MonoBehaviour
 				GameObject.Find("button_world_choose_" + j).GetComponent<scale_by_state>().state = 1;
 				GameObject.Find("button_world_choose_" + j).transform.Find("B1").GetComponent<SpriteRenderer>().enabled = true;
 				GameObject.Find("button_world_choose_" + j).transform.Find("B2").GetComponent<SpriteRenderer>().enabled = true;
-				Color white2 = Color.white;
-				white2.a = 0f;
-				GameObject.Find("button_world_choose_" + j).transform.Find("B2").GetComponent<SpriteRenderer>().color = white2;
+				Color white = Color.white;
+				white.a = 0f;
+				GameObject.Find("button_world_choose_" + j).transform.Find("B2").GetComponent<SpriteRenderer>().color = white;
 				GameObject.Find("button_world_choose_" + j).GetComponent<Pulzovanie3>().enabled = true;
 				GameObject.Find("button_world_choose_" + j).GetComponent<SphereCollider>().enabled = true;
 			}
@@ -65,9 +65,9 @@ public partial class GameEngine : MonoBehaviour
 					GameObject.Find("button_world_choose_" + k).GetComponent<scale_by_state>().state = 1;
 					GameObject.Find("button_world_choose_" + k).transform.Find("B1").GetComponent<SpriteRenderer>().enabled = true;
 					GameObject.Find("button_world_choose_" + k).transform.Find("B2").GetComponent<SpriteRenderer>().enabled = true;
-					Color white3 = Color.white;
-					white3.a = 0f;
-					GameObject.Find("button_world_choose_" + k).transform.Find("B2").GetComponent<SpriteRenderer>().color = white3;
+					Color white = Color.white;
+					white.a = 0f;
+					GameObject.Find("button_world_choose_" + k).transform.Find("B2").GetComponent<SpriteRenderer>().color = white;
 					GameObject.Find("button_world_choose_" + k).GetComponent<Pulzovanie3>().enabled = true;
 					GameObject.Find("button_world_choose_" + k).GetComponent<SphereCollider>().enabled = true;
 					z = GameObject.Find("button_world_choose_" + k).transform.position.z;
@@ -111,9 +111,9 @@ public partial class GameEngine : MonoBehaviour
 					GameObject.Find("button_world_choose_" + l).GetComponent<scale_by_state>().state = 1;
 					GameObject.Find("button_world_choose_" + l).transform.Find("B1").GetComponent<SpriteRenderer>().enabled = true;
 					GameObject.Find("button_world_choose_" + l).transform.Find("B2").GetComponent<SpriteRenderer>().enabled = true;
-					Color white4 = Color.white;
-					white4.a = 0f;
-					GameObject.Find("button_world_choose_" + l).transform.Find("B2").GetComponent<SpriteRenderer>().color = white4;
+					Color white = Color.white;
+					white.a = 0f;
+					GameObject.Find("button_world_choose_" + l).transform.Find("B2").GetComponent<SpriteRenderer>().color = white;
 					GameObject.Find("button_world_choose_" + l).GetComponent<Pulzovanie3>().enabled = true;
 					GameObject.Find("button_world_choose_" + l).GetComponent<SphereCollider>().enabled = true;
 				}
@@ -138,9 +138,9 @@ public partial class GameEngine : MonoBehaviour
 					GameObject.Find("button_world_choose_" + m).GetComponent<scale_by_state>().state = 1;
 					GameObject.Find("button_world_choose_" + m).transform.Find("B1").GetComponent<SpriteRenderer>().enabled = true;
 					GameObject.Find("button_world_choose_" + m).transform.Find("B2").GetComponent<SpriteRenderer>().enabled = true;
-					Color white5 = Color.white;
-					white5.a = 0f;
-					GameObject.Find("button_world_choose_" + m).transform.Find("B2").GetComponent<SpriteRenderer>().color = white5;
+					Color white = Color.white;
+					white.a = 0f;
+					GameObject.Find("button_world_choose_" + m).transform.Find("B2").GetComponent<SpriteRenderer>().color = white;
 					GameObject.Find("button_world_choose_" + m).GetComponent<Pulzovanie3>().enabled = true;
 					GameObject.Find("button_world_choose_" + m).GetComponent<SphereCollider>().enabled = true;
 				}
@@ -236,9 +236,9 @@ public partial class GameEngine : MonoBehaviour
 		print("prebiehajuci_event [" + prebiehajuci_event + "]");
 		// The event prefab index is the text after the 't' in prebiehajuci_event, so "event2"
 		// loads WORLD_eventy[2]; a name without a 't' followed by digits throws here.
-		GameObject gameObject = (GameObject)Object.Instantiate(WORLD_eventy[int.Parse(prebiehajuci_event.Split('t')[1])], ALL.newVector3(0f, 0f, 0f), default(Quaternion));
-		gameObject.transform.parent = Camera.main.transform;
-		gameObject.transform.localPosition = ALL.newVector3(0f, 0f, 200f);
+		GameObject event_objekt = (GameObject)Instantiate(WORLD_eventy[int.Parse(prebiehajuci_event.Split('t')[1])], ALL.newVector3(0f, 0f, 0f), default(Quaternion));
+		event_objekt.transform.parent = Camera.main.transform;
+		event_objekt.transform.localPosition = ALL.newVector3(0f, 0f, 200f);
 		if (prebiehajuci_event == "event0")
 		{
 			create_microEVENT("oblaky24_harder");
@@ -298,11 +298,11 @@ public partial class GameEngine : MonoBehaviour
 		BM_MANAGER.NEW_ITEM_IN_RIGHT_SHOP |= ALL.BM_MANAGER_LINK.novy_bazzar_item_prisiel();
 		if (BM_MANAGER.NEW_ITEM_IN_MIDDLE_SHOP)
 		{
-			GameObject.Find("button_koleso").GetComponent<Button>().set_blikanie(_blikat: true);
+			GameObject.Find("button_koleso").GetComponent<Button>().set_blikanie(true);
 		}
 		else
 		{
-			GameObject.Find("button_koleso").GetComponent<Button>().set_blikanie(_blikat: false);
+			GameObject.Find("button_koleso").GetComponent<Button>().set_blikanie(false);
 		}
 		if (BM_MANAGER.NEW_ITEM_IN_LEFT_SHOP)
 		{
@@ -356,7 +356,7 @@ public partial class GameEngine : MonoBehaviour
 	public void FX_TEXT(string txt)
 	{
 		// FX texts spawn a new clickFX copy each call and keep only the latest in cfx.
-		cfx = Object.Instantiate(clickFX);
+		cfx = Instantiate(clickFX);
 		cfx.transform.position = GameObject.Find("button_ball").transform.position + newVector3(0f, 0f, -0.3f);
 		cfx.GetComponent<TextMesh>().text = txt;
 		cfx.transform.localScale *= 0.23f;
@@ -364,7 +364,7 @@ public partial class GameEngine : MonoBehaviour
 
 	public void FX_TEXT_madball(Vector3 pos)
 	{
-		cfx = Object.Instantiate(clickFX);
+		cfx = Instantiate(clickFX);
 		cfx.transform.position = pos + newVector3(0f, 0f, -0.3f);
 		switch (Random.Range(0, 5))
 		{
@@ -391,7 +391,7 @@ public partial class GameEngine : MonoBehaviour
 
 	public void FX_TEXT_tentacle(Vector3 pos)
 	{
-		cfx = Object.Instantiate(clickFX);
+		cfx = Instantiate(clickFX);
 		cfx.transform.position = pos + newVector3(0f, 0f, -0.3f);
 		switch (Random.Range(0, 5))
 		{
@@ -420,7 +420,7 @@ public partial class GameEngine : MonoBehaviour
 		// ignore_UpAndFade_pocet is true only while this instance is set up and reset before
 		// returning.
 		ignore_UpAndFade_pocet = true;
-		cfx = Object.Instantiate(clickFX);
+		cfx = Instantiate(clickFX);
 		cfx.transform.position = Camera.main.transform.position + newVector3(0f, 3.5f, 24.3f);
 		cfx.GetComponent<TextMesh>().text = txt;
 		cfx.GetComponent<UpAndFade>().move_up = 0.0032f;
@@ -434,7 +434,7 @@ public partial class GameEngine : MonoBehaviour
 	public void FX_TEXT_ADV_MEDZI(string txt, Vector3 vec)
 	{
 		ignore_UpAndFade_pocet = true;
-		cfx = Object.Instantiate(clickFX);
+		cfx = Instantiate(clickFX);
 		cfx.transform.position = vec + newVector3(0f, 0f, -24f);
 		cfx.GetComponent<TextMesh>().text = txt;
 		cfx.GetComponent<UpAndFade>().move_up = 0.0028f;
@@ -447,7 +447,7 @@ public partial class GameEngine : MonoBehaviour
 	public void FX_TEXT_ADV_VPREDU(string txt, Vector3 vec)
 	{
 		ignore_UpAndFade_pocet = true;
-		cfx = Object.Instantiate(clickFX);
+		cfx = Instantiate(clickFX);
 		// Subtracting vec.z puts the text at world z -64 whatever the input depth.
 		cfx.transform.position = vec + newVector3(0f, 0f, -64f - vec.z);
 		cfx.transform.parent = ALL.WORLD_LINK;
@@ -461,7 +461,7 @@ public partial class GameEngine : MonoBehaviour
 
 	public void SHOW_TEXT(Vector3 pos, bool madball, float hodnota)
 	{
-		cfx = Object.Instantiate(clickFX);
+		cfx = Instantiate(clickFX);
 		cfx.transform.position = pos + newVector3(0f, 0f, -80f);
 		cfx.transform.localScale = Vector3.one * 0.02f;
 		cfx.GetComponent<TextMesh>().text = "+" + hodnota;

@@ -38,9 +38,9 @@ public partial class GameEngine : MonoBehaviour {
 		// An odd count is padded to even so the last row is never half empty, e.g. 5 entries give
 		// 6 slots, and slot 5 becomes the blank filler.
 		int potrebne_itemov = current_shoplist.Count;
-		bool je_to_divne = false;
+		bool je_to_neparne = false;
 		if (potrebne_itemov % 2 == 1) {
-			je_to_divne = true;
+			je_to_neparne = true;
 			potrebne_itemov += 1;
 		}
 
@@ -90,7 +90,7 @@ public partial class GameEngine : MonoBehaviour {
 			
 			
 			/// vytvaranie buy itemu pre EMPTY bazzar item
-			if (j == potrebne_itemov - 1 && je_to_divne) {
+			if (j == potrebne_itemov - 1 && je_to_neparne) {
 				
 				// This branch runs only for the padding slot added when the count was odd. It
 				// clears all text, shows bazzar_empty_item, and disables buying and the expiry
@@ -98,7 +98,7 @@ public partial class GameEngine : MonoBehaviour {
 				obj.transform.Find("item_name").GetComponent<TextMesh>().text = string.Empty;
 				obj.transform.Find("item_name2").GetComponent<TextMesh>().text = string.Empty;	
 
-				obj.transform.Find("bg").GetComponent<SpriteRenderer>().sprite = this.bazzar_empty_item;
+				obj.transform.Find("bg").GetComponent<SpriteRenderer>().sprite = bazzar_empty_item;
 				obj.transform.Find("item").transform.Find("item_inside").GetComponent<SpriteRenderer>().sprite = null;
 				
 				obj.transform.Find("item_expiration").GetComponent<TextMesh>().text = string.Empty;		
@@ -171,7 +171,7 @@ public partial class GameEngine : MonoBehaviour {
 
 				// The index is the element index of the first character of field 1 plus six per
 				// offset, e.g. element index 2 with offset 1 reads WORLD_bazzar_pozadia[8].
-				obj.transform.Find("bg").GetComponent<SpriteRenderer>().sprite = this.WORLD_bazzar_pozadia[premen_element_na_index(pom_stringlist[1][0]) + (6 * world_offset)]; // nastavenie pozadia podla ceny daneho itemu				
+				obj.transform.Find("bg").GetComponent<SpriteRenderer>().sprite = WORLD_bazzar_pozadia[premen_element_na_index(pom_stringlist[1][0]) + (6 * world_offset)]; // nastavenie pozadia podla ceny daneho itemu				
 				obj.transform.Find("item_name").GetComponent<TextMesh>().text = pom_stringlist[0];
 				obj.transform.Find("item_name2").GetComponent<TextMesh>().text = obj.transform.Find("item_name").GetComponent<TextMesh>().text;
 
@@ -187,8 +187,8 @@ public partial class GameEngine : MonoBehaviour {
 				if (GameEngine.SCORE < int.Parse(pom_stringlist[5])) {
 					// If the player's SCORE is below the coin price, both buy-button sprites are
 					// swapped for the purchace_bazzar_item_with_dia pair.
-					obj.transform.Find("button_buy").transform.Find("B1").GetComponent<SpriteRenderer>().sprite = this.purchace_bazzar_item_with_dia1;
-					obj.transform.Find("button_buy").transform.Find("B2").GetComponent<SpriteRenderer>().sprite = this.purchace_bazzar_item_with_dia2;
+					obj.transform.Find("button_buy").transform.Find("B1").GetComponent<SpriteRenderer>().sprite = purchace_bazzar_item_with_dia1;
+					obj.transform.Find("button_buy").transform.Find("B2").GetComponent<SpriteRenderer>().sprite = purchace_bazzar_item_with_dia2;
 				}
 				else {
 					// An affordable item gets the prefab's pair back, which a pooled object may have
@@ -259,7 +259,7 @@ public partial class GameEngine : MonoBehaviour {
 					obj.transform.Find("item_cost").GetComponent<TextMesh>().color = (Color.yellow + Color.red * 2) / 3;
 					obj.transform.Find("item_cost2").GetComponent<TextMesh>().text = string.Empty;
 
-					obj.transform.Find("coin").GetComponent<SpriteRenderer>().sprite = this.shop_item_elements_list[6 + premen_element_na_index(pom_stringlist[1][0])];
+					obj.transform.Find("coin").GetComponent<SpriteRenderer>().sprite = shop_item_elements_list[6 + premen_element_na_index(pom_stringlist[1][0])];
 				}
 
 
@@ -423,25 +423,25 @@ public partial class GameEngine : MonoBehaviour {
 			}
 			
 			int pocet_elementov = 0;
-			int pocitadlo_pociatku;
+			int pocet;
 
 			for (int k = 0; k < 6; k++) {
 				// The occurrences of each of the six characters are counted as Split parts minus
 				// one, e.g. a string holding the character twice splits into three parts, giving
 				// 2.
-				pocitadlo_pociatku = pom_stringlist[1].Split(elementy_znaky[k]).Length - 1;
-				if (pocitadlo_pociatku > 0) {
+				pocet = pom_stringlist[1].Split(elementy_znaky[k]).Length - 1;
+				if (pocet > 0) {
 					
 					// Found elements fill slots in elementy_znaky order with no gaps, because
 					// pocet_elementov only advances when a count is positive.
 					obj.transform.Find("elementy_" + pocet_elementov).GetComponent<SpriteRenderer>().sprite = shop_item_elements_list[k];
 					obj.transform.Find("elementy_" + pocet_elementov + "_txt").GetComponent<TextMesh>().color = ALL.element_text_colors[k];
-					obj.transform.Find("elementy_" + pocet_elementov + "_txt").GetComponent<TextMesh>().text = string.Empty + pocitadlo_pociatku;
+					obj.transform.Find("elementy_" + pocet_elementov + "_txt").GetComponent<TextMesh>().text = string.Empty + pocet;
 					
 					if (pocet_elementov == 0) {
 						// The background follows the first element found. If none is found, the
 						// old sprite stays.
-						obj.transform.Find("bg").GetComponent<SpriteRenderer>().sprite = this.shop_item_bg_list[k];
+						obj.transform.Find("bg").GetComponent<SpriteRenderer>().sprite = shop_item_bg_list[k];
 					}
 
 					pocet_elementov += 1;

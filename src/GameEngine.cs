@@ -6,7 +6,7 @@ using UnityEngine.Advertisements;
 
 
 
-            public partial class GameEngine : MonoBehaviour {
+public partial class GameEngine : MonoBehaviour {
 
     //---------------------------------skore
     public static int SCORE;
@@ -573,9 +573,9 @@ using UnityEngine.Advertisements;
         // Adds only half a gap, and only when the timer is below half a gap. Repeated calls never
         // push it above the ROZOSTUP value this way. For example, with ROZOSTUP 4 and timer 1, the
         // timer becomes 3; with timer 2.5 it stays 2.5.
-        if (GLOBAL_KLUD_TIMER < (GLOBAL_KLUD_TIMER_ROZOSTUP) / 2.0f)
+        if (GLOBAL_KLUD_TIMER < GLOBAL_KLUD_TIMER_ROZOSTUP / 2.0f)
         {
-            GLOBAL_KLUD_TIMER += (GLOBAL_KLUD_TIMER_ROZOSTUP) / 2.0f;
+            GLOBAL_KLUD_TIMER += GLOBAL_KLUD_TIMER_ROZOSTUP / 2.0f;
         }
         
 
@@ -681,7 +681,7 @@ using UnityEngine.Advertisements;
             // For example, with honey_count 3 the period is 60; with honey_count 1 it is 100000,
             // so spawns are effectively rare. If the timer never lands on an exact multiple,
             // nothing spawns.
-            if ((ALL.timer % (20 * frequentnost)) == 0.0f)
+            if (ALL.timer % (20 * frequentnost) == 0.0f)
             {
                 // Range with ints excludes the upper bound, so this yields 1 to 4 spawns per
                 // trigger.
@@ -707,7 +707,7 @@ using UnityEngine.Advertisements;
                     // The radius is 10 to about 15 units from WORLD, since 200..299 is divided by
                     // 20. The two Range calls are independent, so x and y can use different radii.
                     // z is between -16.4 and -14.4.
-                    obj.transform.position = GameObject.Find("WORLD").transform.position + newVector3(Mathf.Sin(uhol) * UnityEngine.Random.Range(200, 300) / 20.0f, Mathf.Cos(uhol) * UnityEngine.Random.Range(200, 300) / 20.0f, -14.4f - (UnityEngine.Random.Range(0.0f, 2.0f)));
+                    obj.transform.position = GameObject.Find("WORLD").transform.position + newVector3(Mathf.Sin(uhol) * UnityEngine.Random.Range(200, 300) / 20.0f, Mathf.Cos(uhol) * UnityEngine.Random.Range(200, 300) / 20.0f, -14.4f - UnityEngine.Random.Range(0.0f, 2.0f));
                 }
             }
 
@@ -1094,18 +1094,18 @@ using UnityEngine.Advertisements;
             PlayerPrefs.SetString("PLAYER_NAME", "full");
 
             PlayerPrefs.SetString("nebula_way_unlocked_0", "");
-             PlayerPrefs.SetString("nebula_way_unlocked_11", "");
-               PlayerPrefs.SetString("nebula_way_unlocked_12", "");
-                 PlayerPrefs.SetString("nebula_way_unlocked_21", "");
-                   PlayerPrefs.SetString("nebula_way_unlocked_22", "");
-                     PlayerPrefs.SetString("nebula_way_unlocked_23", "");
-                       PlayerPrefs.SetString("nebula_way_unlocked_31", "");
-                         PlayerPrefs.SetString("nebula_way_unlocked_32", "");
-                           PlayerPrefs.SetString("nebula_way_unlocked_41", "");
-                             PlayerPrefs.SetString("nebula_way_unlocked_42", "");
-                               PlayerPrefs.SetString("nebula_way_unlocked_51", "");
-                                 PlayerPrefs.SetString("nebula_way_unlocked_52", "");
-                                   PlayerPrefs.SetString("nebula_way_unlocked_53", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_11", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_12", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_21", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_22", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_23", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_31", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_32", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_41", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_42", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_51", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_52", "");
+            PlayerPrefs.SetString("nebula_way_unlocked_53", "");
 
 
 

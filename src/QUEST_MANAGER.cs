@@ -301,7 +301,7 @@ public class QUEST_MANAGER : MonoBehaviour {
     /// </summary>
     public static void resize1(Transform o){
 
-         ALL.pom_int5 = o.GetComponent<TextMesh>().text.Length;
+        ALL.pom_int5 = o.GetComponent<TextMesh>().text.Length;
         o.GetComponent<TextMesh>().fontSize = 150 - Mathf.Max(0, ALL.pom_int5 - 20) * 6; // 20 znakov je dokázané 150, od 21 znaku sa znižuje o 6
     }
 
@@ -320,10 +320,9 @@ public class QUEST_MANAGER : MonoBehaviour {
     public void fx_anim_newly_unlocked_items()
     {
         // Removes cards left over from a previous level-up before new ones are spawned.
-        GameObject[] newIdsEn = GameObject.FindGameObjectsWithTag("unlocked_itemy_in_new_level");
-        foreach (GameObject elem in newIdsEn)
+        foreach (GameObject elem in GameObject.FindGameObjectsWithTag("unlocked_itemy_in_new_level"))
         {
-            GameObject.Destroy(elem);
+            Destroy(elem);
         }
         // This must run before the loop, which reads new_leveluped_bazzar_itemlist.Count.
         BM_MANAGER.new_items_after_levelup();
@@ -353,10 +352,10 @@ public class QUEST_MANAGER : MonoBehaviour {
         print("item_fx_spawner" + anim_id_index);
         // Cards are laid out three per row. Example: index 4 gives column 1 and row 1, so x = 0.6
         // and y = -1.45.
-        ALL.pom_obj = (GameObject)GameObject.Instantiate(item_in_next_level);
+        ALL.pom_obj = (GameObject)Instantiate(item_in_next_level);
         ALL.pom_obj.transform.parent = GameObject.Find("LEVELUP_WINDOW").transform.Find("okno").transform;
-        ALL.pom_obj.transform.localPosition = ALL.newVector3((-0.9f + (anim_id_index % 3) * 1.5f),
-                                                             (0.4f - (anim_id_index / 3) * 1.85f),
+        ALL.pom_obj.transform.localPosition = ALL.newVector3(-0.9f + (anim_id_index % 3) * 1.5f,
+                                                             0.4f - (anim_id_index / 3) * 1.85f,
                                                              -0.2f);
         // VYPLNIM INFO PRISLUŠNÉ ITEM KARTU
         ALL.pom_obj.transform.Find("name").GetComponent<TextMesh>().text = BM_MANAGER.new_leveluped_bazzar_itemlist[anim_id_index].Split(',')[0];
