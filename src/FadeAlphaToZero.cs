@@ -10,7 +10,7 @@ public class FadeAlphaToZero : MonoBehaviour
 
 	public Color farba;
 
-	public float time_max = (20);
+	public float time_max = 20;
 	float time = -1;
 
 	void Start()

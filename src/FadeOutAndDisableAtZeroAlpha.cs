@@ -11,7 +11,7 @@ public class FadeOutAndDisableAtZeroAlpha : MonoBehaviour
 
 	Color farba;
 
-	public float time_max = (60);
+	public float time_max = 60;
 	public float time = -1;
 
 	void Start()

@@ -12,8 +12,8 @@ public class FadeOut_SPECIAL_GENERIC : MonoBehaviour
 	List<TextMesh> tm;
 	Color farba;
 
-	public float fade_in_time_max = (60);
-	public float fade_out_time_max = (60);
+	public float fade_in_time_max = 60;
+	public float fade_out_time_max = 60;
 	float time = -1;
 
 	int FADE_TYPE;

@@ -7,7 +7,7 @@ public class FadeOut_special_for_offline_production_reward : MonoBehaviour
 	
 	Color farba;
 	
-	public float time_max = (60);
+	public float time_max = 60;
 	float time = -1;
 	
 	void Start()

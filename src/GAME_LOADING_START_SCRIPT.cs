@@ -35,7 +35,7 @@ public class GAME_LOADING_START_SCRIPT : MonoBehaviour
 
 
 		// The 0.09 offset raises the progress value, so a raw 0.9 shows as 99%.
-		perc = m_async.progress + (0.09f);
+		perc = m_async.progress + 0.09f;
 
 		// Below 15% the bar, background and text stay hidden.
 		if(perc * 100 < 15)

@@ -130,7 +130,7 @@ public class TWEENER : MonoBehaviour
 		// arcs out before it flies in.
 		if(ignore_hybnost==false)
 		{
-            hybnost = (ALL.newVector3(UnityEngine.Random.Range(-5f, 5f), UnityEngine.Random.Range(-5f, 5f), 0)) * 0.02f*multiply_hybnost;
+            hybnost = ALL.newVector3(UnityEngine.Random.Range(-5f, 5f), UnityEngine.Random.Range(-5f, 5f), 0) * 0.02f*multiply_hybnost;
 			// With multiply_hybnost 1 the push-back is 0.1 to 0.3 units per step.
 			hybnost -= (pos - transform.position).normalized * 0.2f * UnityEngine.Random.Range(50f, 150f) / 100*multiply_hybnost;
 		}
@@ -172,7 +172,7 @@ public class TWEENER : MonoBehaviour
                 }
             }
 
-            transform.position += ((-transform.position + list_of_pos[state]).normalized) * fff;
+            transform.position += (-transform.position + list_of_pos[state]).normalized * fff;
 
             if (Vector2.Distance(transform.position,list_of_pos[state])<0.05f)
 			{

@@ -68,7 +68,7 @@ public class goToFX : MonoBehaviour {
 
 						}
 						// Between 50 and 75 percent nothing eases, so the effect holds still.
-						if((timer/timer_max) < 0.5f ){
+						if(timer/timer_max < 0.5f ){
 							
 							col = (sr.color*(1*speed) + Color.white)/(1+speed);
 							col.a+=0.01f; if(col.a > max_alpha) {col.a = max_alpha;}
@@ -80,7 +80,7 @@ public class goToFX : MonoBehaviour {
 							if(goto_exponential){transform.localPosition = (transform.localPosition*(1*speed) + ( defaultPos + addPos/2 ) )/(1+speed);}
 
 
-                        } else if ((timer/timer_max) > 0.75f ){
+                        } else if (timer/timer_max > 0.75f ){
 							col = (sr.color*(1*speed) + ALL.COLOR_WHITE_EMPTY)/(1+speed);
 							col.a-=0.01f;
 							sr.color = col;
