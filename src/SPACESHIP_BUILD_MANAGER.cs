@@ -40,7 +40,7 @@ public class SPACESHIP_BUILD_MANAGER : MonoBehaviour {
 				Physics.Raycast (ALL.pom_ray, out ALL.pom_hit);
 				if (ALL.pom_hit.collider != null)
 					print (ALL.pom_hit.collider.gameObject);
-				if (ALL.pom_hit.collider != null && (ALL.pom_hit.collider.gameObject == GameObject.Find ("ALL_SPACESHIP_WINDOW").gameObject)) {
+				if (ALL.pom_hit.collider != null && (ALL.pom_hit.collider.gameObject == GameObject.Find ("ALL_SPACESHIP_WINDOW"))) {
 					GameObject.Find ("spaceship_info").transform.position = Vector3.one*1000;
 					GameObject.Find ("spaceship_info_craft").transform.position = Vector3.one*1000;	
 					referencny_bod = ALL.pom_hit.point;
@@ -62,7 +62,7 @@ public class SPACESHIP_BUILD_MANAGER : MonoBehaviour {
 			if (SystemZaznamenaniaKliknutia2.click_down_and_up_fast != Vector2.zero ) {
 				ALL.pom_ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 				Physics.Raycast (ALL.pom_ray, out ALL.pom_hit);
-				if (ALL.pom_hit.collider != null && (ALL.pom_hit.collider.gameObject == GameObject.Find ("ALL_SPACESHIP_WINDOW").gameObject)) {
+				if (ALL.pom_hit.collider != null && (ALL.pom_hit.collider.gameObject == GameObject.Find ("ALL_SPACESHIP_WINDOW"))) {
 					click_at (ALL.pom_hit.point.x, ALL.pom_hit.point.y);
 				}
 			}

@@ -35,7 +35,7 @@ public class TWEENER : MonoBehaviour
 		state = 1;
 
 		// Randomizes speed to 50%-150% of the set value, e.g. 15 becomes 7.5 to 22.5.
-		speed*=UnityEngine.Random.Range(50f,150f)/100;
+		speed*=Random.Range(50f,150f)/100;
 
 		// Parenting to the camera keeps the flight in screen space while the camera moves.
 		transform.parent = Camera.main.transform;
@@ -130,9 +130,9 @@ public class TWEENER : MonoBehaviour
 		// arcs out before it flies in.
 		if(ignore_hybnost==false)
 		{
-            hybnost = ALL.newVector3(UnityEngine.Random.Range(-5f, 5f), UnityEngine.Random.Range(-5f, 5f), 0) * 0.02f*multiply_hybnost;
+            hybnost = ALL.newVector3(Random.Range(-5f, 5f), Random.Range(-5f, 5f), 0) * 0.02f*multiply_hybnost;
 			// With multiply_hybnost 1 the push-back is 0.1 to 0.3 units per step.
-			hybnost -= (pos - transform.position).normalized * 0.2f * UnityEngine.Random.Range(50f, 150f) / 100*multiply_hybnost;
+			hybnost -= (pos - transform.position).normalized * 0.2f * Random.Range(50f, 150f) / 100*multiply_hybnost;
 		}
 				
 		list_of_pos[1] = pos;
