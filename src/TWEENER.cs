@@ -21,7 +21,7 @@ public class TWEENER : MonoBehaviour
     public bool money_dorovnanie_na_sto;
 
     Vector3 old_pos;
-    float fff = 0.1f;
+    float step_size = 0.1f;
     GameObject target;
     public int element_increase_one_index = -1;
     public int upgrade_increase_one_index = -1;
@@ -153,10 +153,10 @@ public class TWEENER : MonoBehaviour
 			hybnost *= 0.98f;
 			
 			// Step size grows from 0.1 by 0.001 per step and caps at 0.25 after 150 steps.
-			fff += 0.001f;
-            if (fff > 0.25f)
+			step_size += 0.001f;
+            if (step_size > 0.25f)
             {
-                fff = 0.25f;
+                step_size = 0.25f;
                 max_speed_was_reached = true;
             }
 
@@ -164,15 +164,15 @@ public class TWEENER : MonoBehaviour
             // 0.05, so it cannot overshoot past the 0.05 arrival radius forever.
             if (Vector2.Distance(transform.position, list_of_pos[state]) < 2.5f && max_speed_was_reached)
             {
-                fff *= 0.9f;
+                step_size *= 0.9f;
 
-                if (fff < 0.05f)
+                if (step_size < 0.05f)
                 {
-                    fff = 0.05f;
+                    step_size = 0.05f;
                 }
             }
 
-            transform.position += (-transform.position + list_of_pos[state]).normalized * fff;
+            transform.position += (-transform.position + list_of_pos[state]).normalized * step_size;
 
             if (Vector2.Distance(transform.position,list_of_pos[state])<0.05f)
 			{
@@ -226,8 +226,8 @@ public class TWEENER : MonoBehaviour
                         {
                             print("nedokoncene");
                             // The sprite index is shifted to zero-based for the upgrade key.
-                            int upgrade_1_4 = GameEngine.premen_upgrade_sprite_index(GetComponent<SpriteRenderer>().sprite)-1;
-                            PlayerPrefs.SetInt("player_UPGRADES_" + upgrade_1_4, PlayerPrefs.GetInt("player_UPGRADES_" + upgrade_1_4) + 1);
+                            int upgrade_index = GameEngine.premen_upgrade_sprite_index(GetComponent<SpriteRenderer>().sprite)-1;
+                            PlayerPrefs.SetInt("player_UPGRADES_" + upgrade_index, PlayerPrefs.GetInt("player_UPGRADES_" + upgrade_index) + 1);
                             ALL.WORLD_MANAGER_LINK.visual_update_STORED_UPGRADES_INFO();
                             Instantiate(ALL.GAMEENGINE_LINK.reward_FX_optimized, target.transform.position - ALL.newVector3(0, 0, 10), new Quaternion());
                         }
@@ -247,17 +247,17 @@ public class TWEENER : MonoBehaviour
                         if (max_alpha_this_target)
                         {
                             target.GetComponent<SpriteRenderer>().color = Color.white;
-                            bool ss = false;
+                            bool is_upgrade_icon = false;
                             {
                                 for(int i=0;i<FindObjectOfType<GameEngine>().upgrade_icon_list.Length;i++)
                                 {
                                     if (GameObject.Find(target.transform.parent.name).transform.Find("element_" + (int.Parse(target.name.Split('_')[1]) + 1)).GetComponent<SpriteRenderer>().sprite == FindObjectOfType<GameEngine>().upgrade_icon_list[i]) 
                                     {
-                                        ss = true;
+                                        is_upgrade_icon = true;
                                     }
                                 }
                             }
-                            if (ss==false)
+                            if (is_upgrade_icon==false)
                             {
 							    GameObject.Find(target.transform.parent.name).transform.Find("element_" + (int.Parse(target.name.Split('_')[1]) + 1)).GetComponent<SpriteRenderer>().color = Color.white;
                             }
