@@ -145,47 +145,48 @@ public class SPACESHIP_BUILD_MANAGER : MonoBehaviour {
 	}//click_at3
 
 	/// <summary>
-	/// Colours each ship part and enables its craft button. pom marks a part as built; once part 1
-	/// holds an element, ALL.pom_bool goes false and the buttons of later built parts are hidden.
+	/// Colours each ship part and enables its craft button. nedokonceny marks a part that still needs
+	/// elements; once part 1 needs one, ALL.pom_bool goes false and every later part shows as
+	/// unfinished, its button hidden.
 	/// </summary>
 	public static void visualize_ship(GameObject o) {
-		int cislo = 0;
-		bool pom = false;
-		bool moje_cislo_hrac = false;
+		int nedokoncenych = 0;
+		bool nedokonceny = false;
+		bool tlacidlo_aktivne = false;
 		ALL.pom_bool = true;
 
 		for (int i = 0; i < nazvy_ship_parts.Length; i++) {
 			
 			ALL.pom_string = PlayerPrefs.GetString (nazvy_ship_parts [i]);
-			// Part 0 always takes the unbuilt branch while ALL.pom_bool is still true, whatever
+			// Part 0 always takes the finished branch while ALL.pom_bool is still true, whatever
 			// its string holds.
 			if (ALL.pom_bool == true && (i == 0 || ALL.je_v_stringu_nejaky_element (ALL.pom_string) == false)) {
 				print ("XY ");
-				pom = false;
-				moje_cislo_hrac = true;
+				nedokonceny = false;
+				tlacidlo_aktivne = true;
 				if (i == 0) {
-					moje_cislo_hrac = false;
+					tlacidlo_aktivne = false;
 				}
 			} else {
-				pom = true;
+				nedokonceny = true;
 				if (ALL.pom_bool == false) {
-					moje_cislo_hrac = false;
+					tlacidlo_aktivne = false;
 				} else {
-					moje_cislo_hrac = true;
+					tlacidlo_aktivne = true;
 				}
 				if (i == 1 && ALL.je_v_stringu_nejaky_element (ALL.pom_string) == true) {
 					ALL.pom_bool = false;
-					moje_cislo_hrac = true;
+					tlacidlo_aktivne = true;
 				}
 			}
 
-			if (!pom) {
+			if (!nedokonceny) {
 				
 				o.transform.Find(nazvy_ship_parts [i]).GetComponent<SpriteRenderer> ().material = ALL.SPACESHIP_BUILD_MANAGER_LINK.material_A;
 				o.transform.Find(nazvy_ship_parts [i]).GetComponent<SpriteRenderer> ().color = Color.white;
 				o.transform.Find(nazvy_ship_parts [i]).transform.Find ("ship_craft_button").GetComponent<SpriteRenderer> ().color = ALL.COLOR_WHITE_EMPTY;
 			} else {
-				cislo++;
+				nedokoncenych++;
 				o.transform.Find(nazvy_ship_parts [i ]).GetComponent<SpriteRenderer> ().material = ALL.SPACESHIP_BUILD_MANAGER_LINK.material_B; 
 				o.transform.Find(nazvy_ship_parts [i]).GetComponent<SpriteRenderer> ().color = (ALL.COLOR_WHITE_EMPTY + Color.cyan) / 2;
 				print ("TU BUDE KONTROLA KED BUDU NA HRACOVU LOD UTOCIT PIRATI,NEZABUDNUT");
@@ -195,7 +196,7 @@ public class SPACESHIP_BUILD_MANAGER : MonoBehaviour {
 					o.transform.Find(nazvy_ship_parts [i]).transform.Find ("ship_craft_button").GetComponent<SpriteRenderer> ().color = Color.white;
 				}
 			}
-			if (moje_cislo_hrac) {
+			if (tlacidlo_aktivne) {
 				o.transform.Find(nazvy_ship_parts [i]).transform.Find ("ship_craft_button").GetComponent<Button> ().enabled = true;
 				o.transform.Find(nazvy_ship_parts [i]).transform.Find ("ship_craft_button").GetComponent<SphereCollider> ().enabled = true;
 				o.transform.Find(nazvy_ship_parts [i]).transform.Find ("ship_craft_button").GetComponent<SpriteRenderer> ().enabled = true;
@@ -206,8 +207,8 @@ public class SPACESHIP_BUILD_MANAGER : MonoBehaviour {
 			}
 		}
 
-		// Nebula travel unlocks only when no part took the built branch.
-		if (cislo == 0) {
+		// Nebula travel unlocks only when no part is unfinished.
+		if (nedokoncenych == 0) {
 			PlayerPrefs.SetInt ("button_nebula_travel_unlocked",1);
 		} else {
 			PlayerPrefs.SetInt ("button_nebula_travel_unlocked",0);
