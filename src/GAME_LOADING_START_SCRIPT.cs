@@ -18,9 +18,9 @@ public class GAME_LOADING_START_SCRIPT : MonoBehaviour
 	/// <summary>
 	/// Activation is held off at first so the scene does not switch as soon as it is loaded.
 	/// </summary>
-	IEnumerator LoadScene(int sceneName)
+	IEnumerator LoadScene(int sceneIndex)
 	{
-		m_async = Application.LoadLevelAsync(sceneName);
+		m_async = Application.LoadLevelAsync(sceneIndex);
 		m_async.allowSceneActivation = false;
 		yield return m_async;
 	}

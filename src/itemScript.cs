@@ -4,7 +4,7 @@ public class itemScript : MonoBehaviour
 {
 	public bool buy_all;
 
-	public static Camera sc;
+	public static Camera shop_camera;
 	public static int unable_to_buy_timer = 0;
 	public static bool disable_itemScripty;
 
@@ -15,7 +15,7 @@ public class itemScript : MonoBehaviour
 	void Start ()
 	{
 		// The shop camera is shared by all items; whichever item starts last sets it.
-		sc = GameObject.Find ("shop_camera").GetComponent<Camera> ();
+		shop_camera = GameObject.Find ("shop_camera").GetComponent<Camera> ();
 	}
 
 
@@ -23,7 +23,7 @@ public class itemScript : MonoBehaviour
 	{
 		// Reacts only while the shop is open and a quick press-and-release was recorded.
 		if (Shop_HideShow.open && SystemZaznamenaniaKliknutia2.click_down_and_up_fast != Vector2.zero) {
-			ray = sc.ScreenPointToRay (Input.mousePosition);
+			ray = shop_camera.ScreenPointToRay (Input.mousePosition);
 			Physics.Raycast (ray, out hit);
 
 			if (hit.collider != null && hit.collider.gameObject == gameObject) {

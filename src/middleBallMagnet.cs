@@ -4,8 +4,8 @@ public class middleBallMagnet : MonoBehaviour
 {
 
 	public Vector3 pos = Vector3.zero;
-	Vector2 a;
-	Vector3 b;
+	Vector2 direction_2d;
+	Vector3 direction;
 	public bool nature;
 	private int destroy_timer = 300;
 	public bool linear_speed;
@@ -31,10 +31,10 @@ public class middleBallMagnet : MonoBehaviour
 
 			// Linear mode pulls with a constant force of 10 in x and y only, whatever the
 			// distance.
-			a = ALL.newVector2 ((pos - transform.position).x, (pos - transform.position).y).normalized;
-			b = ALL.newVector3 (a.x, a.y, 0);
+			direction_2d = ALL.newVector2 ((pos - transform.position).x, (pos - transform.position).y).normalized;
+			direction = ALL.newVector3 (direction_2d.x, direction_2d.y, 0);
 
-			GetComponent<Rigidbody> ().AddForce (inverse * b * 10);
+			GetComponent<Rigidbody> ().AddForce (inverse * direction * 10);
 		} else {
 			// Otherwise the pull grows with distance, like a spring.
 			Vector3 vector = -transform.position + pos;

@@ -8,7 +8,7 @@ public class moon_circling_around_middle : MonoBehaviour
 	SpriteRenderer sr;
 	RaycastHit hit;
 	Color c;
-	GameObject fd;
+	GameObject moon;
 	public GameObject explo;
 
 	static public int counter = 0;
@@ -16,10 +16,10 @@ public class moon_circling_around_middle : MonoBehaviour
 	void Awake()
 	{
 		// Requires a child named "moon"; without it Awake throws.
-		fd = transform.Find ("moon").gameObject;
-		sr = fd.GetComponent<SpriteRenderer>();
+		moon = transform.Find ("moon").gameObject;
+		sr = moon.GetComponent<SpriteRenderer>();
 		c = sr.color;
-		Instantiate (explo, fd.transform.position, transform.rotation);
+		Instantiate (explo, moon.transform.position, transform.rotation);
 		// The static counter goes up here and down only in explode.
 		counter++;
 	}
@@ -39,7 +39,7 @@ public class moon_circling_around_middle : MonoBehaviour
 
 	public void Kliknute()
 	{
-		Camera.main.GetComponent<GameEngine> ().SHOW_TEXT (fd.transform.position, explo!=null, .25f);
+		Camera.main.GetComponent<GameEngine> ().SHOW_TEXT (moon.transform.position, explo!=null, .25f);
 	}
 
 	void FixedUpdate()
@@ -47,7 +47,7 @@ public class moon_circling_around_middle : MonoBehaviour
 
 		gameObject.transform.Rotate(rot);
 		// The parent spins while the moon keeps a fixed upright rotation.
-		fd.transform.eulerAngles = Vector3.zero;
+		moon.transform.eulerAngles = Vector3.zero;
 
 		//odlet
 		timer++;
@@ -68,7 +68,7 @@ public class moon_circling_around_middle : MonoBehaviour
 	public void explode()
 	{
 		counter--;
-		Instantiate (explo, fd.transform.position, transform.rotation);
+		Instantiate (explo, moon.transform.position, transform.rotation);
 		DestroyImmediate (gameObject);
 	}
 
