@@ -189,8 +189,7 @@ public class TWEENER : MonoBehaviour
                         if (money_dorovnanie_na_sto)
                         {
                             money_increase = 0;
-                            TWEENER[] twenee = FindObjectsOfType<TWEENER>();
-                            foreach (TWEENER tw2 in twenee)
+                            foreach (TWEENER tw2 in FindObjectsOfType<TWEENER>())
                             {
                                 if (tw2 != this) money_increase += tw2.money_increase;
                             }

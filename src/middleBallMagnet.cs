@@ -37,8 +37,7 @@ public class middleBallMagnet : MonoBehaviour
 			GetComponent<Rigidbody> ().AddForce (inverse * direction * 10);
 		} else {
 			// Otherwise the pull grows with distance, like a spring.
-			Vector3 vector = -transform.position + pos;
-			GetComponent<Rigidbody> ().AddForce (inverse *vector);
+			GetComponent<Rigidbody> ().AddForce (inverse * (-transform.position + pos));
 		}
 
 		//nature
