@@ -68,7 +68,7 @@ public static class Scenes
 		Set(freeSpins, "Button", "enabled", false);
 		// Its reward tiers (SLOTS).
 		foreach (string tier in new[] { "100", "200", "400", "600", "800" })
-			Set(GameObject.Find("Main Camera"), "SLOTS", "adv_ingame_start_sprite" + tier, new Sprite { name = "adv_ingame_start_sprite" + tier });
+			Set(camera, "SLOTS", "adv_ingame_start_sprite" + tier, new Sprite { name = "adv_ingame_start_sprite" + tier });
 		Add("SALE_Manager", "Untagged", "SALE_Manager");
 		Stay(Add("rate_game_window", "Untagged", "RATE_GAME_SCRIPT", "goTo2", "DateTime_CHECKER"), 2);
 		GameObject daily = Add("daily_bonus_window", "Untagged", "DAILY_BONUS_SCRIPT", "goTo2", "DateTime_CHECKER");
@@ -83,7 +83,7 @@ public static class Scenes
 		// The slot screen's minigame button (at a spot of its own) and its icons (SLOTS), and the dice table that
 		// DICE_CAMERA shows: two dice lying on it, each with a child in the middle of each face.
 		foreach (string icon in new[] { "CARDS", "SHELL", "WHEEL", "TREASURE", "DICE" })
-			Set(GameObject.Find("Main Camera"), "SLOTS", "minigame_icon_enter_" + icon, new Sprite { name = "minigame_icon_enter_" + icon });
+			Set(camera, "SLOTS", "minigame_icon_enter_" + icon, new Sprite { name = "minigame_icon_enter_" + icon });
 		// The cards game: the four card colours, four cards that their turn (off until a guess) removes, the step marker.
 		GameObject cards = Prefab("CARDS_GAME", "Untagged", null, "CARD_MANAGER");
 		Set(cards, "CARD_MANAGER", "cards", Named(4, i => "card colour " + i));
@@ -94,7 +94,7 @@ public static class Scenes
 			Set(card, "FX_CONTINUITY", "enabled", false);
 		}
 		Stay(Prefab("cards_selected", "Untagged", cards.transform, "goTo2"), 5);
-		Set(GameObject.Find("Main Camera"), "SLOTS", "minigame_cards_prefab", cards);
+		Set(camera, "SLOTS", "minigame_cards_prefab", cards);
 		GameObject enter = Add("button_minigame_enter", "Untagged", "SpriteRenderer", "BoxCollider", "Button");
 		enter.transform.position = new Vector3(-500, -500, -9);
 		Set(enter, "Button", "akciaPoKliknuti", "minigame enter");
@@ -172,13 +172,12 @@ public static class Scenes
 		// The wheel, the attack's warp and the events and spells: the inspector links of GameEngine and WARP_MANAGER
 		// to their scene objects (particles), the event prefabs (blank), the attack's window background, and the
 		// attack's three places of WORLD_MAIN.
-		GameObject camera8 = GameObject.Find("Main Camera");
-		Set(camera8, "GameEngine", "KOLESO_obj", Add("koleso", "Untagged", "KOLESO_ROTATION_SCRIPT"));
-		Set(camera8, "GameEngine", "FX_lightning_obj_ref", Add("FX_lightning", "Untagged", "ParticleSystem"));
+		Set(camera, "GameEngine", "KOLESO_obj", Add("koleso", "Untagged", "KOLESO_ROTATION_SCRIPT"));
+		Set(camera, "GameEngine", "FX_lightning_obj_ref", Add("FX_lightning", "Untagged", "ParticleSystem"));
 		foreach (string fx in new[] { "FX_GREEN", "FX_WHITE_BLUE", "FX_WHITE", "FX_BLUE", "FX_ORANGE" })
-			Set(camera8, "GameEngine", fx, Add(fx, "Untagged", "ParticleSystem"));
-		Set(camera8, "GameEngine", "WORLD_eventy", new GameObject[3]);
-		Set(camera8, "GameEngine", "WINDOW_BG", "WINDOW_BG");
+			Set(camera, "GameEngine", fx, Add(fx, "Untagged", "ParticleSystem"));
+		Set(camera, "GameEngine", "WORLD_eventy", new GameObject[3]);
+		Set(camera, "GameEngine", "WINDOW_BG", "WINDOW_BG");
 		Set(GameObject.Find("WARP_MANAGER"), "WARP_MANAGER", "fx_prefab5", Add("FX_warp", "Untagged", "ParticleSystem"));
 		Stay(GameObject.Find("WORLD_MAIN").AddComponent<goTo2>().gameObject, 3);
 		GameObject choose = Add("Attack_player_choose", "Untagged", "scale_by_state", "goTo2");
@@ -214,9 +213,8 @@ public static class Scenes
 			part.transform.position = new Vector3(Mathf.Sin(i * 1.047f) * r, Mathf.Cos(i * 1.047f) * r, 0);
 			Set(part, "Button", "akciaPoKliknuti", "worldpart_klik");
 		}
-		GameObject camera9 = GameObject.Find("Main Camera");
 		foreach (string art in new[] { "WORLD_bazzar_pozadia", "shop_item_elements_list", "upgrade_icon_list" })
-			Set(camera9, "GameEngine", art, Blank<Sprite>(18));
+			Set(camera, "GameEngine", art, Blank<Sprite>(18));
 		Set(GameObject.Find("WORLD"), "WORLD_MANAGER", "grafika_in", Blank<Sprite>(6));
 		Set(GameObject.Find("WORLD"), "WORLD_MANAGER", "grafika_out", Blank<Sprite>(6));
 		Set(GameObject.Find("WORLD"), "WORLD_MANAGER", "grafika_mid", Blank<Sprite>(9));
@@ -233,9 +231,9 @@ public static class Scenes
 		foreach (string b in new[] { "B1", "B2" })
 		{
 			Prefab(b, "Untagged", buy, "SpriteRenderer").GetComponent<SpriteRenderer>().sprite = new Sprite { name = "buy " + b };
-			Set(camera9, "GameEngine", "purchace_bazzar_item_with_dia" + b[1], new Sprite { name = "buy with diamonds " + b });
+			Set(camera, "GameEngine", "purchace_bazzar_item_with_dia" + b[1], new Sprite { name = "buy with diamonds " + b });
 		}
-		Set(camera9, "GameEngine", "bazzar_item", good);
+		Set(camera, "GameEngine", "bazzar_item", good);
 		GameObject bazaar = Add("button_shop", "Untagged", "Button", "BoxCollider", "goTo2");
 		bazaar.transform.position = new Vector3(6, -9, -60);
 		Set(bazaar, "Button", "akciaPoKliknuti", "button_shop");
@@ -271,8 +269,8 @@ public static class Scenes
 		// The missions shop's art (backgrounds and reward icons), the level-up window's continue button, the spaceship
 		// (its parts blank, side by side) away from other objects, the shop's camera in front of its cards, and the mission card
 		// (a prefab).
-		Set(camera9, "GameEngine", "shop_item_bg_list", Blank<Sprite>(6));
-		Set(camera9, "GameEngine", "shop_item_reward_icon", Blank<Sprite>(12));
+		Set(camera, "GameEngine", "shop_item_bg_list", Blank<Sprite>(6));
+		Set(camera, "GameEngine", "shop_item_reward_icon", Blank<Sprite>(12));
 		Stay(Add("Button_level_up2", "Untagged", "goTo2"), 2);
 		Transform ship = EngineHost.Placeholder("spaceship").transform;
 		ship.position = new Vector3(0, -300, 0);
@@ -280,7 +278,7 @@ public static class Scenes
 		Add("shop_camera", "Untagged", "Camera").transform.position = new Vector3(0, 0, -10);
 		GameObject mission = Prefab("shop_item", "Untagged", null, "itemScript", "AdventureItemScript");
 		Set(Prefab("button_speed_up", "Untagged", mission.transform, "scale_by_state"), "scale_by_state", "list_of_scales", new[] { Vector3.zero, Vector3.one });
-		Set(camera9, "GameEngine", "shop_item", mission);
+		Set(camera, "GameEngine", "shop_item", mission);
 		// The offline production reward's window, hidden until it shows.
 		GameObject offline = Add("OFFLINE_PRODUCTION_REWARD", "Untagged", "SpriteRenderer", "FadeOut_special_for_offline_production_reward");
 		offline.GetComponent<SpriteRenderer>().enabled = false;
