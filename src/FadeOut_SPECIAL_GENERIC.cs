@@ -23,9 +23,7 @@ public class FadeOut_SPECIAL_GENERIC : MonoBehaviour
 		sr = new List<SpriteRenderer>();
 		tm = new List<TextMesh>();
 
-        SpriteRenderer[] sprites = GetComponentsInChildren<SpriteRenderer>();
-
-        foreach (SpriteRenderer sprite in sprites)
+        foreach (SpriteRenderer sprite in GetComponentsInChildren<SpriteRenderer>())
         {
             // Sprites named B1 and B2 are left out, so no fade ever changes their colour.
             if (sprite.name != "B1" && sprite.name != "B2")
