@@ -12,8 +12,8 @@ public class FadeOut_SPECIAL_GENERIC : MonoBehaviour
 	List<TextMesh> tm;
 	Color farba;
 
-	public float fade_in_time_max = (60);
-	public float fade_out_time_max = (60);
+	public float fade_in_time_max = 60;
+	public float fade_out_time_max = 60;
 	float time = -1;
 
 	int FADE_TYPE;
@@ -23,9 +23,7 @@ public class FadeOut_SPECIAL_GENERIC : MonoBehaviour
 		sr = new List<SpriteRenderer>();
 		tm = new List<TextMesh>();
 
-        SpriteRenderer[] sprites = GetComponentsInChildren<SpriteRenderer>();
-
-        foreach (SpriteRenderer sprite in sprites)
+        foreach (SpriteRenderer sprite in GetComponentsInChildren<SpriteRenderer>())
         {
             // Sprites named B1 and B2 are left out, so no fade ever changes their colour.
             if (sprite.name != "B1" && sprite.name != "B2")
