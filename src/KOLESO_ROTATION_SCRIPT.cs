@@ -66,7 +66,7 @@ public class KOLESO_ROTATION_SCRIPT : MonoBehaviour
                         // Only the first spin step with timer at or below 0 can find endRot, since
                         // dotocenie is then set. rrr is set to 0 so the easing alone drives the
                         // final turn.
-                        dotocenie = total_rot + 360; ;
+                        dotocenie = total_rot + 360;
                         rrr = 0;
                     }
                 }
